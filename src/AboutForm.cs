@@ -1,0 +1,33 @@
+#region Using directives
+
+using System;
+using System.Windows.Forms;
+
+#endregion
+
+
+namespace IoConfigurationUtil
+{
+    public partial class AboutForm : Form
+    {
+        public AboutForm(Int32 permsFileErrorCode)
+        {
+            InitializeComponent();
+
+            TitleLabel.Text += " (v1.8.0)";
+            BinaryFileVersionLab.Text += ((UInt32)0).ToString();
+
+            // Zero leaves the label's designer text in place; only a nonzero code replaces it with
+            // that number.
+            if (permsFileErrorCode != 0)
+            {
+                ObjExtsErrorCodeLab.Text = permsFileErrorCode.ToString();
+            }
+        }
+
+        private void OkBut_Click(Object sender, EventArgs e)
+        {
+            Close();
+        }
+    }
+}
