@@ -784,6 +784,7 @@ namespace IoConfigurationUtil
             /// The values are explicit so that the numbers stay fixed if members are reordered.
             /// </summary>
             Normal = 0,
+            Admin = 0,
             ExportSelect = 1
         }
 

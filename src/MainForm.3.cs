@@ -17,7 +17,6 @@ namespace IoConfigurationUtil {
         /// EtherCAT summary is built.
         /// </summary>
         public List<ECATsemiProfileWrapper> profileMapping = new List<ECATsemiProfileWrapper>();
-        private MainFormMode mode;
 
         #region Configuration Generation Methods
 

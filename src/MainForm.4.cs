@@ -7,7 +7,6 @@ namespace IoConfigurationUtil
 {
     public partial class MainForm : Form
     {
-        public List<ECATsemiProfileWrapper> profileMapping= new List<ECATsemiProfileWrapper>();
 
         /// <summary>
         /// Builds the text report for one EtherCAT item; which sections appear depends only on

@@ -5,9 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Schema;
-using DRAVEVIO.Robotics;
-
-using PackSource = IoConfigurationUtil.Database.PackSource;
 
 namespace IoConfigurationUtil {
     /// <summary>

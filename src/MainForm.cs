@@ -116,12 +116,9 @@ namespace IoConfigurationUtil
         #endregion CONSTANTS
         #region PUBLIC FIELDS
 
-        public Database db;
-
         private string dbPath;
         public string loadPath;
         public string templatePathSemiProfile;
-        public List<ECATsemiProfileWrapper> profileMapping;
 
         private MainFormMode mode;
         private AddButtonAction AddButAction;
