@@ -137,11 +137,11 @@ namespace IoConfigurationUtil {
                     ecatForm.Dispose();
                     // This reads back from the list, so it sees the profile chosen in the dialog.
                     // It is only checked when the dialog was not cancelled.
-                    if ((result != DialogResult.Cancel) && (this.db.ECATdevices[index].deviceProfile == ECATdevice.DeviceProfile.TemplateBased)) {
+                    if ((result != DialogResult.Cancel) && (this.db.ECATdevices[index].deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile)) {
                         // Objects are offered for creation only when this is the sole
                         // template-based EtherCAT device in the database, so a second template
                         // device never triggers the prompt.
-                        if (this.db.ECATdevices.Where<ECATdevice>(dev => dev.deviceProfile == ECATdevice.DeviceProfile.TemplateBased).Count() == 1) {
+                        if (this.db.ECATdevices.Where<ECATdevice>(dev => dev.deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile).Count() == 1) {
                             if (MessageBox.Show("Do you want the tool to automatically create the objects with their respective object indexes ?", "Question", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                                 createProfileObjectsFromTemplate(index, AddTo.Database);
                                 updateDatatypeInfoTable();

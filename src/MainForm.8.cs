@@ -42,16 +42,16 @@ namespace IoConfigurationUtil
                 TreeNodeCollection idSubNodes = itemNodes[iter].Nodes;
 
                 //Display Basic Tab Content for Items
-                if (db.ECATitems[iter].type >= (int)ECATitem.ItemType.Mix
-                    && db.ECATitems[iter].type <= (int)ECATitem.ItemType.Input)
+                if (db.ECATitems[iter].type >= (int)ECATitem.ItemType.Data
+                    && db.ECATitems[iter].type <= (int)ECATitem.ItemType.Diagnostic)
                 {
                     itemType = ECATitem.GetItemTypeString((ECATitem.ItemType)db.ECATitems[iter].type);
                     idSubNodes.Add("Type: " + itemType);
                 }
                 //Display Inputs tab content if item type has inputs
-                if ((db.ECATitems[iter].type == (int)ECATitem.ItemType.Mix
+                if ((db.ECATitems[iter].type == (int)ECATitem.ItemType.Data
                     && db.ECATitems[iter].GetUsedSubindexCount(ECATitem.DataDirection.Input) != 0)
-                    || db.ECATitems[iter].type == (int)ECATitem.ItemType.Input)
+                    || db.ECATitems[iter].type == (int)ECATitem.ItemType.Diagnostic)
                 {
                     idSubNodes.Add(string.Format(@"Inputs ({0})", db.ECATitems[iter].getInputName()));
                     TreeNodeCollection inputSubIDsubNodes = idSubNodes[idSubNodes.Count - 1].Nodes;
@@ -67,8 +67,8 @@ namespace IoConfigurationUtil
                     }
                 }
                 //Display Outputs tab content if item type has Outputs
-                if ((db.ECATitems[iter].type == (int)ECATitem.ItemType.Mix && db.ECATitems[iter].GetUsedSubindexCount(ECATitem.DataDirection.Output) != 0)
-                    || db.ECATitems[iter].type == (int)ECATitem.ItemType.Output)
+                if ((db.ECATitems[iter].type == (int)ECATitem.ItemType.Data && db.ECATitems[iter].GetUsedSubindexCount(ECATitem.DataDirection.Output) != 0)
+                    || db.ECATitems[iter].type == (int)ECATitem.ItemType.Configuration)
                 {
                     idSubNodes.Add(string.Format(@"Outputs ({0})", db.ECATitems[iter].getOutputName()));
                     TreeNodeCollection outputSubIDSubNodes = idSubNodes[idSubNodes.Count - 1].Nodes;
@@ -93,7 +93,7 @@ namespace IoConfigurationUtil
                     // Types above Input are profile object items. Here objSubindexLen is used
                     // whole as the subindex count, not split into an input byte and an output
                     // byte.
-                    if ((db.ECATitems[iter].type > (int)ECATitem.ItemType.Input) && db.ECATitems[iter].objSubindexLen != 0)
+                    if ((db.ECATitems[iter].type > (int)ECATitem.ItemType.Diagnostic) && db.ECATitems[iter].objSubindexLen != 0)
                     {
                         // getProfileIndex indexes profileMapping, which comes from the template
                         // file; a bad index or missing template throws, and the catch below
@@ -125,7 +125,7 @@ namespace IoConfigurationUtil
 
                             // Boolean data is shown as stored; every other type's itemInfo is
                             // shown with a 0x prefix.
-                            if (db.ECATitems[iter].subindex[j].dataType == (int)ECATitem.DataType.BOOLEAN)
+                            if (db.ECATitems[iter].subindex[j].dataType == (int)ECATitem.DataType.BOOL)
                             {
                                 objSubindex.Nodes.Add("Data : " + db.ECATitems[iter].subindex[j].itemInfo);
                             }

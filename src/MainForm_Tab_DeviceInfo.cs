@@ -674,7 +674,7 @@ namespace IoConfigurationUtil
                 this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Profile Type: " + ECATdevice.GetDeviceProfileTypeString((ECATdevice.ProfileType)this.db.ECATdevices[deviceIndex].deviceProfile));
                 
                 // add additional config information according to the device profile type
-                if (this.db.ECATdevices[deviceIndex].deviceProfile == (byte)(ECATdevice.ProfileType.MultiChan))
+                if (this.db.ECATdevices[deviceIndex].deviceProfile == (byte)(ECATdevice.ProfileType.SemiProfile))
                 {
                     // Only multi-channel devices list a module count.
                     this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Number of Modules: " + getNumberOfModules(this.db.ECATdevices[deviceIndex]));
@@ -729,7 +729,7 @@ namespace IoConfigurationUtil
                 {
                     // add profile specific device configuration info
                     // skip if the device has no profile assigned as there are no additional configuration fields for display
-                    if (this.db.ECATdevices[deviceIndex].deviceProfile != (byte)(ECATdevice.ProfileType.NoProfile))
+                    if (this.db.ECATdevices[deviceIndex].deviceProfile != (byte)(ECATdevice.ProfileType.ModularProfile))
                     {
                         // add the top level 'Module Configurations' node and save the parent node pointer
                         TreeNodeCollection deviceNodes = (TreeNodeCollection)this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes;
@@ -742,7 +742,7 @@ namespace IoConfigurationUtil
                         for (int moduleIndex = 0; moduleIndex < getNumberOfModules(this.db.ECATdevices[deviceIndex]); moduleIndex++)
                         {
                             // retrieve the profile from the profileMapping variable that is using user selected values from the tool
-                            var profileList = profileMapping.Where(profile => profile.profileConfig.SequenceEqual(db.ECATdevices[deviceIndex].deviceProfileConfig[moduleIndex])).Select(profile => new { profileName = profile.profileName, controlDesc = profile.controlMappings }).FirstOrDefault();
+                            var profileList = profileMapping.Where(profile => profile.profileNumber == db.ECATdevices[deviceIndex].modules[moduleIndex]).Select(profile => new { profileName = profile.profileName, controlDesc = profile.controlMappings }).FirstOrDefault();
 
                             // add the module/channel count node
                             moduleNodes.Add("Module : " + (moduleIndex + 1));
@@ -759,7 +759,7 @@ namespace IoConfigurationUtil
                                 if (profileList.controlDesc[settingIndex].controlType == "ComboBox")
                                 {
                                     // Perform a reverse lookup these values and display the selected configuration
-                                    valueString = profileList.controlDesc[settingIndex].entryMaps.Where(enums => Convert.ToInt32(enums.entryValue) == db.ECATdeviceConfig[deviceIndex].config[moduleIndex][settingIndex]).Select(enums => enums.entryName).Single();
+                                    valueString = profileList.controlDesc[settingIndex].entryMaps[db.ECATdeviceConfig[deviceIndex].config[moduleIndex][settingIndex]].entryName;
                                     // Setting index settingIndex in the stored config is taken to
                                     // match control settingIndex in the profile.
                                     settingsNodes.Add(profileList.controlDesc[settingIndex].controlName + " : " + valueString);

@@ -1,0 +1,13 @@
+// TEMPORARY SCAFFOLD: lets the rest of the program compile until the real class is written. Delete this file when you write the real one.
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Windows.Forms;
+namespace IoConfigurationUtil
+{
+    public class PBdeviceForm : Form
+    {
+        public PBdevice dev;
+        public PBdeviceForm(DialogMode mode, PBdevice device, MainForm mainForm) { throw new NotImplementedException(); }
+    }
+}
