@@ -43,7 +43,15 @@ namespace IoConfigurationUtil
         public bool LoadDatabase(string path, out Database d)
         {
             d = null;
-            string version = GetDBversion(path);
+            string version;
+            try
+            {
+                version = GetDBversion(path);
+            }
+            catch (Exception)
+            {
+                version = null;
+            }
             switch (CompareDbVerToCurrentVer(version))
             {
                 case DatabaseVersionStatus.Current:
