@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IoConfigurationUtil.Tests
+{
+    /// <summary>
+    /// EtherCAT devices with template profiles, modular and SEMI items, the template file and the
+    /// objects made from it, through MainForm and its dialogs. tests/data/ecat-template.bin holds
+    /// the profiles Encoder (101) and Counter (102).
+    /// </summary>
+    public class EcatTests : IDisposable
+    {
+        readonly MainForm form = new MainForm();
+
+        static string Data(string name, [CallerFilePath] string src = "")
+        {
+            return Path.Combine(Path.GetDirectoryName(src), "data", name);
+        }
+
+        public EcatTests()
+        {
+            Assert.True(LoadTemplate(Data("ecat-template.bin")));
+            form.templatePathSemiProfile = Data("ecat-template.bin");
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
+        }
+
+        bool LoadTemplate(string file)
+        {
+            bool ok = false;
+            TestSupport.AnswerMessageBoxes(() => ok = (bool)TestSupport.Call(form, "LoadTemplate", file), DialogResult.OK);
+            return ok;
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            return TestSupport.Get<T>(o, name);
+        }
+
+        /// <summary>
+        /// The dialogs enable their Commit button from a validation thread, so it is clicked once
+        /// that has run.
+        /// </summary>
+        static void Commit(Control f)
+        {
+            Button b = Get<Button>(f, "CommitBut");
+            for (int i = 0; i < 100 && !b.Enabled; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(b.Enabled, "Commit stays disabled");
+            b.PerformClick();
+        }
+
+        TreeNode Node(string tree, int protocolNode, string text)
+        {
+            return Get<TreeView>(form, tree).Nodes[protocolNode].Nodes.Cast<TreeNode>().First(n => n.Text == text);
+        }
+
+        static IEnumerable<string> Texts(TreeNode node)
+        {
+            return node.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Texts(n)));
+        }
+
+        [Fact]
+        public void TemplateLoadsItsProfilesAndAFileWithAWrongHashIsRefused()
+        {
+            Assert.Equal(new[] { "Encoder", "Counter" }, form.profileMapping.Select(p => p.profileName));
+            Assert.Equal(new ushort[] { 101, 102 }, form.profileMapping.Select(p => p.profileNumber));
+            Assert.Equal("10", form.profileMapping[0].controlMappings[0].entryMaps[1].alternateStr);
+
+            string bad = Path.GetTempFileName();
+            byte[] bytes = File.ReadAllBytes(Data("ecat-template.bin"));
+            bytes[bytes.Length - 1] ^= 1;
+            File.WriteAllBytes(bad, bytes);
+            form.profileMapping.RemoveAt(1);
+            Assert.False(LoadTemplate(bad));
+            Assert.Single(form.profileMapping);
+            File.Delete(bad);
+        }
+
+        [Fact]
+        public void TemplateDeviceIsAddedWithItsModuleConfigurationAndEdited()
+        {
+            TestSupport.AnswerMessageBoxes(() => TestSupport.DriveModal<ECATdeviceForm>(
+                () => TestSupport.Call(form, "addDevice", ProtocolType.EtherCAT), f =>
+                {
+                    Get<TextBox>(f, "DeviceIdTB").Text = "5";
+                    Get<ComboBox>(f, "DeviceProfileCB").SelectedIndex = (int)ECATdevice.ProfileType.SemiProfile;
+                    Get<TextBox>(f, "NumberOfModulesTB").Text = "2";
+                    TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
+                    {
+                        GroupBox settings = Get<GroupBox>(c, "ProfileCfgGB");
+                        ((ComboBox)settings.Controls["Resolution"]).SelectedIndex = 1;
+                        ((CheckBox)settings.Controls["Diagnostics"]).Checked = true;
+                        Commit(c);
+                    });
+                    Commit(f);
+                }), DialogResult.Yes);
+
+            ECATdevice dev = form.db.ECATdevices.Single();
+            Assert.Equal(new ushort[] { 101, 101, 0 }, dev.modules.Take(3));
+            Assert.Equal(new byte[] { 1, 1 }, form.db.ECATdeviceConfig[0].config[0].Take(2));
+            // The objects the template makes: each module's own index, its setting as item info.
+            Assert.Equal("10", form.db.ECATitems.Single(i => i.index == 0x6000).subindex[0].itemInfo);
+            Assert.Equal("0C", form.db.ECATitems.Single(i => i.index == 0x6010).subindex[0].itemInfo);
+            Assert.Equal("60100120", form.db.ECATitems.Single(i => i.index == 0x1A02).subindex[0].itemInfo);
+            Assert.Single(form.db.ECATitems, i => (i.index & 0xF00F) == 0x9000);
+            Assert.Equal(2, form.db.internalECATitems.Single(i => i.index == 0xF050).objSubindexLen);
+
+            List<string> shown = Texts(Node("DeviceTreeView", 4, "5")).ToList();
+            Assert.Contains("Profile : Encoder", shown);
+            Assert.Contains("Resolution : 16 bit", shown);
+            Assert.Contains("Diagnostics : True", shown);
+            Assert.Contains("Type: Encoder", Texts(Node("ItemTreeView", 4, "24576 (0x6000)")));
+
+            TestSupport.AnswerMessageBoxes(() => TestSupport.DriveModal<ECATdeviceForm>(
+                () => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 5u), f =>
+                {
+                    TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
+                    {
+                        ((ComboBox)Get<GroupBox>(c, "ProfileCfgGB").Controls["Resolution"]).SelectedIndex = 2;
+                        Commit(c);
+                    });
+                    Commit(f);
+                }), DialogResult.No);
+            Assert.Equal(2, form.db.ECATdeviceConfig[0].config[0][0]);
+            Assert.Contains("Resolution : 24 bit", Texts(Node("DeviceTreeView", 4, "5")));
+        }
+
+        [Fact]
+        public void ModularDeviceIsAddedAndEdited()
+        {
+            TestSupport.DriveModal<ECATdeviceForm>(() => TestSupport.Call(form, "addDevice", ProtocolType.EtherCAT), f =>
+            {
+                Get<TextBox>(f, "DeviceIdTB").Text = "3";
+                Commit(f);
+            });
+            TestSupport.DriveModal<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 3u), f =>
+            {
+                Get<TextBox>(f, "DeviceNameTB").Text = "Drive";
+                Commit(f);
+            });
+            Assert.Equal("Drive", form.db.ECATdevices.Single().deviceName);
+            Assert.Contains("Profile Type: Generic Modular Profile", Texts(Node("DeviceTreeView", 4, "3")));
+        }
+
+        [Fact]
+        public void ModularItemIsAddedAndEdited()
+        {
+            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
+            {
+                ModularECATProfileUC uc = Get<ModularECATProfileUC>(f, "ModularProfileItemUC");
+                Get<TextBox>(uc, "ItemIdTB").Text = "7";
+                Get<ComboBox>(uc, "ItemTypeCB").SelectedIndex = (int)ECATitem.ItemType.Diagnostic;
+                Get<TextBox>(uc, "InputSubindexNameTB").Text = "Temp";
+                Get<ComboBox>(uc, "InputSubindexDataTypeCB").SelectedIndex = (int)ECATitem.DataType.UINT16;
+                Commit(f);
+            });
+            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 7u), f =>
+            {
+                Get<TextBox>(Get<ModularECATProfileUC>(f, "ModularProfileItemUC"), "InputSubindexNameTB").Text = "Temperature";
+                Commit(f);
+            });
+            ECATitem item = form.db.ECATitems.Single();
+            Assert.Equal(2, item.type);
+            Assert.Equal("Temperature", item.subindex[0].name);
+            Assert.Equal((ushort)ECATitem.DataType.UINT16, item.subindex[0].dataType);
+            Assert.Contains("Subindex 1 (Temperature)", Texts(Node("ItemTreeView", 4, "7")));
+        }
+
+        [Fact]
+        public void SemiItemIsAddedInItsGroupRangeAndEdited()
+        {
+            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
+            {
+                Get<ComboBox>(f, "ProfileTypeCB").SelectedIndex = (int)ECATitem.ProfileType.SemiProfile;
+                SemiECATProfileUC uc = Get<SemiECATProfileUC>(f, "SemiProfileItemUC");
+                Get<ComboBox>(uc, "ProfileNameCB").SelectedIndex = 1;
+                Get<TextBox>(uc, "ItemIdTB").Text = "8208";
+                Get<TextBox>(uc, "ObjectIndexTB").Text = "0x6010";
+                Assert.False(Get<bool>(uc, "objectIndexOK"));
+                Get<TextBox>(uc, "ObjectIndexTB").Text = "0x2000";
+                Get<NumericUpDown>(uc, "ModuleNumNUD").Value = 1;
+                Get<TextBox>(uc, "ObjectNameTB").Text = "Gain";
+                Get<ComboBox>(uc, "ObjectDatatypeCB").SelectedIndex = (int)ECATitem.ObjectDatatype.VARIABLE;
+                Get<TextBox>(uc, "SubindexNameTB").Text = "Gain";
+                Get<ComboBox>(uc, "SubindexDatatypeCB").SelectedIndex = (int)ECATitem.DataType.UINT16;
+                Get<TextBox>(uc, "ItemInfoTB").Text = "0x64";
+                Get<CheckBox>(uc, "WriteOpCB").Checked = true;
+                Commit(f);
+            });
+            ECATitem item = form.db.ECATitems.Single();
+            Assert.Equal(0x2010, item.index);
+            Assert.Equal(1, item.getProfileIndex());
+            Assert.Equal("64", item.subindex[0].itemInfo);
+            Assert.Equal(0x20, item.subindex[0].accessFlags);
+            Assert.Equal(1, item.objSubindexLen);
+
+            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 8208u), f =>
+            {
+                Get<TextBox>(Get<SemiECATProfileUC>(f, "SemiProfileItemUC"), "SubindexNameTB").Text = "Gain 2";
+                Commit(f);
+            });
+            Assert.Equal("Gain 2", form.db.ECATitems.Single().subindex[0].name);
+            List<string> shown = Texts(Node("ItemTreeView", 4, "8208 (0x2010)")).ToList();
+            Assert.Contains("Type: Counter", shown);
+            Assert.Contains("Subindex 1 (Gain 2)", shown);
+        }
+
+        [Fact]
+        public void ExportedDeviceGetsItsMandatoryObjectsOnceEach()
+        {
+            ECATdevice dev = new ECATdevice { deviceProfile = 1 };
+            dev.modules[0] = dev.modules[1] = 101;
+            ECATdeviceProfileCongfiguration cfg = new ECATdeviceProfileCongfiguration();
+            cfg.config[0][0] = 2;
+            cfg.config[0][1] = 1;
+            form.db.ECATdevices.Add(dev);
+            form.db.ECATdeviceConfig.Add(cfg);
+
+            for (int i = 0; i < 2; i++)
+                TestSupport.Call(form, "createECATinternalItems", 0, new List<uint> { 0x1A00 });
+
+            List<ECATitem> made = form.db.internalECATitems;
+            Assert.Equal(new ushort[] { 0x6000, 0xF050, 0x6010, 0x1A02 }, made.Select(i => i.index));
+            Assert.Equal("18", made[0].subindex[0].itemInfo);
+            Assert.Equal(new[] { "00650001", "00650001" }, made[1].subindex.Take(made[1].objSubindexLen).Select(s => s.itemInfo));
+        }
+    }
+}
