@@ -406,6 +406,7 @@ namespace IoConfigurationUtil
                 DeviceTreeView.SelectedNode = DeviceTreeView.GetNodeAt(e.X, e.Y);
                 if (DeviceTreeView.SelectedNode != null)
                 {
+                    contextMenuTree = DeviceTreeView;
                     ObjectTreeViewContextMenu.Show(DeviceTreeView, e.Location);
                 }
             }
@@ -417,6 +418,7 @@ namespace IoConfigurationUtil
                 ItemTreeView.SelectedNode = ItemTreeView.GetNodeAt(e.X, e.Y);
                 if (ItemTreeView.SelectedNode != null)
                 {
+                    contextMenuTree = ItemTreeView;
                     ObjectTreeViewContextMenu.Show(ItemTreeView, e.Location);
                 }
             }
@@ -429,6 +431,7 @@ namespace IoConfigurationUtil
                 BasketTreeView.SelectedNode = BasketTreeView.GetNodeAt(e.X, e.Y);
                 if (BasketTreeView.SelectedNode != null)
                 {
+                    contextMenuTree = BasketTreeView;
                     ObjectTreeViewContextMenu.Show(BasketTreeView, e.Location);
                 }
             }
@@ -446,11 +449,11 @@ namespace IoConfigurationUtil
             if (mode == MainForm.MainFormMode.ExportSelect) { e.Cancel = true; return; }
             if (cms != null)
             {
-                if (cms.SourceControl != null)
+                if (contextMenuTree != null)
                 {
-                    // If SourceControl is not a TreeView, this direct cast throws rather than
-                    // giving null. The null check after it only catches a null source.
-                    treeview = (TreeView)cms.SourceControl;
+                    // contextMenuTree is the tree that was right-clicked;
+                    // the MouseUp handlers set it, since Mono leaves SourceControl null for Show(control, point).
+                    treeview = (TreeView)contextMenuTree;
                     if (treeview == null) { e.Cancel = true; return; /* not a treeview */ }
                 }
                 else { e.Cancel = true; return; /* not a control */ }
@@ -524,9 +527,9 @@ namespace IoConfigurationUtil
                 ContextMenuStrip strip = item.Owner as ContextMenuStrip;
                 if (strip != null)
                 {
-                    // The strip's SourceControl is the tree that was right-clicked, since the
+                    // contextMenuTree is the tree that was right-clicked, since the
                     // single menu is shared by all three trees.
-                    treeview = (TreeView)strip.SourceControl;
+                    treeview = (TreeView)contextMenuTree;
                     if (treeview == null) { return; /* not a treeview */ }
                 }
                 else { return; /* not a ContextMenuStrip */ }
@@ -563,7 +566,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip strip = item.Owner as ContextMenuStrip;
                 if (strip != null)
                 {
-                    treeview = (TreeView)strip.SourceControl;
+                    treeview = (TreeView)contextMenuTree;
                     if (treeview == null) { return; /* not a treeview */ }
                 }
                 else { return; /* not a ContextMenuStrip */ }

@@ -24,7 +24,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = (TreeView)owner.SourceControl;
+                    cntrl = (TreeView)contextMenuTree;
                     if (cntrl == null)
                     {
                         return;
@@ -106,7 +106,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = (TreeView)owner.SourceControl;
+                    cntrl = (TreeView)contextMenuTree;
                     if (cntrl == null)
                     {
                         return;
@@ -193,7 +193,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = (TreeView)owner.SourceControl;
+                    cntrl = (TreeView)contextMenuTree;
                     if (cntrl == null)
                     {
                         return;

@@ -203,6 +203,7 @@ namespace IoConfigurationUtil
         private ToolStripMenuItem binaryConfigurationFileToolStripMenuItem;
         private ToolStripMenuItem importFileToolStripMenuItem;
         private ContextMenuStrip ObjectTreeViewContextMenu;
+        private TreeView contextMenuTree;   // the tree the context menu was opened on (Mono leaves SourceControl null for Show(control, point))
         private ToolStripMenuItem editContextMenuItem;
         private ToolStripMenuItem duplicateContextMenuItem;
         private ToolStripMenuItem addContextMenuItem;
