@@ -47,19 +47,29 @@ namespace IoConfigurationUtil.Tests
         }
 
         /// <summary>
-        /// The dialogs enable their Commit button from a validation thread, so it is clicked once
-        /// that has run.
+        /// The dialogs enable their Commit button from a validation thread, and a dialog is enabled
+        /// again only after a dialog it opened has closed, so the button is clicked once it can be.
         /// </summary>
         static void Commit(Control f)
         {
             Button b = Get<Button>(f, "CommitBut");
-            for (int i = 0; i < 100 && !b.Enabled; i++)
+            for (int i = 0; i < 100 && !b.CanSelect; i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
-            Assert.True(b.Enabled, "Commit stays disabled");
+            Assert.True(b.CanSelect, "Commit stays disabled");
             b.PerformClick();
+        }
+
+        /// <summary>
+        /// Drives the dialog that open shows. Message boxes are answered Yes: the question whether
+        /// to create the template objects, and the unsaved-changes question that Mono asks when a
+        /// Commit button sets the dialog result before its click handler runs.
+        /// </summary>
+        static void Drive<T>(Action open, Action<T> drive) where T : Form
+        {
+            TestSupport.AnswerMessageBoxes(() => TestSupport.DriveModal(open, drive), DialogResult.Yes);
         }
 
         TreeNode Node(string tree, int protocolNode, string text)
@@ -81,7 +91,8 @@ namespace IoConfigurationUtil.Tests
 
             string bad = Path.GetTempFileName();
             byte[] bytes = File.ReadAllBytes(Data("ecat-template.bin"));
-            bytes[bytes.Length - 1] ^= 1;
+            // One character of the first profile's base64 text changes.
+            bytes[100] = (byte)(bytes[100] == 'A' ? 'B' : 'A');
             File.WriteAllBytes(bad, bytes);
             form.profileMapping.RemoveAt(1);
             Assert.False(LoadTemplate(bad));
@@ -92,21 +103,20 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void TemplateDeviceIsAddedWithItsModuleConfigurationAndEdited()
         {
-            TestSupport.AnswerMessageBoxes(() => TestSupport.DriveModal<ECATdeviceForm>(
-                () => TestSupport.Call(form, "addDevice", ProtocolType.EtherCAT), f =>
+            Drive<ECATdeviceForm>(() => TestSupport.Call(form, "addDevice", ProtocolType.EtherCAT), f =>
+            {
+                Get<TextBox>(f, "DeviceIdTB").Text = "5";
+                Get<ComboBox>(f, "DeviceProfileCB").SelectedIndex = (int)ECATdevice.ProfileType.SemiProfile;
+                Get<TextBox>(f, "NumberOfModulesTB").Text = "2";
+                TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
                 {
-                    Get<TextBox>(f, "DeviceIdTB").Text = "5";
-                    Get<ComboBox>(f, "DeviceProfileCB").SelectedIndex = (int)ECATdevice.ProfileType.SemiProfile;
-                    Get<TextBox>(f, "NumberOfModulesTB").Text = "2";
-                    TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
-                    {
-                        GroupBox settings = Get<GroupBox>(c, "ProfileCfgGB");
-                        ((ComboBox)settings.Controls["Resolution"]).SelectedIndex = 1;
-                        ((CheckBox)settings.Controls["Diagnostics"]).Checked = true;
-                        Commit(c);
-                    });
-                    Commit(f);
-                }), DialogResult.Yes);
+                    GroupBox settings = Get<GroupBox>(c, "ProfileCfgGB");
+                    ((ComboBox)settings.Controls["Resolution"]).SelectedIndex = 1;
+                    ((CheckBox)settings.Controls["Diagnostics"]).CheckState = CheckState.Checked;
+                    Commit(c);
+                });
+                Commit(f);
+            });
 
             ECATdevice dev = form.db.ECATdevices.Single();
             Assert.Equal(new ushort[] { 101, 101, 0 }, dev.modules.Take(3));
@@ -124,16 +134,15 @@ namespace IoConfigurationUtil.Tests
             Assert.Contains("Diagnostics : True", shown);
             Assert.Contains("Type: Encoder", Texts(Node("ItemTreeView", 4, "24576 (0x6000)")));
 
-            TestSupport.AnswerMessageBoxes(() => TestSupport.DriveModal<ECATdeviceForm>(
-                () => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 5u), f =>
+            Drive<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 5u), f =>
+            {
+                TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
                 {
-                    TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
-                    {
-                        ((ComboBox)Get<GroupBox>(c, "ProfileCfgGB").Controls["Resolution"]).SelectedIndex = 2;
-                        Commit(c);
-                    });
-                    Commit(f);
-                }), DialogResult.No);
+                    ((ComboBox)Get<GroupBox>(c, "ProfileCfgGB").Controls["Resolution"]).SelectedIndex = 2;
+                    Commit(c);
+                });
+                Commit(f);
+            });
             Assert.Equal(2, form.db.ECATdeviceConfig[0].config[0][0]);
             Assert.Contains("Resolution : 24 bit", Texts(Node("DeviceTreeView", 4, "5")));
         }
@@ -141,12 +150,12 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void ModularDeviceIsAddedAndEdited()
         {
-            TestSupport.DriveModal<ECATdeviceForm>(() => TestSupport.Call(form, "addDevice", ProtocolType.EtherCAT), f =>
+            Drive<ECATdeviceForm>(() => TestSupport.Call(form, "addDevice", ProtocolType.EtherCAT), f =>
             {
                 Get<TextBox>(f, "DeviceIdTB").Text = "3";
                 Commit(f);
             });
-            TestSupport.DriveModal<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 3u), f =>
+            Drive<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 3u), f =>
             {
                 Get<TextBox>(f, "DeviceNameTB").Text = "Drive";
                 Commit(f);
@@ -158,7 +167,7 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void ModularItemIsAddedAndEdited()
         {
-            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
+            Drive<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
             {
                 ModularECATProfileUC uc = Get<ModularECATProfileUC>(f, "ModularProfileItemUC");
                 Get<TextBox>(uc, "ItemIdTB").Text = "7";
@@ -167,7 +176,7 @@ namespace IoConfigurationUtil.Tests
                 Get<ComboBox>(uc, "InputSubindexDataTypeCB").SelectedIndex = (int)ECATitem.DataType.UINT16;
                 Commit(f);
             });
-            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 7u), f =>
+            Drive<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 7u), f =>
             {
                 Get<TextBox>(Get<ModularECATProfileUC>(f, "ModularProfileItemUC"), "InputSubindexNameTB").Text = "Temperature";
                 Commit(f);
@@ -182,7 +191,7 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void SemiItemIsAddedInItsGroupRangeAndEdited()
         {
-            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
+            Drive<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
             {
                 Get<ComboBox>(f, "ProfileTypeCB").SelectedIndex = (int)ECATitem.ProfileType.SemiProfile;
                 SemiECATProfileUC uc = Get<SemiECATProfileUC>(f, "SemiProfileItemUC");
@@ -207,7 +216,7 @@ namespace IoConfigurationUtil.Tests
             Assert.Equal(0x20, item.subindex[0].accessFlags);
             Assert.Equal(1, item.objSubindexLen);
 
-            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 8208u), f =>
+            Drive<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 8208u), f =>
             {
                 Get<TextBox>(Get<SemiECATProfileUC>(f, "SemiProfileItemUC"), "SubindexNameTB").Text = "Gain 2";
                 Commit(f);
