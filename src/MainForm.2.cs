@@ -328,7 +328,7 @@ namespace IoConfigurationUtil
                                 // original closing tag, so the rest of the line is preserved.
                                 linea = linea.Substring(0, linea.IndexOf(">") + 1) + num.ToString() + linea.Substring(linea.LastIndexOf("<"));
                                 linea = linea.Replace("devIDlen", "slaveIDlen");
-                                lineb = lineb.Replace("devID", "addtnlInfo");
+                                lineb = lineb.Replace("devID", "addtnlData");
                                 writerout.WriteLine(linea);
                                 writerout.WriteLine(lineb);
                                 strec = lineb.Remove(lineb.IndexOf("<"));

@@ -53,12 +53,15 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void OlderDatabaseIsConvertedAndLaterOrUnreadableOneRefused()
         {
-            form.db.MBdevices.Add(new MBdevice { deviceID = 4 });
-            SaveAs(path);
-            File.WriteAllText(path, File.ReadAllText(path).Replace(">v1.8.0<", ">v1.4.0<"));
+            // a v1.0.3 Modbus device kept its text under devID and its length under devIDlen
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Database>\r\n  <DBversion>v1.0.3</DBversion>\r\n" +
+                "  <MBdevices>\r\n    <MBdevice>\r\n      <deviceID>4</deviceID>\r\n      <devIDlen>4</devIDlen>\r\n" +
+                "      <devID>Pump</devID>\r\n    </MBdevice>\r\n  </MBdevices>\r\n</Database>\r\n");
             Database old = Load(path);
             Assert.NotNull(old);
             Assert.Equal(4u, old.MBdevices[0].deviceID);
+            Assert.Equal("Pump", old.MBdevices[0].addtnlData);
+            Assert.Equal(6, old.MBdevices[0].slaveIDlen);
             Assert.Contains(">v1.8.0<", File.ReadAllText(path));
 
             File.WriteAllText(path, File.ReadAllText(path).Replace(">v1.8.0<", ">v1.9.0<"));
