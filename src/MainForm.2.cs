@@ -134,6 +134,7 @@ namespace IoConfigurationUtil
                         {
                             ///////////// ECATitems TABLE /////////////
                             //text fields not set; must edit database file and/or configuration tool GUI
+                            numSubindexes1 = numSubindexes2 = 0;
 
                             writer.WriteLine(reader.ReadLine());
                             writer.WriteLine("<datatype>0</datatype>");

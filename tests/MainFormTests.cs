@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -69,6 +70,32 @@ namespace IoConfigurationUtil.Tests
             File.WriteAllText(path, "<Database><DBversion>v1.8.0</DBversion><MBdevices><oops");
             Assert.Null(Load(path));
             Assert.Null(Load(path + ".missing"));
+        }
+
+        // An EtherCAT item as a v1.6.0 file held it: two banks of 16 subindexes, used ones first.
+        static string OldEcatItem(int id, int type, int inputs, int outputs)
+        {
+            StringBuilder item = new StringBuilder();
+            item.AppendLine("<ECATitem>\r\n<itemID>" + id + "</itemID>\r\n<type>" + type + "</type>\r\n<in>In</in>\r\n<out>Out</out>");
+            foreach (int used in new[] { inputs, outputs })
+            {
+                item.AppendLine("<bank>");
+                for (int i = 0; i < 16; i++)
+                    item.AppendLine("<SubindexDesc>\r\n<dataType>" + (i < used ? 5 : 0) + "</dataType>\r\n<arrLen>1</arrLen>\r\n<name>" + (i < used ? "s" + i : "") + "</name>\r\n</SubindexDesc>");
+                item.AppendLine("</bank>");
+            }
+            return item.Append("</ECATitem>").ToString();
+        }
+
+        [Fact]
+        public void OldEtherCATitemsKeepTheirOwnSubindexCounts()
+        {
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Database>\r\n<DBversion>v1.6.0</DBversion>\r\n<ECATitems>\r\n" +
+                OldEcatItem(1, 0, 3, 0) + "\r\n" + OldEcatItem(2, 1, 0, 2) + "\r\n</ECATitems>\r\n</Database>\r\n");
+            Database old = Load(path);
+            Assert.Equal(0x0003, old.ECATitems[0].objSubindexLen);
+            Assert.Equal(0x0200, old.ECATitems[1].objSubindexLen);
+            Assert.Equal("s0", old.ECATitems[1].subindex[0].name);
         }
 
         [Fact]
