@@ -517,16 +517,14 @@ namespace IoConfigurationUtil {
             }
             xml.AppendLine("   DHCP:                          " + displayFormatString);
 
-            // IPAddress.Parse gets the address number as a decimal string and reads it as one
-            // 32-bit value in network order. For example, 3232235777 prints as 192.168.1.1. A
-            // string that cannot be read as an address throws FormatException and ends the whole
-            // summary.
-            xml.AppendLine("   IP Address:                    " + IPAddress.Parse(dev.IPaddr.ToString()).ToString());
-            xml.AppendLine("   Subnet Mask:                   " + IPAddress.Parse(dev.subnetMask.ToString()).ToString());
-            xml.AppendLine("   Gateway Address:               " + IPAddress.Parse(dev.gatewayAddr.ToString()).ToString());
+            // The first octet is the low byte, as the image holds the address. For example,
+            // 1662363840 prints as 192.168.21.99.
+            xml.AppendLine("   IP Address:                    " + new IPAddress(dev.IPaddr).ToString());
+            xml.AppendLine("   Subnet Mask:                   " + new IPAddress(dev.subnetMask).ToString());
+            xml.AppendLine("   Gateway Address:               " + new IPAddress(dev.gatewayAddr).ToString());
 
-            xml.AppendLine("   DNS1 Address:                  " + IPAddress.Parse(dev.DNS1Addr.ToString()).ToString());
-            xml.AppendLine("   DNS2 Address:                  " + IPAddress.Parse(dev.DNS2Addr.ToString()).ToString());
+            xml.AppendLine("   DNS1 Address:                  " + new IPAddress(dev.DNS1Addr).ToString());
+            xml.AppendLine("   DNS2 Address:                  " + new IPAddress(dev.DNS2Addr).ToString());
             xml.AppendLine("   Domain Name:                   " + dev.domainName);
             xml.AppendLine("   Hostname:                      " + dev.hostname);
 
@@ -546,7 +544,7 @@ namespace IoConfigurationUtil {
             xml.AppendLine("   Multicast Allocation Control:  " + displayFormatString);
 
             xml.AppendLine("   Maximum Multicast Addresses:   " + dev.maxMcastAddrs.ToString());
-            xml.AppendLine("   Multicast Start Address:       " + IPAddress.Parse(dev.mcastStartAddr.ToString()).ToString());
+            xml.AppendLine("   Multicast Start Address:       " + new IPAddress(dev.mcastStartAddr).ToString());
 
             switch ((Enable)dev.ACDenabled) {
                 case Enable.False:

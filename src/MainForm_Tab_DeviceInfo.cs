@@ -85,19 +85,19 @@ namespace IoConfigurationUtil
                 this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DHCP: " + temp);
 
                 // add IP address
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("IP Address: " + IPAddress.Parse(this.db.EIPdevices[i].IPaddr.ToString()).ToString());
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("IP Address: " + new IPAddress(this.db.EIPdevices[i].IPaddr).ToString());
 
                 // add subnet mask
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Subnet Mask: " + IPAddress.Parse(this.db.EIPdevices[i].subnetMask.ToString()).ToString());
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Subnet Mask: " + new IPAddress(this.db.EIPdevices[i].subnetMask).ToString());
 
                 // add gateway IP address
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Gateway Address: " + IPAddress.Parse(this.db.EIPdevices[i].gatewayAddr.ToString()).ToString());
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Gateway Address: " + new IPAddress(this.db.EIPdevices[i].gatewayAddr).ToString());
 
                 // DNS addresses are parsed the same way as the IP address above, with the same
                 // exception behaviour.
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DNS1 Address: " + IPAddress.Parse(this.db.EIPdevices[i].DNS1Addr.ToString()).ToString());
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DNS1 Address: " + new IPAddress(this.db.EIPdevices[i].DNS1Addr).ToString());
 
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DNS2 Address: " + IPAddress.Parse(this.db.EIPdevices[i].DNS2Addr.ToString()).ToString());
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DNS2 Address: " + new IPAddress(this.db.EIPdevices[i].DNS2Addr).ToString());
 
                 // Text fields are added as they are. A null string gives just the label, because
                 // concatenation turns null into an empty string.
@@ -131,7 +131,7 @@ namespace IoConfigurationUtil
                 this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Maximum Multicast Addresses: " + temp);
 
                 // The multicast start address is parsed the same way as the other addresses.
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Multicast Start Address: " + IPAddress.Parse(this.db.EIPdevices[i].mcastStartAddr.ToString()).ToString());
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Multicast Start Address: " + new IPAddress(this.db.EIPdevices[i].mcastStartAddr).ToString());
 
                 // ACD is decoded with the same Enable mapping as multicast allocation control.
                 switch ((Enable)this.db.EIPdevices[i].ACDenabled)

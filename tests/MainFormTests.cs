@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -121,6 +122,18 @@ namespace IoConfigurationUtil.Tests
             Assert.Contains("Drive12", report);
             Assert.Contains("34", report);
             Assert.Contains("Has Not Been Exported Yet", report);
+        }
+
+        [Fact]
+        public void EtherNetIPaddressesShowInTheOrderTheImageHolds()
+        {
+            form.db.EIPdevices.Add(new EIPdevice());
+            string report = File.ReadAllText((string)TestSupport.Call(form, "GenerateDatabaseReport"));
+            Assert.Contains("192.168.21.99", report);
+            Assert.Contains("255.255.255.0", report);
+            TestSupport.Call(form, "updateEIPdeviceTreeView");
+            TreeNode device = TestSupport.Get<TreeView>(form, "DeviceTreeView").Nodes[(int)ProtocolType.EtherNetIP].Nodes[0];
+            Assert.Contains(device.Nodes.Cast<TreeNode>(), node => node.Text == "IP Address: 192.168.21.99");
         }
 
         [Fact]
