@@ -70,9 +70,8 @@ namespace IoConfigurationUtil
                 itemString.AppendLine("   Name:                          " + item.objName);
                 itemString.AppendLine("   Datatype:                      " + ECATitem.GetObjectDatatypeString((ECATitem.ObjectDatatype)item.datatype));
                 itemString.AppendLine("   Index:                         " + String.Format("0x{0:X2}", item.index));
-                // Profile objects are always listed with all 64 subindexes, whatever they hold, so
-                // subindex must have at least 64 entries.
-                for (int n = 0; n < 64; n++)
+                // Profile objects list the objSubindexLen subindexes they use, as the tree does.
+                for (int n = 0; n < item.objSubindexLen; n++)
                 {
                     itemString.AppendLine("      Subindex " + (n + 1).ToString() + " (" + item.subindex[n].name + ")");
                     // Data types past the fixed set are enumerations, resolved through
@@ -111,7 +110,8 @@ namespace IoConfigurationUtil
             devString.AppendLine("   Device Name:                   " + dev.deviceName);
             devString.AppendLine("   Hardware Version:              " + dev.hwVersion);
             devString.AppendLine("   Software Version:              " + dev.swVersion);
-            devString.AppendLine("   Major Revision:                " + dev.revNo.ToString());
+            devString.AppendLine("   Revision Number:               " + dev.revNo.ToString());
+            devString.AppendLine("   Serial Number:                 " + dev.serialNumber.ToString());
             return devString;
         }
 

@@ -116,11 +116,19 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void ReportHoldsTheRecords()
         {
-            form.db.PLINKdevices.Add(new PLINKdevice { deviceID = 12, deviceName = "Drive12" });
+            form.db.PLINKdevices.Add(new PLINKdevice { deviceID = 12, deviceName = "Drive12", revNo = 5, serialNumber = 4242 });
             form.db.MBitems.Add(new MBitem { itemID = 34 });
+            // a profile object with two subindexes
+            form.profileMapping.Add(new ECATsemiProfileWrapper { profileName = "Profile0" });
+            ECATitem profileObject = new ECATitem(ECATitem.ProfileType.SemiProfile) { itemID = 56, type = 3, objSubindexLen = 2 };
+            form.db.ECATitems.Add(profileObject);
             string report = File.ReadAllText((string)TestSupport.Call(form, "GenerateDatabaseReport"));
             Assert.Contains("Drive12", report);
+            Assert.Contains("Revision Number:               5", report);
+            Assert.Contains("Serial Number:                 4242", report);
             Assert.Contains("34", report);
+            Assert.Contains("Subindex 2 ", report);
+            Assert.DoesNotContain("Subindex 3 ", report);
             Assert.Contains("Has Not Been Exported Yet", report);
         }
 
