@@ -685,10 +685,10 @@ namespace IoConfigurationUtil
                 BasketItemsLB.Items.Add(item.ToString());
             }
 
-            // Runs for every protocol, and also after EtherCAT adds in AddBut_Click. Every basket
-            // item found in the EtherCAT item list and not modular gets a recomputed location,
-            // replacing any typed value.
-            populateBasketItemsLocation();
+            // As after EtherCAT adds in AddBut_Click: every basket item found in the EtherCAT item
+            // list and not modular gets a recomputed location, replacing any typed value.
+            if (protocol == ProtocolType.EtherCAT)
+                populateBasketItemsLocation();
 
             // Set the selected index the first item of the listbox
             BasketItemsLB.SelectedIndex = 0;
@@ -743,8 +743,7 @@ namespace IoConfigurationUtil
         // The cancel button...
         private void CancelBut_Click(object sender, EventArgs e)
         {
-            // Close the form the hard way            
-            this.Close();
+            // CancelBut's DialogResult closes the form; Mono raises FormClosing before this handler
 
         }       // END CancelBut_Click
 
@@ -754,7 +753,7 @@ namespace IoConfigurationUtil
         {
             // Cancel and Commit both close through here. Commit first sets oldBasket to basket, so
             // this comparison does not prompt after a commit.
-            if (!(basket.Equals(oldBasket)))
+            if (DialogResult != System.Windows.Forms.DialogResult.OK && !(basket.Equals(oldBasket)))
                 if (MessageBox.Show(
                     "Changes to this basket will be lost. Continue?", "Warning", MessageBoxButtons.YesNo)
                     == System.Windows.Forms.DialogResult.No)
@@ -770,8 +769,8 @@ namespace IoConfigurationUtil
         // The user selected a different item on the Basket Items listbox
         private void BasketItemsLB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Looked up for every protocol; only a found EtherCAT device can disable LocationTB
-            // below.
+            // Looked up for every protocol; only in an EtherCAT basket can the device disable
+            // LocationTB below.
             int deviceIndex = mainForm.findECATdevice(basket.deviceID);
 
             // If we are on the first item on the listbox, remove the Move Up button.
@@ -815,7 +814,7 @@ namespace IoConfigurationUtil
             LocationTB.Enabled = true;
             // For a deviceProfile 1 EtherCAT device the location cannot be typed here; it is set
             // by populateBasketItemsLocation.
-            if (deviceIndex != -1 && mainForm.db.ECATdevices[deviceIndex].deviceProfile == 1)
+            if (protocol == ProtocolType.EtherCAT && deviceIndex != -1 && mainForm.db.ECATdevices[deviceIndex].deviceProfile == 1)
                 LocationTB.Enabled = false;
 
             // Change GUI to show data about newely selected item

@@ -281,9 +281,8 @@ namespace IoConfigurationUtil
 
         private void CancelBut_Click(object sender, EventArgs e)
         {
-            // CancelBut has DialogResult.Cancel, and the same button answers Escape through
+            // CancelBut has DialogResult.Cancel, which closes the form and answers Escape through
             // CancelButton. Closing still passes through the unsaved-changes prompt.
-            this.Close();   // close form and return DialogResult.Cancel
         }
 
         private void DeviceIdTB_TextChanged(object sender, EventArgs e)
@@ -854,7 +853,8 @@ namespace IoConfigurationUtil
         private void ECATdeviceForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // ask before discarding unsaved changes
-            if ((!dev.Equals(oldDev)) || (!devProfCfg.Equals(oldDevProfCfg)))
+            // Mono raises FormClosing for CommitBut's DialogResult.OK before CommitBut_Click runs
+            if (DialogResult != DialogResult.OK && ((!dev.Equals(oldDev)) || (!devProfCfg.Equals(oldDevProfCfg))))
                 if (MessageBox.Show("Changes to this devices will be lost. Continue?", "Warning", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     e.Cancel = true; // don't close the form - go back to whatever you were doing

@@ -94,7 +94,7 @@ namespace IoConfigurationUtil
         // Cancels operation so that nothing is written to the Device Profile Configuration
         private void CancelBut_Click(object sender, EventArgs e)
         {
-            this.Close();
+            // CancelBut's DialogResult closes the form
         }
 
         // Commits all changes related to Device Profile Configuration
@@ -761,7 +761,7 @@ namespace IoConfigurationUtil
         {
             // The prompt appears only when both the device and the profile configuration differ
             // from their baselines.
-            if (!this.device.Equals(this.oldDevice) && !this.devProfCfg.Equals(this.oldDevProfCfg))
+            if (DialogResult != DialogResult.OK && !this.device.Equals(this.oldDevice) && !this.devProfCfg.Equals(this.oldDevProfCfg))
             {
                 DialogResult dialogResult = MessageBox.Show("Changes to this device configuration will be lost. Continue?", "Warning", MessageBoxButtons.YesNo);
 

@@ -302,8 +302,8 @@ namespace IoConfigurationUtil
 
         private void CommitBut_Click(object sender, EventArgs e)
         {
-            // CommitBut carries DialogResult.OK, so an early return below still lets the dialog
-            // close. Setting this flag makes FormClosing cancel that one close.
+            // An early return below leaves the dialog open, since DialogResult.OK is set only at
+            // the end.
             validationFailed = false;
 
             switch((ECATitem.ProfileType)GetProfileCBindex())
@@ -342,7 +342,6 @@ namespace IoConfigurationUtil
                     if (inputSubindices + outputSubindices > 64)
                     {
                         MessageBox.Show("Input and Output (combined subindices) should not exceed 64 and maximum input/output subindex is 49", "Index out of range");
-                        validationFailed = true;
                         return;
                     }
                     // Input count goes in the low byte and output count in the high byte; 3 inputs
@@ -482,7 +481,9 @@ namespace IoConfigurationUtil
                     return;
             }
 
-            Close();
+            // Set here rather than on the button, since Mono closes the form for a button's
+            // DialogResult before this handler runs.
+            DialogResult = DialogResult.OK;
         }
 
         private void CancelBut_Click(object sender, EventArgs e)
@@ -490,8 +491,6 @@ namespace IoConfigurationUtil
             // The same trimming as on commit is applied to the dialog's copy before closing.
             if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 1 || SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 8) // if manu or dictionary
                 sdpItem.ResetSubindexDesc(SemiProfileExtensionMethods.getMaxSubindexBySubName(sdpItem) + 1);
-
-            Close();
         }
 
         private void LoadDefaultBut_Click(object sender, EventArgs e)
@@ -701,7 +700,6 @@ namespace IoConfigurationUtil
             // 
             // CommitBut
             // 
-            this.CommitBut.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.CommitBut.Location = new System.Drawing.Point(282, 445);
             this.CommitBut.Name = "CommitBut";
             this.CommitBut.Size = new System.Drawing.Size(75, 23);

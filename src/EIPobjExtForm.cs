@@ -1137,9 +1137,8 @@ namespace IoConfigurationUtil
         /// <param name="e">Input, EventHandler default param</param>
         private void CancelBut_Click(object sender, EventArgs e)
         {
-            // Closing runs FormClosing, which asks for confirmation whenever the edited copy
-            // differs from the caller's extension.
-            Close();
+            // CancelBut's DialogResult closes the form through FormClosing, which asks for
+            // confirmation whenever the edited copy differs from the caller's extension.
         } // CancelBut_Click
 
         /// <summary>

@@ -25,7 +25,8 @@ namespace IoConfigurationUtil.Tests
             }
             catch (TargetInvocationException ex)
             {
-                throw ex.InnerException;
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw();
+                throw;
             }
         }
 
@@ -55,6 +56,16 @@ namespace IoConfigurationUtil.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
+                if (failure != null)
+                {
+                    // close what the failed drive left open, prompts included
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is T || f.GetType().Name == "MessageBoxForm")).ToArray())
+                    {
+                        f.DialogResult = DialogResult.Yes;
+                        f.Close();
+                    }
+                    return;
+                }
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Tag as string != "driven");
                 if (dialog == null)
                     return;
@@ -67,7 +78,6 @@ namespace IoConfigurationUtil.Tests
                 catch (Exception ex)
                 {
                     failure = ex;
-                    dialog.Close();
                 }
             };
             timer.Start();
@@ -83,6 +93,23 @@ namespace IoConfigurationUtil.Tests
             if (failure != null)
                 throw new Exception("driving " + typeof(T).Name + " failed", failure);
             return driven;
+        }
+
+        /// <summary>
+        /// Lets the dialog's validation thread enable the button, then clicks it; false if it
+        /// stays disabled.
+        /// </summary>
+        public static bool ClickWhenEnabled(Button button)
+        {
+            for (int i = 0; i < 100 && !button.Enabled; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            if (!button.Enabled)
+                return false;
+            button.PerformClick();
+            return true;
         }
 
         /// <summary>
