@@ -1318,6 +1318,7 @@ namespace IoConfigurationUtil
             // further effect.
             writer.Close();
             output.Close();
+            stampBinaryExport();
 
             // The full path of the written file is returned, which tells the caller the export
             // succeeded.
