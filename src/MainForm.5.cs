@@ -20,7 +20,7 @@ namespace IoConfigurationUtil
             uint configDataSize;
             // Fixed file name; every export overwrites the same file beside the executable.
             string fPath = "binaryConfig";
-            string curPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + fPath;
+            string curPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), fPath);
 
             List<uint> PBdeviceIDs = new List<uint>();
             List<uint> PNdeviceIDs = new List<uint>();

@@ -81,7 +81,7 @@ namespace IoConfigurationUtil
             string binFile = GenerateBinaryConfigFile(Use_Command_Line, myDB);
             if (binFile == null)
                 return null;
-            string loadFile = Path.GetTempFileName();
+            string loadFile = newTempPath();
             try
             {
                 byte[] image = File.ReadAllBytes(binFile);
@@ -112,7 +112,7 @@ namespace IoConfigurationUtil
             string binFile = GenerateBinaryConfigFile(Use_Command_Line, myDB);
             if (binFile == null)
                 return null;
-            string elfFile = Path.GetTempFileName();
+            string elfFile = newTempPath();
             bool done = runTool(Use_Command_Line, BINARY_GEN_NAME, "\"" + binFile + "\" \"" + elfFile + "\"");
             File.Delete(binFile);
             if (!done)
@@ -131,7 +131,7 @@ namespace IoConfigurationUtil
             string elfFile = GenerateElfFile(Use_Command_Line, myDB);
             if (elfFile == null)
                 return null;
-            string srecFile = Path.GetTempFileName();
+            string srecFile = newTempPath();
             bool done = runTool(Use_Command_Line, OBJ_COPY_NAME, "-O srec \"" + elfFile + "\" \"" + srecFile + "\"");
             File.Delete(elfFile);
             if (!done)
@@ -148,7 +148,7 @@ namespace IoConfigurationUtil
         /// </summary>
         private string GenerateBatchFileForElf(string elfFileName)
         {
-            string batFile = Path.GetTempFileName();
+            string batFile = newTempPath();
             string[] lines =
             {
                 "@echo off",
@@ -214,6 +214,15 @@ namespace IoConfigurationUtil
         }
 
         /// <summary>
+        /// A new name in the temporary folder. The file is made by whoever writes it, so it gets
+        /// the usual permissions of a file the user saves.
+        /// </summary>
+        private static string newTempPath()
+        {
+            return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        }
+
+        /// <summary>
         /// The command-line run has nobody to close a message box, so it writes to the console.
         /// </summary>
         private static void tellUser(bool Use_Command_Line, string text, string caption)
@@ -231,7 +240,7 @@ namespace IoConfigurationUtil
         /// </summary>
         private string CopyBinaryConfigFile(string path)
         {
-            string binFile = Path.GetTempFileName();
+            string binFile = newTempPath();
             try
             {
                 File.Copy(path, binFile, true);
@@ -267,7 +276,7 @@ namespace IoConfigurationUtil
                 MessageBox.Show(Path.GetFileName(path) + " is not a configuration load file.", "Import Error");
                 return null;
             }
-            string binFile = Path.GetTempFileName();
+            string binFile = newTempPath();
             File.WriteAllBytes(binFile, load.Skip(HEADER_LEN).ToArray());
             return binFile;
         }
@@ -277,7 +286,7 @@ namespace IoConfigurationUtil
         /// </summary>
         private string ConvertElfFileToBinaryConfig(string path)
         {
-            string binFile = Path.GetTempFileName();
+            string binFile = newTempPath();
             if (!runTool(false, OBJ_COPY_NAME, "-O binary \"" + path + "\" \"" + binFile + "\""))
             {
                 File.Delete(binFile);
@@ -313,7 +322,7 @@ namespace IoConfigurationUtil
                     long length = br.BaseStream.Length;
                     if (length < 12 || br.ReadUInt32() != FLASH_CONFIG_MAGIC_NUMBER_LE)
                     {
-                        MessageBox.Show(Path.GetFileName(path) + " is not a configuration file: its magic number is wrong.", "Import Error");
+                        MessageBox.Show("This is not a configuration file: its magic number is wrong.", "Import Error");
                         return false;
                     }
                     br.ReadUInt32();                                    // CRC, not filled in by the export
@@ -342,7 +351,7 @@ namespace IoConfigurationUtil
                     }
                     if (!directoryOK)
                     {
-                        MessageBox.Show(Path.GetFileName(path) + " is damaged: its directory does not match its contents.", "Import Error");
+                        MessageBox.Show("The configuration file is damaged: its directory does not match its contents.", "Import Error");
                         return false;
                     }
 

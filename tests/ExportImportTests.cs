@@ -182,7 +182,9 @@ namespace IoConfigurationUtil.Tests
                 new XmlSerializer(typeof(Database)).Serialize(w, db);
 
             string exe = new Uri(typeof(MainForm).Assembly.CodeBase).LocalPath;
-            Process cli = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" some.xml") { UseShellExecute = false, WorkingDirectory = dir });
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + exe + "\" some.xml") { UseShellExecute = false, WorkingDirectory = dir };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";     // as the README runs it
+            Process cli = Process.Start(info);
             Assert.True(cli.WaitForExit(120000));
             Assert.Equal(0, cli.ExitCode);
             Assert.True(File.Exists(Path.Combine(dir, "some.elf")) && File.Exists(Path.Combine(dir, "some.load")) && File.Exists(Path.Combine(dir, "some.srec")));
