@@ -1191,7 +1191,9 @@ namespace IoConfigurationUtil
         {
             // The comparison is between the edited copy and the caller's extension. A commit loads
             // ext into origExt before closing, so this check then sees the committed contents.
-            if (!this.ext.Equals(this.origExt))
+            // Under Mono, Commit's DialogResult closes the dialog before CommitBut_Click runs, so a
+            // close with OK is a commit.
+            if (this.DialogResult != DialogResult.OK && !this.ext.Equals(this.origExt))
             {
                 if (MessageBox.Show("Changes to this extension will be lost. Continue?", "Warning", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
