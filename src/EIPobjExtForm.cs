@@ -518,6 +518,9 @@ namespace IoConfigurationUtil
             // entries below cascades into the service and attribute selection handlers.
             this.selectedInst = this.selectedObj.instances[this.InstanceLB.SelectedIndex];
 
+            // set existing instance service pointer before the service selection below uses it
+            this.selectedInstExt = this.ext.findInstanceExt(this.selectedObj.num, this.selectedInst.num);
+
             // update display
             this.DisplayInstanceServices(this.selectedInst);
             this.DisplayInstanceAttributes(this.selectedInst);
@@ -527,9 +530,6 @@ namespace IoConfigurationUtil
 
             if (this.AttributeLB.Items.Count > 0)
                 this.AttributeLB.SelectedIndex = 0;
-
-            // set existing instance service pointer
-            this.selectedInstExt = this.ext.findInstanceExt(this.selectedObj.num, this.selectedInst.num);
         } // InstanceLB_SelectedIndexChanged
 
         /// <summary>

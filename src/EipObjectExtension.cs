@@ -40,6 +40,7 @@ namespace IoConfigurationUtil
         public EipObjectExtension(EipObjectExtension ext)
         {
             this.extID = ext.extID;
+            this.type = ext.type;
             this.paramObjEnabled = ext.paramObjEnabled;
 
             this.VSobjs = new List<UInt32>();
@@ -48,24 +49,24 @@ namespace IoConfigurationUtil
                 this.VSobjs.Add(ext.VSobjs[i]);
             }
 
-            // The new lists hold the same descriptor objects as the source, so changing a
-            // descriptor's services through either extension is seen by both.
+            // The descriptors are copied too, so changing a descriptor's services through one
+            // extension leaves the other as it was.
             this.instExts = new List<EipInstExtDesc>();
             for (int i = 0; i < ext.instExts.Count; ++i)
             {
-                this.instExts.Add(ext.instExts[i]);
+                this.instExts.Add(new EipInstExtDesc(ext.instExts[i]));
             }
 
             this.attribExts = new List<EipAttribExtDesc>();
             for (int i = 0; i < ext.attribExts.Count; ++i)
             {
-                this.attribExts.Add(ext.attribExts[i]);
+                this.attribExts.Add(new EipAttribExtDesc(ext.attribExts[i]));
             }
 
             this.newAttribs = new List<EipAttribExtDesc>();
             for (int i = 0; i < ext.newAttribs.Count; ++i)
             {
-                this.newAttribs.Add(ext.newAttribs[i]);
+                this.newAttribs.Add(new EipAttribExtDesc(ext.newAttribs[i]));
             }
         }
 

@@ -224,5 +224,59 @@ namespace IoConfigurationUtil.Tests
             Assert.Equal(4, ext.extID);
             Assert.Equal(4, form.db.EIPdevices[0].extID);
         }
+
+        // Selects the QoS object's first instance, which has no services of its own.
+        static void SelectQosInstance(EIPobjExtForm f)
+        {
+            ListBox classes = TestSupport.Get<ListBox>(f, "ClassLB");
+            classes.SelectedIndex = classes.Items.IndexOf("0x48");
+            TestSupport.Get<ListBox>(f, "InstanceLB").SelectedIndex = 0;
+        }
+
+        [Fact]
+        public void ExtensionEditKeepsItsServicesApartFromTheStoredOneUntilCommit()
+        {
+            form.objectExtensionsEnabled = true;
+            form.db.EIPdevices.Add(new EIPdevice { deviceID = 4 });
+            Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
+            {
+                SelectQosInstance(f);
+                Type(f, "InstServTB", "0x4B");
+                Click(f, "InstServAddBut");
+                Click(f, "CommitBut");
+            });
+            EipObjectExtension ext = (EipObjectExtension)form.db.EIPexts.Single();
+            ext.type = 7;
+
+            bool removable = false;
+            TestSupport.AnswerMessageBoxes(() => Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
+            {
+                // the service the extension added can be removed again
+                SelectQosInstance(f);
+                removable = TestSupport.Get<Button>(f, "InstServRemBut").Enabled;
+                Type(f, "InstServTB", "0x4C");
+                Click(f, "InstServAddBut");
+                Click(f, "CancelBut");
+            }), DialogResult.Yes);
+
+            Assert.True(removable);
+            Assert.Equal(new byte[] { 0x4B }, ext.instExts.Single().services);
+
+            // a duplicated device gets a copy of the extension, its type included
+            TestSupport.Call(form, "updateEIPdeviceTreeView");
+            TreeView devices = TestSupport.Get<TreeView>(form, "DeviceTreeView");
+            devices.SelectedNode = devices.Nodes[(int)ProtocolType.EtherNetIP].Nodes[0];
+            TestSupport.Set(form, "contextMenuTree", devices);
+            TestSupport.DriveModal<NewIDselectForm>(() => TestSupport.Call(form, "duplicateContextMenuItem_Click",
+                TestSupport.Get<ToolStripMenuItem>(form, "duplicateContextMenuItem"), EventArgs.Empty), f =>
+            {
+                Type(f, "NewIdTB", "8");
+                Click(f, "OkBut");
+            });
+            EipObjectExtension copy = form.getEipObjExtRefByID(8);
+            Assert.Equal(7, copy.type);
+            copy.instExts[0].services.Add(0x4D);
+            Assert.Single(ext.instExts[0].services);
+        }
     }
 }
