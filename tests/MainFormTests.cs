@@ -53,6 +53,52 @@ namespace IoConfigurationUtil.Tests
         }
 
         [Fact]
+        public void NewAsksToSaveUnsavedChangesFirst()
+        {
+            form.db.MBdevices.Add(new MBdevice());
+            ToolStripMenuItem newItem = TestSupport.Get<ToolStripMenuItem>(form, "newToolStripMenuItem");
+            TestSupport.AnswerMessageBoxes(() => newItem.PerformClick(), DialogResult.Cancel);
+            Assert.Single(form.db.MBdevices);
+            TestSupport.AnswerMessageBoxes(() => newItem.PerformClick(), DialogResult.No);
+            Assert.Empty(form.db.MBdevices);
+            Assert.EndsWith("Untitled", form.Text);
+        }
+
+        [Fact]
+        public void ObjectsAreSelectedForExportAndSelectionStops()
+        {
+            form.db.MBdevices.Add(new MBdevice());
+            TestSupport.Call(form, "updateTreeViews");
+            form.Show();
+            ToolStripMenuItem select = TestSupport.Get<ToolStripMenuItem>(form, "selectObjectsToExportToolStripMenuItem");
+            ToolStripMenuItem exportSelected = TestSupport.Get<ToolStripMenuItem>(form, "exportSelectedObjectsToolStripMenuItem");
+            select.PerformClick();
+            TreeView devices = TestSupport.Get<TreeView>(form, "DeviceTreeView");
+            Assert.True(devices.CheckBoxes);
+            devices.Nodes[(int)ProtocolType.ModbusTCP].Nodes[0].Checked = true;
+            for (int i = 0; i < 50 && !exportSelected.Enabled; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(exportSelected.Enabled);
+            select.PerformClick();
+            Assert.False(devices.CheckBoxes);
+        }
+
+        [Fact]
+        public void AboutShowsThePermissionsState()
+        {
+            TestSupport.Call(form, "CheckEIPobjectExtensionsPermissions");
+            Assert.False(form.objectExtensionsEnabled);
+            TestSupport.DriveModal<AboutForm>(() => TestSupport.Get<ToolStripMenuItem>(form, "aboutToolStripMenuItem1").PerformClick(), about =>
+            {
+                Assert.Equal("-1000", TestSupport.Get<Label>(about, "ObjExtsErrorCodeLab").Text);
+                about.Close();
+            });
+        }
+
+        [Fact]
         public void OlderDatabaseIsConvertedAndLaterOrUnreadableOneRefused()
         {
             // a v1.0.3 Modbus device kept its text under devID and its length under devIDlen
