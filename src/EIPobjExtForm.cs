@@ -518,6 +518,9 @@ namespace IoConfigurationUtil
             // entries below cascades into the service and attribute selection handlers.
             this.selectedInst = this.selectedObj.instances[this.InstanceLB.SelectedIndex];
 
+            // set existing instance service pointer before the service selection below uses it
+            this.selectedInstExt = this.ext.findInstanceExt(this.selectedObj.num, this.selectedInst.num);
+
             // update display
             this.DisplayInstanceServices(this.selectedInst);
             this.DisplayInstanceAttributes(this.selectedInst);
@@ -527,9 +530,6 @@ namespace IoConfigurationUtil
 
             if (this.AttributeLB.Items.Count > 0)
                 this.AttributeLB.SelectedIndex = 0;
-
-            // set existing instance service pointer
-            this.selectedInstExt = this.ext.findInstanceExt(this.selectedObj.num, this.selectedInst.num);
         } // InstanceLB_SelectedIndexChanged
 
         /// <summary>
@@ -1137,9 +1137,8 @@ namespace IoConfigurationUtil
         /// <param name="e">Input, EventHandler default param</param>
         private void CancelBut_Click(object sender, EventArgs e)
         {
-            // Closing runs FormClosing, which asks for confirmation whenever the edited copy
-            // differs from the caller's extension.
-            Close();
+            // CancelBut's DialogResult closes the form through FormClosing, which asks for
+            // confirmation whenever the edited copy differs from the caller's extension.
         } // CancelBut_Click
 
         /// <summary>
@@ -1191,7 +1190,9 @@ namespace IoConfigurationUtil
         {
             // The comparison is between the edited copy and the caller's extension. A commit loads
             // ext into origExt before closing, so this check then sees the committed contents.
-            if (!this.ext.Equals(this.origExt))
+            // Under Mono, Commit's DialogResult closes the dialog before CommitBut_Click runs, so a
+            // close with OK is a commit.
+            if (this.DialogResult != DialogResult.OK && !this.ext.Equals(this.origExt))
             {
                 if (MessageBox.Show("Changes to this extension will be lost. Continue?", "Warning", MessageBoxButtons.YesNo) == DialogResult.No)
                 {

@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -51,14 +53,63 @@ namespace IoConfigurationUtil.Tests
         }
 
         [Fact]
+        public void NewAsksToSaveUnsavedChangesFirst()
+        {
+            form.db.MBdevices.Add(new MBdevice());
+            ToolStripMenuItem newItem = TestSupport.Get<ToolStripMenuItem>(form, "newToolStripMenuItem");
+            TestSupport.AnswerMessageBoxes(() => newItem.PerformClick(), DialogResult.Cancel);
+            Assert.Single(form.db.MBdevices);
+            TestSupport.AnswerMessageBoxes(() => newItem.PerformClick(), DialogResult.No);
+            Assert.Empty(form.db.MBdevices);
+            Assert.EndsWith("Untitled", form.Text);
+        }
+
+        [Fact]
+        public void ObjectsAreSelectedForExportAndSelectionStops()
+        {
+            form.db.MBdevices.Add(new MBdevice());
+            TestSupport.Call(form, "updateTreeViews");
+            form.Show();
+            ToolStripMenuItem select = TestSupport.Get<ToolStripMenuItem>(form, "selectObjectsToExportToolStripMenuItem");
+            ToolStripMenuItem exportSelected = TestSupport.Get<ToolStripMenuItem>(form, "exportSelectedObjectsToolStripMenuItem");
+            select.PerformClick();
+            TreeView devices = TestSupport.Get<TreeView>(form, "DeviceTreeView");
+            Assert.True(devices.CheckBoxes);
+            devices.Nodes[(int)ProtocolType.ModbusTCP].Nodes[0].Checked = true;
+            for (int i = 0; i < 50 && !exportSelected.Enabled; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.True(exportSelected.Enabled);
+            select.PerformClick();
+            Assert.False(devices.CheckBoxes);
+        }
+
+        [Fact]
+        public void AboutShowsThePermissionsState()
+        {
+            TestSupport.Call(form, "CheckEIPobjectExtensionsPermissions");
+            Assert.False(form.objectExtensionsEnabled);
+            TestSupport.DriveModal<AboutForm>(() => TestSupport.Get<ToolStripMenuItem>(form, "aboutToolStripMenuItem1").PerformClick(), about =>
+            {
+                Assert.Equal("-1000", TestSupport.Get<Label>(about, "ObjExtsErrorCodeLab").Text);
+                about.Close();
+            });
+        }
+
+        [Fact]
         public void OlderDatabaseIsConvertedAndLaterOrUnreadableOneRefused()
         {
-            form.db.MBdevices.Add(new MBdevice { deviceID = 4 });
-            SaveAs(path);
-            File.WriteAllText(path, File.ReadAllText(path).Replace(">v1.8.0<", ">v1.4.0<"));
+            // a v1.0.3 Modbus device kept its text under devID and its length under devIDlen
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Database>\r\n  <DBversion>v1.0.3</DBversion>\r\n" +
+                "  <MBdevices>\r\n    <MBdevice>\r\n      <deviceID>4</deviceID>\r\n      <devIDlen>4</devIDlen>\r\n" +
+                "      <devID>Pump</devID>\r\n    </MBdevice>\r\n  </MBdevices>\r\n</Database>\r\n");
             Database old = Load(path);
             Assert.NotNull(old);
             Assert.Equal(4u, old.MBdevices[0].deviceID);
+            Assert.Equal("Pump", old.MBdevices[0].addtnlData);
+            Assert.Equal(6, old.MBdevices[0].slaveIDlen);
             Assert.Contains(">v1.8.0<", File.ReadAllText(path));
 
             File.WriteAllText(path, File.ReadAllText(path).Replace(">v1.8.0<", ">v1.9.0<"));
@@ -66,6 +117,32 @@ namespace IoConfigurationUtil.Tests
             File.WriteAllText(path, "<Database><DBversion>v1.8.0</DBversion><MBdevices><oops");
             Assert.Null(Load(path));
             Assert.Null(Load(path + ".missing"));
+        }
+
+        // An EtherCAT item as a v1.6.0 file held it: two banks of 16 subindexes, used ones first.
+        static string OldEcatItem(int id, int type, int inputs, int outputs)
+        {
+            StringBuilder item = new StringBuilder();
+            item.AppendLine("<ECATitem>\r\n<itemID>" + id + "</itemID>\r\n<type>" + type + "</type>\r\n<in>In</in>\r\n<out>Out</out>");
+            foreach (int used in new[] { inputs, outputs })
+            {
+                item.AppendLine("<bank>");
+                for (int i = 0; i < 16; i++)
+                    item.AppendLine("<SubindexDesc>\r\n<dataType>" + (i < used ? 5 : 0) + "</dataType>\r\n<arrLen>1</arrLen>\r\n<name>" + (i < used ? "s" + i : "") + "</name>\r\n</SubindexDesc>");
+                item.AppendLine("</bank>");
+            }
+            return item.Append("</ECATitem>").ToString();
+        }
+
+        [Fact]
+        public void OldEtherCATitemsKeepTheirOwnSubindexCounts()
+        {
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Database>\r\n<DBversion>v1.6.0</DBversion>\r\n<ECATitems>\r\n" +
+                OldEcatItem(1, 0, 3, 0) + "\r\n" + OldEcatItem(2, 1, 0, 2) + "\r\n</ECATitems>\r\n</Database>\r\n");
+            Database old = Load(path);
+            Assert.Equal(0x0003, old.ECATitems[0].objSubindexLen);
+            Assert.Equal(0x0200, old.ECATitems[1].objSubindexLen);
+            Assert.Equal("s0", old.ECATitems[1].subindex[0].name);
         }
 
         [Fact]
@@ -85,12 +162,32 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void ReportHoldsTheRecords()
         {
-            form.db.PLINKdevices.Add(new PLINKdevice { deviceID = 12, deviceName = "Drive12" });
+            form.db.PLINKdevices.Add(new PLINKdevice { deviceID = 12, deviceName = "Drive12", revNo = 5, serialNumber = 4242 });
             form.db.MBitems.Add(new MBitem { itemID = 34 });
+            // a profile object with two subindexes
+            form.profileMapping.Add(new ECATsemiProfileWrapper { profileName = "Profile0" });
+            ECATitem profileObject = new ECATitem(ECATitem.ProfileType.SemiProfile) { itemID = 56, type = 3, objSubindexLen = 2 };
+            form.db.ECATitems.Add(profileObject);
             string report = File.ReadAllText((string)TestSupport.Call(form, "GenerateDatabaseReport"));
             Assert.Contains("Drive12", report);
+            Assert.Contains("Revision Number:               5", report);
+            Assert.Contains("Serial Number:                 4242", report);
             Assert.Contains("34", report);
+            Assert.Contains("Subindex 2 ", report);
+            Assert.DoesNotContain("Subindex 3 ", report);
             Assert.Contains("Has Not Been Exported Yet", report);
+        }
+
+        [Fact]
+        public void EtherNetIPaddressesShowInTheOrderTheImageHolds()
+        {
+            form.db.EIPdevices.Add(new EIPdevice());
+            string report = File.ReadAllText((string)TestSupport.Call(form, "GenerateDatabaseReport"));
+            Assert.Contains("192.168.21.99", report);
+            Assert.Contains("255.255.255.0", report);
+            TestSupport.Call(form, "updateEIPdeviceTreeView");
+            TreeNode device = TestSupport.Get<TreeView>(form, "DeviceTreeView").Nodes[(int)ProtocolType.EtherNetIP].Nodes[0];
+            Assert.Contains(device.Nodes.Cast<TreeNode>(), node => node.Text == "IP Address: 192.168.21.99");
         }
 
         [Fact]
