@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -46,26 +45,14 @@ namespace IoConfigurationUtil.Tests
             return TestSupport.Get<T>(o, name);
         }
 
-        /// <summary>
-        /// The dialogs enable their Commit button from a validation thread, and a dialog is enabled
-        /// again only after a dialog it opened has closed, so the button is clicked once it can be.
-        /// </summary>
         static void Commit(Control f)
         {
-            Button b = Get<Button>(f, "CommitBut");
-            for (int i = 0; i < 100 && !b.CanSelect; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(b.CanSelect, "Commit stays disabled");
-            b.PerformClick();
+            Assert.True(TestSupport.ClickWhenEnabled(Get<Button>(f, "CommitBut")), "Commit stays disabled");
         }
 
         /// <summary>
-        /// Drives the dialog that open shows. Message boxes are answered Yes: the question whether
-        /// to create the template objects, and the unsaved-changes question that Mono asks when a
-        /// Commit button sets the dialog result before its click handler runs.
+        /// Drives the dialog that open shows, and answers Yes when asked whether to create the
+        /// template objects.
         /// </summary>
         static void Drive<T>(Action open, Action<T> drive) where T : Form
         {
