@@ -10,7 +10,7 @@ namespace IoConfigurationUtil.Tests
 {
     /// <summary>
     /// EtherCAT devices with template profiles, modular and SEMI items, the template file and the
-    /// objects made from it, through MainForm and its dialogs. tests/data/ecat-template.bin holds
+    /// objects made from it, through MainForm and its dialogs. tests/data/template.bin holds
     /// the profiles Encoder (101) and Counter (102).
     /// </summary>
     public class EcatTests : IDisposable
@@ -24,8 +24,8 @@ namespace IoConfigurationUtil.Tests
 
         public EcatTests()
         {
-            Assert.True(LoadTemplate(Data("ecat-template.bin")));
-            form.templatePathSemiProfile = Data("ecat-template.bin");
+            Assert.True(LoadTemplate(Data("template.bin")));
+            form.templatePathSemiProfile = Data("template.bin");
         }
 
         public void Dispose()
@@ -77,7 +77,7 @@ namespace IoConfigurationUtil.Tests
             Assert.Equal("10", form.profileMapping[0].controlMappings[0].entryMaps[1].alternateStr);
 
             string bad = Path.GetTempFileName();
-            byte[] bytes = File.ReadAllBytes(Data("ecat-template.bin"));
+            byte[] bytes = File.ReadAllBytes(Data("template.bin"));
             // One character of the first profile's base64 text changes.
             bytes[100] = (byte)(bytes[100] == 'A' ? 'B' : 'A');
             File.WriteAllBytes(bad, bytes);
