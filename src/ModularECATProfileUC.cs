@@ -217,12 +217,12 @@ namespace IoConfigurationUtil
                 itemIDok = false;
                 return;
             }
-            // SetDefault skips the duplicate check. Create always checks. Edit checks only when
+            // SetDefault skips the duplicate check. Add always checks. Edit checks only when
             // the ID differs from mdpOldItem, so an item keeping its own ID is not reported as a
             // duplicate of itself.
             if (parentItemForm.mode != DialogMode.SetDefault)
             {
-                if ( (parentItemForm.mode == DialogMode.Create)
+                if ( (parentItemForm.mode == DialogMode.Add)
                   || ((parentItemForm.mode == DialogMode.Edit) && (parentItemForm.mdpItem.itemID != parentItemForm.mdpOldItem.itemID))
                    )
                 {

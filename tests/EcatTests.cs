@@ -168,6 +168,20 @@ namespace IoConfigurationUtil.Tests
                 Get<TextBox>(Get<ModularECATProfileUC>(f, "ModularProfileItemUC"), "InputSubindexNameTB").Text = "Temperature";
                 Commit(f);
             });
+            // a second item may not take the same ID
+            Drive<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
+            {
+                ModularECATProfileUC uc = Get<ModularECATProfileUC>(f, "ModularProfileItemUC");
+                Get<TextBox>(uc, "ItemIdTB").Text = "7";
+                Get<TextBox>(uc, "InputSubindexNameTB").Text = "Again";
+                for (int i = 0; i < 15; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.False(Get<Button>(f, "CommitBut").Enabled);
+                Get<Button>(f, "CancelBut").PerformClick();
+            });
             ECATitem item = form.db.ECATitems.Single();
             Assert.Equal(2, item.type);
             Assert.Equal("Temperature", item.subindex[0].name);
