@@ -100,9 +100,10 @@ namespace IoConfigurationUtil
         // Commits all changes related to Device Profile Configuration
         private void CommitBut_Click(object sender, EventArgs e)
         {
-            // Makes oldDevice the same object as device, so the closing check treats the device as
-            // unchanged and closes without asking.
+            // Makes the baselines the same objects as the working copies, so the closing check
+            // treats both as unchanged and closes without asking.
             this.oldDevice = this.device;
+            this.oldDevProfCfg = this.devProfCfg;
             this.Close();
         }
 
@@ -759,9 +760,9 @@ namespace IoConfigurationUtil
         // Prompt only to verify whether user forgot to use either function
         private void ECATdeviceProfileConfigForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The prompt appears only when both the device and the profile configuration differ
-            // from their baselines.
-            if (DialogResult != DialogResult.OK && !this.device.Equals(this.oldDevice) && !this.devProfCfg.Equals(this.oldDevProfCfg))
+            // The prompt appears when the device or the profile configuration differs from its
+            // baseline.
+            if (DialogResult != DialogResult.OK && (!this.device.Equals(this.oldDevice) || !this.devProfCfg.Equals(this.oldDevProfCfg)))
             {
                 DialogResult dialogResult = MessageBox.Show("Changes to this device configuration will be lost. Continue?", "Warning", MessageBoxButtons.YesNo);
 

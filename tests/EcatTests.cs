@@ -135,6 +135,27 @@ namespace IoConfigurationUtil.Tests
         }
 
         [Fact]
+        public void CancelInTheProfileConfigurationAsksBeforeChangedSettingsAreLost()
+        {
+            ECATdevice dev = new ECATdevice { deviceProfile = 1 };
+            dev.modules[0] = 101;
+            form.db.ECATdevices.Add(dev);
+            form.db.ECATdeviceConfig.Add(new ECATdeviceProfileCongfiguration());
+            int asked = 0;
+            TestSupport.DriveModal<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 1u), f =>
+            {
+                TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
+                {
+                    ((ComboBox)Get<GroupBox>(c, "ProfileCfgGB").Controls["Resolution"]).SelectedIndex = 2;
+                    asked = TestSupport.AnswerMessageBoxes(() => Get<Button>(c, "CancelBut").PerformClick(), DialogResult.Yes);
+                });
+                Get<Button>(f, "CancelBut").PerformClick();
+            });
+            Assert.Equal(1, asked);
+            Assert.Equal(0, form.db.ECATdeviceConfig[0].config[0][0]);
+        }
+
+        [Fact]
         public void ModularDeviceIsAddedAndEdited()
         {
             Drive<ECATdeviceForm>(() => TestSupport.Call(form, "addDevice", ProtocolType.EtherCAT), f =>

@@ -113,10 +113,12 @@ namespace IoConfigurationUtil.Tests
         }
 
         /// <summary>
-        /// Answers every message box the code shows with the given button's result.
+        /// Answers every message box the code shows with the given button's result; returns how
+        /// many there were.
         /// </summary>
-        public static void AnswerMessageBoxes(Action open, DialogResult answer)
+        public static int AnswerMessageBoxes(Action open, DialogResult answer)
         {
+            int answered = 0;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
@@ -126,6 +128,7 @@ namespace IoConfigurationUtil.Tests
                     {
                         f.DialogResult = answer;
                         f.Close();
+                        answered++;
                     }
                 }
             };
@@ -139,6 +142,7 @@ namespace IoConfigurationUtil.Tests
                 timer.Stop();
                 timer.Dispose();
             }
+            return answered;
         }
     }
 }
