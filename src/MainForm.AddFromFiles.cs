@@ -289,9 +289,9 @@ namespace IoConfigurationUtil
                     else // Reset
                     {
                         controlReset.paramName = paramRule.Element("ParamName").Value;
-                        // controlReset is reused and only ever appended to, so later Reset rules
-                        // also carry the names from earlier ones unless the copy constructor
-                        // separates them.
+                        // controlReset is reused, so its names are cleared before this rule's are
+                        // added; the copy constructor then gives the rule its own list.
+                        controlReset.controlNames.Clear();
                         controlReset.controlNames.AddRange(from name in paramRule.Elements("Name") select name.Value);
 
                         controlRules.Add(new ControlMappings.Reset(controlReset));

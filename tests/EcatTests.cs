@@ -75,6 +75,8 @@ namespace IoConfigurationUtil.Tests
             Assert.Equal(new[] { "Encoder", "Counter" }, form.profileMapping.Select(p => p.profileName));
             Assert.Equal(new ushort[] { 101, 102 }, form.profileMapping.Select(p => p.profileNumber));
             Assert.Equal("10", form.profileMapping[0].controlMappings[0].entryMaps[1].alternateStr);
+            // each Reset rule names only its own controls
+            Assert.Equal(new[] { "Preset", "Direction" }, form.profileMapping[1].controlRules.Cast<ControlMappings.Reset>().Select(r => string.Join(",", r.controlNames)));
 
             string bad = Path.GetTempFileName();
             byte[] bytes = File.ReadAllBytes(Data("template.bin"));
