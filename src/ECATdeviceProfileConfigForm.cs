@@ -358,9 +358,9 @@ namespace IoConfigurationUtil
         /// </summary>
         private void applyRuleEnumMask()
         {
-            // Rules are read from profileMapping by ProfileCB's position. That matches only while
-            // ProfileCB lists the whole database in profileMapping order, as it does for module 1.
-            foreach (ControlMappings.ControlRules controlRules in this.mainform.profileMapping[ProfileCB.SelectedIndex].controlRules)
+            // Rules come from the selected profile, which ProfileCB names; for modules 2 and up
+            // it lists only subprofiles, so its position is no index into profileMapping.
+            foreach (ControlMappings.ControlRules controlRules in this.curProfileDatabase.controlRules)
             {
                 if (controlRules.GetType() == typeof(ControlMappings.EnumMask))
                 {
@@ -570,7 +570,7 @@ namespace IoConfigurationUtil
         {
             int curModuleNum = (int)this.ModulesNUD.Value - 1; // decimal to integer as array index
 
-            foreach (ControlMappings.ControlRules controlRules in this.mainform.profileMapping[ProfileCB.SelectedIndex].controlRules)
+            foreach (ControlMappings.ControlRules controlRules in this.curProfileDatabase.controlRules)
             {
                 // If first  rule parameter is True by default,
                 // Then if  specified control might not be enabled

@@ -72,8 +72,8 @@ namespace IoConfigurationUtil.Tests
         [Fact]
         public void TemplateLoadsItsProfilesAndAFileWithAWrongHashIsRefused()
         {
-            Assert.Equal(new[] { "Encoder", "Counter" }, form.profileMapping.Select(p => p.profileName));
-            Assert.Equal(new ushort[] { 101, 102 }, form.profileMapping.Select(p => p.profileNumber));
+            Assert.Equal(new[] { "Encoder", "Counter", "Axis" }, form.profileMapping.Select(p => p.profileName));
+            Assert.Equal(new ushort[] { 101, 102, 103 }, form.profileMapping.Select(p => p.profileNumber));
             Assert.Equal("10", form.profileMapping[0].controlMappings[0].entryMaps[1].alternateStr);
             // each Reset rule names only its own controls
             Assert.Equal(new[] { "Preset", "Direction" }, form.profileMapping[1].controlRules.Cast<ControlMappings.Reset>().Select(r => string.Join(",", r.controlNames)));
@@ -85,7 +85,7 @@ namespace IoConfigurationUtil.Tests
             File.WriteAllBytes(bad, bytes);
             form.profileMapping.RemoveAt(1);
             Assert.False(LoadTemplate(bad));
-            Assert.Single(form.profileMapping);
+            Assert.Equal(2, form.profileMapping.Count);
             File.Delete(bad);
         }
 
@@ -134,6 +134,33 @@ namespace IoConfigurationUtil.Tests
             });
             Assert.Equal(2, form.db.ECATdeviceConfig[0].config[0][0]);
             Assert.Contains("Resolution : 24 bit", Texts(Node("DeviceTreeView", 4, "5")));
+        }
+
+        [Fact]
+        public void SubprofileModuleFollowsItsOwnProfilesRules()
+        {
+            // module 1 is an Axis, whose subprofile Counter module 2 takes
+            ECATdevice dev = new ECATdevice { deviceProfile = 1 };
+            dev.modules[0] = 103;
+            dev.modules[1] = 102;
+            form.db.ECATdevices.Add(dev);
+            form.db.ECATdeviceConfig.Add(new ECATdeviceProfileCongfiguration());
+            Drive<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 1u), f =>
+            {
+                TestSupport.DriveModal<ECATdeviceProfileConfigForm>(() => Get<Button>(f, "ConfigureSPBut").PerformClick(), c =>
+                {
+                    Get<NumericUpDown>(c, "ModulesNUD").Value = 2;
+                    Get<ComboBox>(c, "ProfileCB").SelectedIndex = 0;
+                    GroupBox settings = Get<GroupBox>(c, "ProfileCfgGB");
+                    ((CheckBox)settings.Controls["Preset"]).CheckState = CheckState.Checked;
+                    // Counter's Reset rule clears Preset when Direction changes
+                    ((ComboBox)settings.Controls["Direction"]).SelectedIndex = 1;
+                    Assert.False(((CheckBox)settings.Controls["Preset"]).Checked);
+                    Commit(c);
+                });
+                Commit(f);
+            });
+            Assert.Equal(new byte[] { 1, 0 }, form.db.ECATdeviceConfig[0].config[1].Take(2));
         }
 
         [Fact]

@@ -56,16 +56,6 @@ namespace IoConfigurationUtil.Tests
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                if (failure != null)
-                {
-                    // close what the failed drive left open, prompts included
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is T || f.GetType().Name == "MessageBoxForm")).ToArray())
-                    {
-                        f.DialogResult = DialogResult.Yes;
-                        f.Close();
-                    }
-                    return;
-                }
                 T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && f.Tag as string != "driven");
                 if (dialog == null)
                     return;
@@ -77,7 +67,9 @@ namespace IoConfigurationUtil.Tests
                 }
                 catch (Exception ex)
                 {
+                    // close what the failed drive left open, answering its prompts
                     failure = ex;
+                    AnswerMessageBoxes(() => dialog.Close(), DialogResult.Yes);
                 }
             };
             timer.Start();

@@ -4,7 +4,7 @@ version byte 0, hash size 256 (uint32), SHA-256 of everything after the hash, th
 one header per descriptor (profile number uint16, unused uint32, body length uint32), then each
 body as base64 of the UTF-8 XML. Little-endian, as BinaryReader reads.
 Usage: make-template.py OUT.bin DESC.xml...   (the profile number is read from <ProfileNumber>)
-tests/data/template.bin is made here by: ./make-template.py ../template.bin encoder.xml counter.xml"""
+tests/data/template.bin is made here by: ./make-template.py ../template.bin encoder.xml counter.xml axis.xml"""
 import base64, hashlib, re, struct, sys
 
 out, descs = sys.argv[1], sys.argv[2:]
