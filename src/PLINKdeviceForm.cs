@@ -199,11 +199,6 @@ namespace IoConfigurationUtil
             this.Close();   // close form and return DialogResult.OK
         }
 
-        private void CancelBut_Click(object sender, EventArgs e)
-        {
-            this.Close();   // close form and return DialogResult.Cancel
-        }
-
         private void DeviceIdTB_TextChanged(object sender, EventArgs e)
         {
             // check to see if a device ID has been specified
@@ -564,8 +559,10 @@ namespace IoConfigurationUtil
 
         private void PLINKdeviceForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // ask before discarding unsaved changes
-            if (!dev.Equals(oldDev))
+            // ask before discarding unsaved changes. Mono raises FormClosing as soon as a button
+            // sets DialogResult, before its Click handler runs, so a close through Commit (OK) is
+            // let through here; CancelBut closes through its DialogResult alone, which asks once.
+            if ((this.DialogResult != DialogResult.OK) && (!dev.Equals(oldDev)))
                 if (MessageBox.Show("Changes to this device will be lost. Continue?", "Warning", MessageBoxButtons.YesNo) == DialogResult.No)
                 {
                     e.Cancel = true; // don't close the form - go back to whatever you were doing
