@@ -20,7 +20,7 @@ namespace IoConfigurationUtil
             uint configDataSize;
             // Fixed file name; every export overwrites the same file beside the executable.
             string fPath = "binaryConfig";
-            string curPath = System.IO.Path.GetDirectoryName(Application.ExecutablePath) + "\\" + fPath;
+            string curPath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(Application.ExecutablePath), fPath);
 
             List<uint> PBdeviceIDs = new List<uint>();
             List<uint> PNdeviceIDs = new List<uint>();
@@ -1318,6 +1318,7 @@ namespace IoConfigurationUtil
             // further effect.
             writer.Close();
             output.Close();
+            stampBinaryExport();
 
             // The full path of the written file is returned, which tells the caller the export
             // succeeded.
