@@ -319,12 +319,10 @@ namespace IoConfigurationUtil
                         {
                             foreach (var ecatItem in db.ECATitems)
                             {
-                                // FindIndex returns only the first match, so each item has at most
-                                // one subindex retargeted per edit. Any later subindex entries
-                                // with the same old data type keep it.
-                                int foundIndex = ecatItem.subindex.ToList().FindIndex(si => si.dataType == db.ECATitems[itemIndex].index);
-                                if (foundIndex != -1)
-                                    ecatItem.subindex[foundIndex].dataType = ecatitemCycAcycForm.sdpItem.index;
+                                // Every subindex entry with the old data type is retargeted.
+                                for (int foundIndex = 0; foundIndex < ecatItem.subindex.Length; foundIndex++)
+                                    if (ecatItem.subindex[foundIndex].dataType == db.ECATitems[itemIndex].index)
+                                        ecatItem.subindex[foundIndex].dataType = ecatitemCycAcycForm.sdpItem.index;
                             }
 
                         }

@@ -279,6 +279,25 @@ namespace IoConfigurationUtil.Tests
         }
 
         [Fact]
+        public void RenumberedEnumIsFollowedByEverySubindexOfItsType()
+        {
+            form.db.ECATitems.Add(new ECATitem(ECATitem.ProfileType.SemiProfile) { itemID = 0x800, type = 3, index = 0x800, objName = "DT0800MODE08", objNameLen = 12 });
+            ECATitem user = new ECATitem(ECATitem.ProfileType.SemiProfile) { itemID = 0x2000, type = 3, index = 0x2000, objSubindexLen = 2 };
+            user.subindex[0].dataType = user.subindex[1].dataType = 0x800;
+            form.db.ECATitems.Add(user);
+            TestSupport.Call(form, "updateDatatypeInfoTable");
+            Drive<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 0x800u), f =>
+            {
+                SemiECATProfileUC uc = Get<SemiECATProfileUC>(f, "SemiProfileItemUC");
+                Get<TextBox>(uc, "ObjectIndexTB").Text = "0x0801";
+                Get<TextBox>(uc, "ObjectNameTB").Text = "DT0801MODE08";
+                Commit(f);
+            });
+            Assert.Equal(0x801, form.db.ECATitems[0].index);
+            Assert.Equal(new ushort[] { 0x801, 0x801 }, user.subindex.Take(2).Select(s => s.dataType));
+        }
+
+        [Fact]
         public void ExportedDeviceGetsItsMandatoryObjectsOnceEach()
         {
             ECATdevice dev = new ECATdevice { deviceProfile = 1 };
