@@ -779,7 +779,6 @@ namespace IoConfigurationUtil
             this.CancelBut.TabIndex = 30;
             this.CancelBut.Text = "Cancel";
             this.CancelBut.UseVisualStyleBackColor = true;
-            this.CancelBut.Click += new System.EventHandler(this.CancelBut_Click);
             // 
             // CommitBut
             // 

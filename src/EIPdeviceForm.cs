@@ -341,12 +341,6 @@ namespace IoConfigurationUtil
             this.Close();   // close form and return DialogResult.OK
         }
 
-        private void CancelBut_Click(object sender, EventArgs e)
-        {
-            // Closing still passes through the unsaved-changes prompt.
-            this.Close();   // close form and return DialogResult.Cancel
-        }
-
         private void DeviceIdTB_TextChanged(object sender, EventArgs e)
         {
             // check to see if a devide ID has been specified

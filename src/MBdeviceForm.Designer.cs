@@ -203,7 +203,6 @@ namespace IoConfigurationUtil
             this.CancelBut.TabIndex = 6;
             this.CancelBut.Text = "Cancel";
             this.CancelBut.UseVisualStyleBackColor = true;
-            this.CancelBut.Click += new System.EventHandler(this.CancelBut_Click);
             // 
             // CommitBut
             // 
