@@ -329,6 +329,25 @@ namespace IoConfigurationUtil
             return true;
         }
 
+        /// <summary>
+        /// Validates an address box and stores it in field; a missing or wrong address marks the
+        /// box with its message and leaves field as it was.
+        /// </summary>
+        private bool checkAddress(TextBox box, ErrorProvider ep, string missing, string invalid, ref UInt32 field)
+        {
+            UInt32 addr;
+            if (box.Text == string.Empty || !TryParseIPv4(box.Text, out addr))
+            {
+                box.BackColor = TBerrorColor;
+                ep.SetError(box, box.Text == string.Empty ? missing : invalid);
+                return false;
+            }
+            field = addr;
+            box.BackColor = TBokColor;
+            ep.Clear();
+            return true;
+        }
+
         #region CONTROL_VALIDATION_HANDLERS
 
         private void CommitBut_Click(object sender, EventArgs e)
@@ -713,137 +732,32 @@ namespace IoConfigurationUtil
 
         private void IpAddrTB_TextChanged(object sender, EventArgs e)
         {
-            UInt32 addr;
-
-            // check to see if an IP address has been specified
-            if (IpAddrTB.Text == string.Empty)
-            {
-                IpAddrTB.BackColor = TBerrorColor;
-                IpAddrEP.SetError(IpAddrTB, "An IP Address must be specified");
-                ipAddrOK = false;
-                return;    // no IP address - error
-            }
-
-            if (!TryParseIPv4(IpAddrTB.Text, out addr))
-            {
-                IpAddrTB.BackColor = TBerrorColor;
-                IpAddrEP.SetError(IpAddrTB, "Invalid IP Address - four numbers 0-255 separated by dots, e.g. 192.168.1.10");
-                ipAddrOK = false;
-                return;
-            }
-
-            dev.IPaddr = addr;
-            IpAddrTB.BackColor = TBokColor;
-            IpAddrEP.Clear();
-            ipAddrOK = true;
+            ipAddrOK = checkAddress(IpAddrTB, IpAddrEP, "An IP Address must be specified",
+                "Invalid IP Address - four numbers 0-255 separated by dots, e.g. 192.168.1.10", ref dev.IPaddr);
         }
 
         private void SubnetMaskTB_TextChanged(object sender, EventArgs e)
         {
-            UInt32 addr;
-
-            // check to see if a subnet mask has been specified
-            if (SubnetMaskTB.Text == string.Empty)
-            {
-                SubnetMaskTB.BackColor = TBerrorColor;
-                SubnetMaskEP.SetError(SubnetMaskTB, "A Subnet Mask must be specified");
-                subnetMaskOK = false;
-                return;    // no subnet mask - error
-            }
-
-            if (!TryParseIPv4(SubnetMaskTB.Text, out addr))
-            {
-                SubnetMaskTB.BackColor = TBerrorColor;
-                SubnetMaskEP.SetError(SubnetMaskTB, "Invalid Subnet Mask - four numbers 0-255 separated by dots, e.g. 255.255.255.0");
-                subnetMaskOK = false;
-                return;
-            }
-
-            dev.subnetMask = addr;
-            SubnetMaskTB.BackColor = TBokColor;
-            SubnetMaskEP.Clear();
-            subnetMaskOK = true;
+            subnetMaskOK = checkAddress(SubnetMaskTB, SubnetMaskEP, "A Subnet Mask must be specified",
+                "Invalid Subnet Mask - four numbers 0-255 separated by dots, e.g. 255.255.255.0", ref dev.subnetMask);
         }
 
         private void GatewayAddrTB_TextChanged(object sender, EventArgs e)
         {
-            UInt32 addr;
-
-            // check to see if a gateway address has been specified
-            if (GatewayAddrTB.Text == string.Empty)
-            {
-                GatewayAddrTB.BackColor = TBerrorColor;
-                GatewayAddrEP.SetError(GatewayAddrTB, "A Gateway Address must be specified");
-                gatewayAddrOK = false;
-                return;    // no gateway address - error
-            }
-
-            if (!TryParseIPv4(GatewayAddrTB.Text, out addr))
-            {
-                GatewayAddrTB.BackColor = TBerrorColor;
-                GatewayAddrEP.SetError(GatewayAddrTB, "Invalid Gateway Address - four numbers 0-255 separated by dots, e.g. 192.168.1.1");
-                gatewayAddrOK = false;
-                return;
-            }
-
-            dev.gatewayAddr = addr;
-            GatewayAddrTB.BackColor = TBokColor;
-            GatewayAddrEP.Clear();
-            gatewayAddrOK = true;
+            gatewayAddrOK = checkAddress(GatewayAddrTB, GatewayAddrEP, "A Gateway Address must be specified",
+                "Invalid Gateway Address - four numbers 0-255 separated by dots, e.g. 192.168.1.1", ref dev.gatewayAddr);
         }
 
         private void Dns1AddrTB_TextChanged(object sender, EventArgs e)
         {
-            UInt32 addr;
-
-            // check to see if a DNS address has been specified
-            if (Dns1AddrTB.Text == string.Empty)
-            {
-                Dns1AddrTB.BackColor = TBerrorColor;
-                Dns1AddrEP.SetError(Dns1AddrTB, "A DNS 1 Address must be specified");
-                dns1AddrOK = false;
-                return;    // no DNS address - error
-            }
-
-            if (!TryParseIPv4(Dns1AddrTB.Text, out addr))
-            {
-                Dns1AddrTB.BackColor = TBerrorColor;
-                Dns1AddrEP.SetError(Dns1AddrTB, "Invalid DNS 1 Address - four numbers 0-255 separated by dots, 0.0.0.0 for none");
-                dns1AddrOK = false;
-                return;
-            }
-
-            dev.DNS1Addr = addr;
-            Dns1AddrTB.BackColor = TBokColor;
-            Dns1AddrEP.Clear();
-            dns1AddrOK = true;
+            dns1AddrOK = checkAddress(Dns1AddrTB, Dns1AddrEP, "A DNS 1 Address must be specified",
+                "Invalid DNS 1 Address - four numbers 0-255 separated by dots, 0.0.0.0 for none", ref dev.DNS1Addr);
         }
 
         private void Dns2AddrTB_TextChanged(object sender, EventArgs e)
         {
-            UInt32 addr;
-
-            // check to see if a DNS address has been specified
-            if (Dns2AddrTB.Text == string.Empty)
-            {
-                Dns2AddrTB.BackColor = TBerrorColor;
-                Dns2AddrEP.SetError(Dns2AddrTB, "A DNS 2 Address must be specified");
-                dns2AddrOK = false;
-                return;    // no DNS address - error
-            }
-
-            if (!TryParseIPv4(Dns2AddrTB.Text, out addr))
-            {
-                Dns2AddrTB.BackColor = TBerrorColor;
-                Dns2AddrEP.SetError(Dns2AddrTB, "Invalid DNS 2 Address - four numbers 0-255 separated by dots, 0.0.0.0 for none");
-                dns2AddrOK = false;
-                return;
-            }
-
-            dev.DNS2Addr = addr;
-            Dns2AddrTB.BackColor = TBokColor;
-            Dns2AddrEP.Clear();
-            dns2AddrOK = true;
+            dns2AddrOK = checkAddress(Dns2AddrTB, Dns2AddrEP, "A DNS 2 Address must be specified",
+                "Invalid DNS 2 Address - four numbers 0-255 separated by dots, 0.0.0.0 for none", ref dev.DNS2Addr);
         }
 
         private void DomainNameTB_TextChanged(object sender, EventArgs e)
@@ -1030,29 +944,8 @@ namespace IoConfigurationUtil
 
         private void McastStartAddrTB_TextChanged(object sender, EventArgs e)
         {
-            UInt32 addr;
-
-            // check to see if a start address has been specified
-            if (McastStartAddrTB.Text == string.Empty)
-            {
-                McastStartAddrTB.BackColor = TBerrorColor;
-                McastStartAddrEP.SetError(McastStartAddrTB, "A Multicast Start Address must be specified");
-                mcastStartAddrOK = false;
-                return;    // no start address - error
-            }
-
-            if (!TryParseIPv4(McastStartAddrTB.Text, out addr))
-            {
-                McastStartAddrTB.BackColor = TBerrorColor;
-                McastStartAddrEP.SetError(McastStartAddrTB, "Invalid Multicast Start Address - four numbers 0-255 separated by dots, e.g. 239.192.1.0");
-                mcastStartAddrOK = false;
-                return;
-            }
-
-            dev.mcastStartAddr = addr;
-            McastStartAddrTB.BackColor = TBokColor;
-            McastStartAddrEP.Clear();
-            mcastStartAddrOK = true;
+            mcastStartAddrOK = checkAddress(McastStartAddrTB, McastStartAddrEP, "A Multicast Start Address must be specified",
+                "Invalid Multicast Start Address - four numbers 0-255 separated by dots, e.g. 239.192.1.0", ref dev.mcastStartAddr);
         }
 
         // Each combo index is the stored value (see InitControls).
