@@ -13,6 +13,8 @@ namespace IoConfigurationUtil
     {
         private const string TITLE = "RapID Platform Configuration Tool";
         private const string PERMISSIONS_FILE_NAME = "EIPobjectExtensions.perm";
+        // Export times are seconds since this moment
+        private static readonly DateTime X_TIME_EPOCH = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
         // EtherCAT objects read from a configuration file wait here until the template check
         private List<ECATitem> importedEcatItems = new List<ECATitem>();
@@ -378,7 +380,7 @@ namespace IoConfigurationUtil
         /// </summary>
         public string XTimeToString(UInt32 xTime)
         {
-            return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(xTime).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+            return X_TIME_EPOCH.AddSeconds(xTime).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace IoConfigurationUtil
         /// </summary>
         private void stampBinaryExport()
         {
-            db.lifeCycleLastBinExport = (UInt32)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+            db.lifeCycleLastBinExport = (UInt32)(DateTime.UtcNow - X_TIME_EPOCH).TotalSeconds;
             updateTitleAndStatus();
         }
 
