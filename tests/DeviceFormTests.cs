@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -44,17 +43,6 @@ namespace IoConfigurationUtil.Tests
             TestSupport.Get<TextBox>(f, box).Text = text;
         }
 
-        // The forms set Commit's state from a thread every 50 ms, through the UI thread.
-        static bool CommitEnabled(Form f)
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return TestSupport.Get<Button>(f, "CommitBut").Enabled;
-        }
-
         static void Click(Form f, string button)
         {
             TestSupport.Get<Button>(f, button).PerformClick();
@@ -62,7 +50,7 @@ namespace IoConfigurationUtil.Tests
 
         static void Commit(Form f)
         {
-            Assert.True(CommitEnabled(f));
+            Assert.True(TestSupport.CommitEnabled(f));
             Click(f, "CommitBut");
         }
 
@@ -77,7 +65,7 @@ namespace IoConfigurationUtil.Tests
             Drive<PBdeviceForm>(() => TestSupport.Call(form, "addDevice", ProtocolType.Profibus), f =>
             {
                 Assert.Equal("Add Profibus Device", f.Text);
-                Assert.False(CommitEnabled(f));     // a new device has empty strings
+                Assert.False(TestSupport.CommitEnabled(f));     // a new device has empty strings
                 Assert.NotEqual("", Error(f, "OrderIdTB", "OrderIdEP"));
                 Type(f, "IdentNumberTB", "0x0A12");
                 Type(f, "DefaultAddrTB", "126");
@@ -103,9 +91,9 @@ namespace IoConfigurationUtil.Tests
 
             Drive<PNdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.Profinet, 1u), f =>
             {
-                Assert.True(CommitEnabled(f));
+                Assert.True(TestSupport.CommitEnabled(f));
                 Type(f, "DeviceIdTB", "2");         // another device's ID
-                Assert.False(CommitEnabled(f));
+                Assert.False(TestSupport.CommitEnabled(f));
                 Type(f, "DeviceIdTB", "5");
                 Type(f, "MajRevTB", "0x02");
                 Commit(f);
@@ -152,7 +140,7 @@ namespace IoConfigurationUtil.Tests
             {
                 foreach (string box in new[] { "DeviceNameTB", "HwVersionTB", "SwVersionTB" })
                     Type(f, box, "X");
-                Assert.False(CommitEnabled(f));     // the new device's ID 1 is taken
+                Assert.False(TestSupport.CommitEnabled(f));     // the new device's ID 1 is taken
                 Assert.Contains("already exists", Error(f, "DeviceIdTB", "DeviceIdEP"));
                 Type(f, "DeviceIdTB", "2");
                 Commit(f);
@@ -170,7 +158,7 @@ namespace IoConfigurationUtil.Tests
             {
                 Type(f, "VendorNameTB", "Changed");
                 Type(f, "DefaultAddrTB", "256");
-                Assert.False(CommitEnabled(f));
+                Assert.False(TestSupport.CommitEnabled(f));
                 Assert.Equal("Default Profibus Address must be between 0 and 255", Error(f, "DefaultAddrTB", "DefaultAddrEP"));
                 Click(f, "CancelBut");              // asks about the unsaved change; answered Yes
             });

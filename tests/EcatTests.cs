@@ -224,12 +224,7 @@ namespace IoConfigurationUtil.Tests
                 ModularECATProfileUC uc = Get<ModularECATProfileUC>(f, "ModularProfileItemUC");
                 Get<TextBox>(uc, "ItemIdTB").Text = "7";
                 Get<TextBox>(uc, "InputSubindexNameTB").Text = "Again";
-                for (int i = 0; i < 15; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-                Assert.False(Get<Button>(f, "CommitBut").Enabled);
+                Assert.False(TestSupport.CommitEnabled(f));
                 Get<Button>(f, "CancelBut").PerformClick();
             });
             ECATitem item = form.db.ECATitems.Single();

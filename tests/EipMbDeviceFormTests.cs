@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,20 +28,9 @@ namespace IoConfigurationUtil.Tests
             TestSupport.Get<Button>(f, button).PerformClick();
         }
 
-        // The editors' validation thread sets Commit through Invoke every 50 ms.
-        static bool CommitEnabled(Form f)
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return TestSupport.Get<Button>(f, "CommitBut").Enabled;
-        }
-
         static void Commit(Form f)
         {
-            Assert.True(CommitEnabled(f));
+            Assert.True(TestSupport.CommitEnabled(f));
             Click(f, "CommitBut");
         }
 
@@ -155,16 +143,16 @@ namespace IoConfigurationUtil.Tests
                 Drive<EIPdeviceForm>("editDevice", ProtocolType.EtherNetIP, 2u, f =>
                 {
                     Type(f, "DeviceIdTB", "1");
-                    Assert.False(CommitEnabled(f));
+                    Assert.False(TestSupport.CommitEnabled(f));
                     Type(f, "DeviceIdTB", "2");
-                    Assert.True(CommitEnabled(f));
+                    Assert.True(TestSupport.CommitEnabled(f));
                     Type(f, "DeviceIdTB", "1");
                     Click(f, "CancelBut");
                 });
                 // A new device starts with ID 1, which is taken.
                 Drive<MBdeviceForm>("addDevice", ProtocolType.ModbusTCP, f =>
                 {
-                    Assert.False(CommitEnabled(f));
+                    Assert.False(TestSupport.CommitEnabled(f));
                     Click(f, "CancelBut");
                 });
             }, DialogResult.Yes);
@@ -184,19 +172,19 @@ namespace IoConfigurationUtil.Tests
                 Drive<EIPdeviceForm>("editDevice", ProtocolType.EtherNetIP, 1u, f =>
                 {
                     Type(f, "MajRevTB", (EIPdevice.MAX_MAJ_REV + 1).ToString());
-                    Assert.False(CommitEnabled(f));
+                    Assert.False(TestSupport.CommitEnabled(f));
                     Type(f, "MajRevTB", EIPdevice.MAX_MAJ_REV.ToString());
                     Type(f, "SubnetMaskTB", "255.255.0");
-                    Assert.False(CommitEnabled(f));
+                    Assert.False(TestSupport.CommitEnabled(f));
                     Click(f, "CancelBut");
                 });
                 Drive<MBdeviceForm>("editDevice", ProtocolType.ModbusTCP, 1u, f =>
                 {
                     Type(f, "KeepalivePeriodTB", "0");
-                    Assert.False(CommitEnabled(f));
+                    Assert.False(TestSupport.CommitEnabled(f));
                     Type(f, "KeepalivePeriodTB", "1");
                     Type(f, "AddtnlDataTB", new string('x', MBdevice.MAX_SLAVE_ID_LEN - 1));
-                    Assert.False(CommitEnabled(f));
+                    Assert.False(TestSupport.CommitEnabled(f));
                     Click(f, "CancelBut");
                 });
             }, DialogResult.Yes);

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,12 +32,7 @@ namespace IoConfigurationUtil.Tests
         /// </summary>
         static bool Finish(Form d)
         {
-            DateTime until = DateTime.Now.AddMilliseconds(300);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
+            TestSupport.WaitFor(() => false, 300, 300);
             Button commit = TestSupport.Get<Button>(d, "CommitBut");
             bool enabled = commit.Enabled;
             TestSupport.AnswerMessageBoxes(() => (enabled ? commit : TestSupport.Get<Button>(d, "CancelBut")).PerformClick(), DialogResult.Yes);

@@ -76,12 +76,7 @@ namespace IoConfigurationUtil.Tests
             TreeView devices = TestSupport.Get<TreeView>(form, "DeviceTreeView");
             Assert.True(devices.CheckBoxes);
             devices.Nodes[(int)ProtocolType.ModbusTCP].Nodes[0].Checked = true;
-            for (int i = 0; i < 50 && !exportSelected.Enabled; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            Assert.True(exportSelected.Enabled);
+            Assert.True(TestSupport.WaitFor(() => exportSelected.Enabled, 0, 1000));
             select.PerformClick();
             Assert.False(devices.CheckBoxes);
         }

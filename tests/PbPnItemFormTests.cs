@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,10 +32,7 @@ namespace IoConfigurationUtil.Tests
         static bool CommitBecomes(Form dialog, bool enabled)
         {
             Button commit = TestSupport.Get<Button>(dialog, "CommitBut");
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < 200 || (commit.Enabled != enabled && sw.ElapsedMilliseconds < 5000))
-                Application.DoEvents();
-            return commit.Enabled == enabled;
+            return TestSupport.WaitFor(() => commit.Enabled == enabled, 200, 5000);
         }
 
         static void Commit(Form dialog)

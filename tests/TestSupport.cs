@@ -88,17 +88,37 @@ namespace IoConfigurationUtil.Tests
         }
 
         /// <summary>
+        /// Handles window messages for at least minimum milliseconds and until the condition
+        /// holds or maximum milliseconds have passed; the editors' validation threads set Commit
+        /// through the UI thread every 50 ms. Returns the condition.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int minimum = 0, int maximum = 2000)
+        {
+            System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < minimum || (!condition() && watch.ElapsedMilliseconds < maximum))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            return condition();
+        }
+
+        /// <summary>
+        /// Whether the dialog's Commit button is enabled once its validation thread has run.
+        /// </summary>
+        public static bool CommitEnabled(Form dialog)
+        {
+            Button commit = Get<Button>(dialog, "CommitBut");
+            return WaitFor(() => commit.Enabled, 200, 200);
+        }
+
+        /// <summary>
         /// Lets the dialog's validation thread enable the button, then clicks it; false if it
         /// stays disabled.
         /// </summary>
         public static bool ClickWhenEnabled(Button button)
         {
-            for (int i = 0; i < 100 && !button.Enabled; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-            if (!button.Enabled)
+            if (!WaitFor(() => button.Enabled))
                 return false;
             button.PerformClick();
             return true;
