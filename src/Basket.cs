@@ -95,7 +95,7 @@ namespace IoConfigurationUtil
                 this.infoB = 0;
             }
 
-            public BasketCase(UInt16 itemID)
+            public BasketCase(UInt32 itemID)
             {
                 this.itemID = itemID;
                 this.itemLocation = 1;

@@ -585,8 +585,8 @@ namespace IoConfigurationUtil
         // A new device from the Devices listbox was selected
         private void DevicesCB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Device entries must be decimal numbers within UInt16 range, or Parse throws.
-            basket.deviceID = UInt16.Parse(DevicesCB.SelectedItem.ToString());
+            // Device entries must be decimal numbers within UInt32 range, or Parse throws.
+            basket.deviceID = UInt32.Parse(DevicesCB.SelectedItem.ToString());
             if (protocol == ProtocolType.EtherCAT)
             {
                 // Both lists are cleared and rebuilt. Items the new device does not offer are
@@ -617,7 +617,7 @@ namespace IoConfigurationUtil
                 return;
 
             // Add the selected istem in the available items window to the basket
-            basket.items.Add(new Basket.BasketCase(UInt16.Parse(AvailItemsLB.SelectedItem.ToString())));
+            basket.items.Add(new Basket.BasketCase(UInt32.Parse(AvailItemsLB.SelectedItem.ToString())));
             BasketItemsLB.Items.Add(AvailItemsLB.SelectedItem.ToString());
 
             // If the user has selected an EtherCAT device then also add all of the device's enum items to the basket
@@ -650,7 +650,7 @@ namespace IoConfigurationUtil
                     if (basket.items.Any(item => item.itemID == itemid))
                         continue;
 
-                    basket.items.Add(new Basket.BasketCase((UInt16)itemid));
+                    basket.items.Add(new Basket.BasketCase(itemid));
 
                     // Hmmm, overkill, but it's easier to do and should only be slightly slower AND all the
                     // location info will be correct
@@ -681,7 +681,7 @@ namespace IoConfigurationUtil
             BasketItemsLB.Items.Clear();
             foreach (object item in AvailItemsLB.Items)
             {
-                basket.items.Add(new Basket.BasketCase(UInt16.Parse(item.ToString())));
+                basket.items.Add(new Basket.BasketCase(UInt32.Parse(item.ToString())));
                 BasketItemsLB.Items.Add(item.ToString());
             }
 

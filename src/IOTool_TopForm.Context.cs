@@ -423,11 +423,28 @@ namespace IoConfigurationUtil
 			}
 		}
 		
-		//Used for setting the default item of PN, EIP, MBTCP, ECAT and POWERLINK
+		//Used for setting the default item of PB, PN, EIP, MBTCP, ECAT and POWERLINK
 		private void setDefaultItem(ProtocolType type)
 		{
 			switch (type)
 			{
+				#region Profibus
+				case ProtocolType.Profibus:
+					//Brings up a form that allows user to set the default item
+					PBitemForm pbItemForm = new PBitemForm( DialogMode.SetDefault, PBitem.ItemType.Cyclic, db.defCycPBitem, db.defAcycPBitem, db.defSerPBitem, db.defAlaPBitem, this );
+					if( pbItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					{
+						//Replace items in database
+						db.defCycPBitem = pbItemForm.CyclicItem;
+						db.defAcycPBitem = pbItemForm.AcyclicItem;
+						db.defSerPBitem = pbItemForm.SerialItem;
+						db.defAlaPBitem = pbItemForm.AlarmItem;
+					}
+
+					pbItemForm.Dispose();
+					break;
+				#endregion
+
 				#region Profinet
 				case ProtocolType.Profinet:
 					//Brings up a form that allows user to set the default item

@@ -36,6 +36,24 @@ namespace IoConfigurationUtil.Tests
         }
 
         [Fact]
+        public void BasketKeepsDeviceAndItemIDsAbove16Bits()
+        {
+            form.db.PBdevices.Add(new PBdevice { deviceID = 70000 });
+            form.db.PBitems.Add(new PBitemCyclic { itemID = 70001 });
+            TestSupport.DriveModal<BasketForm>(() => TestSupport.Call(form, "addBasket", ProtocolType.Profibus), dialog =>
+            {
+                TestSupport.Get<TextBox>(dialog, "BasketIdTB").Text = "9";
+                TestSupport.Get<ComboBox>(dialog, "DevicesCB").SelectedIndex = 0;
+                TestSupport.Get<ListBox>(dialog, "AvailItemsLB").SelectedIndex = 0;
+                TestSupport.Get<Button>(dialog, "AddBut").PerformClick();
+                Assert.True(TestSupport.ClickWhenEnabled(TestSupport.Get<Button>(dialog, "CommitBut")));
+            });
+            Basket basket = Assert.Single(form.db.PBbaskets);
+            Assert.Equal(70000u, basket.deviceID);
+            Assert.Equal(70001u, Assert.Single(basket.items).itemID);
+        }
+
+        [Fact]
         public void EtherCATlocationRulesStayOutOfOtherProtocolsBaskets()
         {
             // an EtherCAT template device and profile object share their IDs with Profibus ones

@@ -147,6 +147,24 @@ namespace IoConfigurationUtil.Tests
         }
 
         [Fact]
+        public void ProfibusDefaultItemIsWhatLoadDefaultFills()
+        {
+            TestSupport.DriveModal<PBitemForm>(() => TestSupport.Call(form, "setDefaultItem", ProtocolType.Profibus), f =>
+            {
+                CyclicPBitemUC uc = TestSupport.Get<CyclicPBitemUC>(f, "CyclicItemUC");
+                uc.InputSizeTB.Text = "7"; uc.ConfigDataTB.Text = "01";
+                Commit(f);
+            });
+            TestSupport.DriveModal<PBitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.Profibus), f =>
+            {
+                TestSupport.Get<Button>(f, "LoadDefaultBut").PerformClick();
+                Type(f, "ItemIdTB", "8");
+                Commit(f);
+            });
+            Assert.Equal(7, ((PBitemCyclic)form.db.PBitems[form.findPBitem(8)]).inputSize);
+        }
+
+        [Fact]
         public void DuplicateIdIsRefusedAndCancelChangesNothing()
         {
             form.db.PBitems.Add(new PBitemSerial { itemID = 5, defaultBaudRate = 9600 });
