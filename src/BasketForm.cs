@@ -73,10 +73,11 @@ namespace IoConfigurationUtil
 
             // Initialize private variables
             mainForm = frm;
-            // this.basket has to exist before InitControls, because selecting the first device
-            // there fires DevicesCB_SelectedIndexChanged, which overwrites this.basket.deviceID
-            // and, for EtherCAT, drops items. That is why populateControls is given the
-            // constructor argument: its deviceID still names the basket's own device.
+            // this.basket has to exist before InitControls, because selecting a device there
+            // fires DevicesCB_SelectedIndexChanged, which overwrites this.basket.deviceID (with the
+            // first device's when its own is missing) and, for EtherCAT, drops items. That is why
+            // populateControls is given the constructor argument: its deviceID still names the
+            // basket's own device.
             this.basket = new Basket(basket);
 
             // Copy of the original basket
@@ -171,13 +172,13 @@ namespace IoConfigurationUtil
             // add available items to the list
             AvailItemsLB.Items.AddRange(listOfItems);
 
-            // Set the first element on the drop down list as the selected index
+            // Select the basket's own device, or the first one when it is not in the list
             if (listOfDevices.Length != 0)
             {
                 // Fires DevicesCB_SelectedIndexChanged, which sets basket.deviceID. For EtherCAT
                 // it also replaces the list just loaded into AvailItemsLB with the items that
-                // device allows.
-                DevicesCB.SelectedIndex = 0;
+                // device allows, and drops the basket's other items.
+                DevicesCB.SelectedIndex = Math.Max(0, Array.IndexOf(listOfDevices, basket.deviceID.ToString()));
             }
 
         }       // END InitControls()
@@ -245,16 +246,17 @@ namespace IoConfigurationUtil
                     break;
             }
 
-            // Populate the basket items list box
+            // Populate the basket items list box from this.basket, whose items an EtherCAT
+            // device may have dropped
             if (BasketItemsLB.Items.Count == 0)
-                for (int i = 0; i < basket.items.Count; i++)
-                    BasketItemsLB.Items.Add(basket.items[i].itemID.ToString());
+                for (int i = 0; i < this.basket.items.Count; i++)
+                    BasketItemsLB.Items.Add(this.basket.items[i].itemID.ToString());
 
             // Selecting fires BasketItemsLB_SelectedIndexChanged, which loads location and info
             // into the text boxes and so runs their validators; until then locationOK and infoAok
             // stay false. The list above is filled only when empty because, for EtherCAT, the
             // device handler has already refilled it.
-            if (mode == DialogMode.Edit)
+            if (mode == DialogMode.Edit && BasketItemsLB.Items.Count != 0)
                 BasketItemsLB.SelectedIndex = 0;
 
 

@@ -76,5 +76,39 @@ namespace IoConfigurationUtil.Tests
             Assert.True(locationEnabled);
             Assert.Equal(1, form.db.PBbaskets[0].items[0].itemLocation);
         }
+
+        [Fact]
+        public void EtherCATbasketOfTheSecondDeviceKeepsItsItems()
+        {
+            // the first device offers only modular items, the second also the manufacturer object 5
+            form.db.ECATdevices.Add(new ECATdevice { deviceID = 1 });
+            form.db.ECATdevices.Add(new ECATdevice { deviceID = 2, deviceProfile = 1 });
+            form.db.ECATitems.Add(new ECATitem(ECATitem.ProfileType.SemiProfile) { itemID = 5, type = 3, index = 0x2130 });
+            Basket basket = new Basket { basketID = 4, deviceID = 2 };
+            basket.items.Add(new Basket.BasketCase(5));
+            form.db.ECATbaskets.Add(basket);
+            TestSupport.DriveModal<BasketForm>(() => TestSupport.Call(form, "editBasket", ProtocolType.EtherCAT, 4u), dialog =>
+                Assert.True(TestSupport.ClickWhenEnabled(TestSupport.Get<Button>(dialog, "CommitBut"))));
+            Assert.Equal(2u, form.db.ECATbaskets[0].deviceID);
+            Assert.Equal(5u, Assert.Single(form.db.ECATbaskets[0].items).itemID);
+        }
+
+        [Fact]
+        public void EtherCATbasketWhoseDeviceNoLongerOffersItsItemsOpensEmpty()
+        {
+            form.db.ECATdevices.Add(new ECATdevice { deviceID = 1 });
+            form.db.ECATitems.Add(new ECATitem(ECATitem.ProfileType.SemiProfile) { itemID = 5, type = 3, index = 0x2130 });
+            Basket basket = new Basket { basketID = 4, deviceID = 1 };
+            basket.items.Add(new Basket.BasketCase(5));
+            form.db.ECATbaskets.Add(basket);
+            int count = -1;
+            TestSupport.DriveModal<BasketForm>(() => TestSupport.Call(form, "editBasket", ProtocolType.EtherCAT, 4u), dialog =>
+            {
+                count = TestSupport.Get<ListBox>(dialog, "BasketItemsLB").Items.Count;
+                TestSupport.AnswerMessageBoxes(() => TestSupport.Get<Button>(dialog, "CancelBut").PerformClick(), DialogResult.Yes);
+            });
+            Assert.Equal(0, count);
+            Assert.Single(form.db.ECATbaskets[0].items);
+        }
     }
 }
