@@ -84,7 +84,7 @@ namespace IoConfigurationUtil
             this.ObjExtsErrorCodeLab.Name = "ObjExtsErrorCodeLab";
             this.ObjExtsErrorCodeLab.Size = new System.Drawing.Size(108, 13);
             this.ObjExtsErrorCodeLab.TabIndex = 3;
-            this.ObjExtsErrorCodeLab.Text = "ObjExtsErrorCodeLab";
+            this.ObjExtsErrorCodeLab.Text = "";
             this.ObjExtsErrorCodeLab.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // AboutForm

@@ -17,8 +17,7 @@ namespace IoConfigurationUtil
             TitleLabel.Text += " (v1.8.0)";
             BinaryFileVersionLab.Text += ((UInt32)0).ToString();
 
-            // Zero leaves the label's designer text in place; only a nonzero code replaces it with
-            // that number.
+            // Zero leaves the label blank; only a nonzero code replaces it with that number.
             if (permsFileErrorCode != 0)
             {
                 ObjExtsErrorCodeLab.Text = permsFileErrorCode.ToString();

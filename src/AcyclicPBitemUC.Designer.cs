@@ -17,6 +17,7 @@ namespace IoConfigurationUtil
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.label4 = new System.Windows.Forms.Label();
             this.AcyclicTypeCB = new System.Windows.Forms.ComboBox();

@@ -51,15 +51,15 @@ namespace IoConfigurationUtil
             ErrorBlinkStyle blinkStyle = ErrorBlinkStyle.NeverBlink;
             ErrorIconAlignment iconAlignment = ErrorIconAlignment.MiddleRight;
 
-            IndexEP = new ErrorProvider();
+            IndexEP = new ErrorProvider(components);
             IndexEP.SetIconAlignment(IndexTB, iconAlignment);
             IndexEP.BlinkStyle = blinkStyle;
 
-            InputSizeEP = new ErrorProvider();
+            InputSizeEP = new ErrorProvider(components);
             InputSizeEP.SetIconAlignment(InputSizeTB, iconAlignment);
             InputSizeEP.BlinkStyle = blinkStyle;
 
-            OutputSizeEP = new ErrorProvider();
+            OutputSizeEP = new ErrorProvider(components);
             OutputSizeEP.SetIconAlignment(OutputSizeTB, iconAlignment);
             OutputSizeEP.BlinkStyle = blinkStyle;
         }

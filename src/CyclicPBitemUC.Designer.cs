@@ -21,6 +21,7 @@ namespace IoConfigurationUtil
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.ConfigDataTB = new System.Windows.Forms.TextBox();
             this.label4 = new System.Windows.Forms.Label();

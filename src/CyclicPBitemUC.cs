@@ -36,15 +36,15 @@ namespace IoConfigurationUtil
 
             // Each box gets its own provider because Clear() removes every error on a provider,
             // and a shared one would wipe the other boxes' icons.
-            InputSizeEP = new ErrorProvider();
+            InputSizeEP = new ErrorProvider(components);
             InputSizeEP.SetIconAlignment(InputSizeTB, eAlignment);
             InputSizeEP.BlinkStyle = eStyle;
 
-            OutputSizeEP = new ErrorProvider();
+            OutputSizeEP = new ErrorProvider(components);
             OutputSizeEP.SetIconAlignment(OutputSizeTB, eAlignment);
             OutputSizeEP.BlinkStyle = eStyle;
 
-            ConfigDataEP = new ErrorProvider();
+            ConfigDataEP = new ErrorProvider(components);
             ConfigDataEP.SetIconAlignment(ConfigDataTB, eAlignment);
             ConfigDataEP.BlinkStyle = eStyle;
         }
@@ -164,7 +164,7 @@ namespace IoConfigurationUtil
             string    sString = null;  // used for parse error string
             string    sError = "Invalid Configuration Data";
 
-            if (ConfigDataTB.Text == string.Empty)
+            if (ConfigDataTB.Text.Replace(" ", "") == string.Empty)
             {
                 ConfigDataTB.BackColor = TBerrorColor;
                 ConfigDataEP.SetError(ConfigDataTB, "At least one byte of Configuration Data must be specified");
