@@ -480,6 +480,7 @@ namespace IoConfigurationUtil
             if (HwVersionTB.Text == string.Empty)
             {
                 HwVersionTB.BackColor = TBerrorColor;
+                HwVersionEP.SetError(HwVersionTB, "A Hardware Version must be specified");
                 hwVersionOK = false;
                 return;    // no hardware version - error
             }
@@ -839,6 +840,7 @@ namespace IoConfigurationUtil
             // identity while oldDev still holds the values from when the dialog opened.
             dev.LoadWith(mainForm.getDefaultECATdevice());
             devProfCfg.LoadWith(mainForm.getDefaultECATdeviceCfg());
+            numberOfModules = mainForm.getNumberOfModules(dev);
             // profileConfigurationOK is set after populateControls on purpose; the handlers that
             // populateControls triggers can set it false, and the loaded default configuration is
             // taken as complete.

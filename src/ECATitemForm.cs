@@ -102,6 +102,7 @@ namespace IoConfigurationUtil
 
                 //_______________semi-profile controls__________
 
+                SemiProfileItemUC.ProfileNameCB.Items.Clear();
                 SemiProfileItemUC.ProfileNameCB.Items.AddRange(mainForm.profileMapping.Select(profile => profile.profileName).ToArray());
                 SemiProfileItemUC.ObjectGroupCB.SelectionChangeCommitted += SemiProfileItemUC.SelectionChangeCommittedHandler;
                 // This resets every subindex description from 0 and selects the first object group
@@ -403,11 +404,12 @@ namespace IoConfigurationUtil
                                     if ((padLenFromModifiedItems & 7) != 0)
                                         userPadIndexes.AddRange(padEntries);
                                 }
-                                padLenFromModifiedItems += previousSDPitem.GetSubindexSize(i, ECATitem.DataDirection.None);
+                                if (i < 64)
+                                    padLenFromModifiedItems += previousSDPitem.GetSubindexSize(i, ECATitem.DataDirection.None);
                             }
-                            List<SubindexDesc> itemSubindices = sdpItem.subindex.ToList();
-                            // remove the modified pad objects which are not corrected
-                            itemSubindices.RemoveAll(sub => sub.dataType == 20 && !userPadIndexes.Contains(itemSubindices.IndexOf(sub)));
+                            // remove the modified pad objects which are not corrected; a pad is known
+                            // by its slot, since equal pads cannot be told apart by value
+                            List<SubindexDesc> itemSubindices = sdpItem.subindex.Where((sub, slot) => sub.dataType != 20 || userPadIndexes.Contains(slot)).ToList();
 
                             // All slots are cleared before the kept entries are copied to the
                             // front, so no stale entries remain in the trailing slots.
@@ -418,12 +420,13 @@ namespace IoConfigurationUtil
                         // Entries are repacked so that none crosses a byte boundary. Before an
                         // entry wider than 8, the last used entry, or an entry that would cross
                         // the boundary, pad entries fill the running total up to the next multiple
-                        // of 8.
+                        // of 8. Every slot is walked, into room for up to 7 pads before each entry,
+                        // and the item is refused if an entry or pad lands past the 64th slot.
                         ushort consumedBits = 0;
                         padLenFromModifiedItems = 0;
-                        SubindexDesc[] newPdoEntries = new SubindexDesc[64];
+                        SubindexDesc[] newPdoEntries = new SubindexDesc[64 * 8];
 
-                        for (int sub = 0, newSub = 0; newSub < 64;)
+                        for (int sub = 0, newSub = 0; sub < 64;)
                         {
                             if(sdpItem.GetSubindexSize(sub, ECATitem.DataDirection.None) > 8 || sub == sdpItem.GetLastUsedSubindex(ECATitem.DataDirection.None) ||
                                 (sdpItem.GetSubindexSize(sub, ECATitem.DataDirection.None) <= 8 && (consumedBits % 8 + sdpItem.GetSubindexSize(sub, ECATitem.DataDirection.None)) > 8))
@@ -456,7 +459,12 @@ namespace IoConfigurationUtil
                             ++newSub;
                             ++sub;
                         }
-                        sdpItem.subindex = newPdoEntries;
+                        if (newPdoEntries.Skip(64).Any(entry => entry.dataType != 0))
+                        {
+                            MessageBox.Show("The subindices and the pads they need should not exceed 64", "Index out of range");
+                            return;
+                        }
+                        sdpItem.subindex = newPdoEntries.Take(64).ToArray();
                     }
                     // The length bytes are recomputed after padding, because the inserted pads
                     // bring their own name and item info. A cast to byte keeps only the low 8 bits
@@ -542,7 +550,10 @@ namespace IoConfigurationUtil
                     return;
             }
 
-            // thread is aborted to handle situations when the Menu's close button is pressed
+            // thread is aborted to handle situations when the Menu's close button is pressed; a
+            // cancelled close leaves the dialog open, so its threads keep running
+            if (e.Cancel)
+                return;
             if (Validater.IsAlive)
                 Validater.Abort();
             if (totalObjectSize.IsAlive)
@@ -582,7 +593,7 @@ namespace IoConfigurationUtil
 				{
                     if (mainForm.templateFileSelector() == DialogResult.OK)
                     {
-                        InitControls(ECATitem.ProfileType.SemiProfile);
+                        SemiProfileItemUC.ProfileNameCB.Items.AddRange(mainForm.profileMapping.Select(profile => profile.profileName).ToArray());
                         populateControls(new ECATitem (mdpItem), new ECATitem(sdpItem));
                     }
                     else { ProfileTypeCB.SelectedIndex = (int)ECATitem.ProfileType.ModularProfile; return; }

@@ -466,7 +466,7 @@ namespace IoConfigurationUtil
                 string errStr = "The size of this subindex combinded with the other subindices in this item\n "
                     + "exceeds the maximum size of an item (" + 17408 + ")";
                 DataTypeCB.BackColor = TBerrorColor;
-                DataTypeEP.SetError(ArrLenTB, errStr);
+                DataTypeEP.SetError(DataTypeCB, errStr);
                 DataTypeOK.Set(false);
                 return;
             }

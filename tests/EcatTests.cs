@@ -163,13 +163,21 @@ namespace IoConfigurationUtil.Tests
             Assert.Equal(new byte[] { 1, 0 }, form.db.ECATdeviceConfig[0].config[1].Take(2));
         }
 
-        [Fact]
-        public void CancelInTheProfileConfigurationAsksBeforeChangedSettingsAreLost()
+        /// <summary>
+        /// Adds device 1, a SEMI device with one Encoder module.
+        /// </summary>
+        void AddEncoderDevice()
         {
             ECATdevice dev = new ECATdevice { deviceProfile = 1 };
             dev.modules[0] = 101;
             form.db.ECATdevices.Add(dev);
             form.db.ECATdeviceConfig.Add(new ECATdeviceProfileCongfiguration());
+        }
+
+        [Fact]
+        public void CancelInTheProfileConfigurationAsksBeforeChangedSettingsAreLost()
+        {
+            AddEncoderDevice();
             int asked = 0;
             TestSupport.DriveModal<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 1u), f =>
             {
@@ -182,6 +190,21 @@ namespace IoConfigurationUtil.Tests
             });
             Assert.Equal(1, asked);
             Assert.Equal(0, form.db.ECATdeviceConfig[0].config[0][0]);
+        }
+
+        [Fact]
+        public void LoadDefaultTakesTheDefaultDevicesModules()
+        {
+            AddEncoderDevice();
+            form.db.defECATdev.deviceProfile = 1;
+            form.db.defECATdev.modules[0] = form.db.defECATdev.modules[1] = form.db.defECATdev.modules[2] = 101;
+            Drive<ECATdeviceForm>(() => TestSupport.Call(form, "editDevice", ProtocolType.EtherCAT, 1u), f =>
+            {
+                Get<Button>(f, "LoadDefaultBut").PerformClick();
+                Assert.Equal("3", Get<TextBox>(f, "NumberOfModulesTB").Text);
+                Commit(f);
+            });
+            Assert.Equal(new ushort[] { 101, 101, 101, 0 }, form.db.ECATdevices.Single().modules.Take(4));
         }
 
         [Fact]
@@ -232,6 +255,94 @@ namespace IoConfigurationUtil.Tests
             Assert.Equal("Temperature", item.subindex[0].name);
             Assert.Equal((ushort)ECATitem.DataType.UINT16, item.subindex[0].dataType);
             Assert.Contains("Subindex 1 (Temperature)", Texts(Node("ItemTreeView", 4, "7")));
+        }
+
+        [Fact]
+        public void ItemEditorKeepsValidatingWhenTheCloseIsCancelled()
+        {
+            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "addItem", ProtocolType.EtherCAT), f =>
+            {
+                ModularECATProfileUC uc = Get<ModularECATProfileUC>(f, "ModularProfileItemUC");
+                Get<TextBox>(uc, "ItemIdTB").Text = "7";
+                Get<ComboBox>(uc, "ItemTypeCB").SelectedIndex = (int)ECATitem.ItemType.Diagnostic;
+                Get<TextBox>(uc, "InputSubindexNameTB").Text = "Temp";
+                Get<ComboBox>(uc, "InputSubindexDataTypeCB").SelectedIndex = (int)ECATitem.DataType.UINT16;
+                Assert.True(TestSupport.CommitEnabled(f));
+                Assert.Equal(1, TestSupport.AnswerMessageBoxes(() => Get<Button>(f, "CancelBut").PerformClick(), DialogResult.No));
+                Assert.True(f.Visible);
+                Get<TextBox>(uc, "ItemIdTB").Text = "";
+                Assert.False(TestSupport.CommitEnabled(f));
+                Get<TextBox>(uc, "ItemIdTB").Text = "7";
+                Commit(f);
+            });
+            Assert.Equal(7u, form.db.ECATitems.Single().itemID);
+        }
+
+        /// <summary>
+        /// Adds the SEMI item with ID and index 0x2000, its subindices of the given data types.
+        /// </summary>
+        void AddSemiItem(params ECATitem.DataType[] types)
+        {
+            ECATitem item = new ECATitem(ECATitem.ProfileType.SemiProfile) { itemID = 0x2000, type = 3, index = 0x2000, objName = "Gains", objNameLen = 5 };
+            for (int i = 0; i < types.Length; i++)
+            {
+                item.subindex[i].dataType = (ushort)types[i];
+                item.subindex[i].arrLen = 1;
+                item.subindex[i].name = types[i] == ECATitem.DataType.PAD ? "pad" : "Gain";
+            }
+            item.objSubindexLen = (ushort)types.Length;
+            form.db.ECATitems.Add(item);
+        }
+
+        void RenameFirstSubindex(string name)
+        {
+            Drive<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 0x2000u), f =>
+            {
+                Get<TextBox>(Get<SemiECATProfileUC>(f, "SemiProfileItemUC"), "SubindexNameTB").Text = name;
+                Commit(f);
+            });
+        }
+
+        [Fact]
+        public void EditedSemiItemKeepsItsOwnPadsWhereTheyAre()
+        {
+            ECATitem.DataType P = ECATitem.DataType.PAD, U = ECATitem.DataType.UINT16, B = ECATitem.DataType.BIT3;
+            // the seven pads after BOOL fill a byte and are made again; the two after BIT3 are the user's
+            ECATitem.DataType[] types = { ECATitem.DataType.BOOL, P, P, P, P, P, P, P, U, B, P, P, B, U };
+            AddSemiItem(types);
+            RenameFirstSubindex("First");
+            ECATitem item = form.db.ECATitems.Single();
+            Assert.Equal(types.Select(t => (ushort)t), item.subindex.Take(types.Length).Select(s => s.dataType));
+            Assert.Equal("First", item.subindex[0].name);
+        }
+
+        [Fact]
+        public void SemiItemWhosePadsFillThe64SubindicesIsKeptAndOneThatOverflowsIsRefused()
+        {
+            // 56 bytes and a BOOL take the 7 pads that fill slots 57 to 63
+            AddSemiItem(Enumerable.Repeat(ECATitem.DataType.UINT8, 56).Concat(new[] { ECATitem.DataType.BOOL }).ToArray());
+            for (int edit = 0; edit < 2; edit++)
+            {
+                RenameFirstSubindex("First" + edit);
+                ECATitem item = form.db.ECATitems.Single();
+                Assert.Equal(64, item.objSubindexLen);
+                Assert.Equal((ushort)ECATitem.DataType.BOOL, item.subindex[56].dataType);
+                Assert.All(item.subindex.Skip(57), s => Assert.Equal((ushort)ECATitem.DataType.PAD, s.dataType));
+            }
+
+            // a BOOL before 62 UINT16 takes 7 pads, and 63 + 7 entries do not fit
+            form.db.ECATitems.Clear();
+            AddSemiItem(new[] { ECATitem.DataType.BOOL }.Concat(Enumerable.Repeat(ECATitem.DataType.UINT16, 62)).ToArray());
+            int refused = 0;
+            TestSupport.DriveModal<ECATitemForm>(() => TestSupport.Call(form, "editItem", ProtocolType.EtherCAT, 0x2000u), f =>
+            {
+                Get<TextBox>(Get<SemiECATProfileUC>(f, "SemiProfileItemUC"), "SubindexNameTB").Text = "First";
+                refused = TestSupport.AnswerMessageBoxes(() => Assert.True(TestSupport.ClickWhenEnabled(Get<Button>(f, "CommitBut"))), DialogResult.OK);
+                Assert.True(f.Visible);
+                TestSupport.AnswerMessageBoxes(() => Get<Button>(f, "CancelBut").PerformClick(), DialogResult.Yes);
+            });
+            Assert.Equal(1, refused);
+            Assert.Equal(63, form.db.ECATitems.Single().GetLastUsedSubindex(ECATitem.DataDirection.None));
         }
 
         [Fact]
