@@ -37,6 +37,11 @@ namespace IoConfigurationUtil
         private EIPobjectMap objMapWorkingCopy;
 
         /// <summary>
+        /// The device's DLR setting, which Clear Extensions rebuilds the base map with.
+        /// </summary>
+        private byte DLRenabled;
+
+        /// <summary>
         /// Each parsed field holds the last value that parsed successfully; its type sets the range
         /// the parser accepts. An empty box leaves the value unchanged.
         /// </summary>
@@ -62,9 +67,11 @@ namespace IoConfigurationUtil
         public EIPobjExtForm(DialogMode mode, EipObjectExtension ext, byte DLRenabled, MainForm frm)
         {
             this.InitializeComponent();
-            // The working map starts from the base object map for the given DLR setting; the
+            // The working map starts from the base object map for the given DLR setting, with the
+            // DLR object also when the extension extends it (made while DLR was enabled); the
             // extension is merged into it below.
-            this.objMapWorkingCopy = new EIPobjectMap(true, DLRenabled);
+            this.DLRenabled = DLRenabled;
+            this.objMapWorkingCopy = new EIPobjectMap(true, ext.DlrObjectExtended() ? (byte)1 : DLRenabled);
             mainForm = frm;
 
             // origExt is left untouched until commit; all edits go to the copy in ext, so Cancel
@@ -527,6 +534,8 @@ namespace IoConfigurationUtil
 
             if (this.InstServLB.Items.Count > 0)
                 this.InstServLB.SelectedIndex = 0;
+            else
+                this.InstServRemBut.Enabled = false;
 
             if (this.AttributeLB.Items.Count > 0)
                 this.AttributeLB.SelectedIndex = 0;
@@ -753,6 +762,8 @@ namespace IoConfigurationUtil
             // descriptor.
             if (this.AttribServLB.Items.Count > 0)
                 this.AttribServLB.SelectedIndex = 0;
+            else
+                this.AttribServRemBut.Enabled = false;
         } // AttributeLB_SelectedIndexChanged
 
         // error provider
@@ -1168,8 +1179,10 @@ namespace IoConfigurationUtil
             this.ext.instExts.Clear();
             this.ext.newAttribs.Clear();
 
-            // clear map with extensions
+            // clear map with extensions: the base map alone is loaded again
+            this.objMapWorkingCopy = new EIPobjectMap(true, this.DLRenabled);
             this.AddExtensionsToObjectMap(this.ext);
+            this.ValidateAttribServiceLists();
 
             // update UI with new lists
             this.DisplayVSclassList(this.ext.VSobjs);

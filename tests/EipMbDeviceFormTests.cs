@@ -266,5 +266,97 @@ namespace IoConfigurationUtil.Tests
             copy.instExts[0].services.Add(0x4D);
             Assert.Single(ext.instExts[0].services);
         }
+
+        // Selects a class by its shown number and the instance at the given index.
+        static void SelectInstance(EIPobjExtForm f, string cls, int instance)
+        {
+            ListBox classes = TestSupport.Get<ListBox>(f, "ClassLB");
+            classes.SelectedIndex = classes.Items.IndexOf(cls);
+            TestSupport.Get<ListBox>(f, "InstanceLB").SelectedIndex = instance;
+        }
+
+        static string[] Shown(Form f, string list)
+        {
+            return TestSupport.Get<ListBox>(f, list).Items.Cast<string>().ToArray();
+        }
+
+        [Fact]
+        public void ExtensionOfTheDlrObjectOpensAfterDlrIsDisabled()
+        {
+            form.objectExtensionsEnabled = true;
+            form.db.EIPdevices.Add(new EIPdevice { deviceID = 4, DLRenabled = 1 });
+            Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
+            {
+                SelectInstance(f, "0x47", 1);
+                TestSupport.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Type(f, "AttribServTB", "0x10");
+                Click(f, "AttribServAddBut");
+                Click(f, "CommitBut");
+            });
+            form.db.EIPdevices[0].DLRenabled = 0;
+
+            string[] services = null;
+            Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
+            {
+                SelectInstance(f, "0x47", 1);
+                services = Shown(f, "AttribServLB");
+                Click(f, "CommitBut");
+            });
+
+            Assert.Equal(new[] { "0x0E", "0x10" }, services);
+            Assert.Equal(new byte[] { 0x10 }, ((EipObjectExtension)form.db.EIPexts.Single()).attribExts.Single().services);
+        }
+
+        [Fact]
+        public void ExtensionRemoveButtonsFollowTheSelection()
+        {
+            form.objectExtensionsEnabled = true;
+            form.db.EIPdevices.Add(new EIPdevice { deviceID = 4 });
+            bool serviceRemovable = true, attribServiceRemovable = true;
+            TestSupport.AnswerMessageBoxes(() => Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
+            {
+                Type(f, "InstServTB", "0x4B");
+                Click(f, "InstServAddBut");
+                // the QoS instance has no services to remove
+                SelectQosInstance(f);
+                serviceRemovable = TestSupport.Get<Button>(f, "InstServRemBut").Enabled;
+                TestSupport.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Type(f, "AttribServTB", "0x10");
+                Click(f, "AttribServAddBut");
+                // a new attribute has no services yet
+                Type(f, "AttributeTB", "20");
+                Click(f, "AttribAddBut");
+                attribServiceRemovable = TestSupport.Get<Button>(f, "AttribServRemBut").Enabled;
+                Click(f, "CancelBut");
+            }), DialogResult.Yes);
+
+            Assert.False(serviceRemovable);
+            Assert.False(attribServiceRemovable);
+        }
+
+        [Fact]
+        public void ClearExtensionsLeavesTheBaseObjectsAlone()
+        {
+            form.objectExtensionsEnabled = true;
+            form.db.EIPdevices.Add(new EIPdevice { deviceID = 4 });
+            string[] services = null, attributes = null;
+            TestSupport.AnswerMessageBoxes(() => Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
+            {
+                Type(f, "InstServTB", "0x4B");
+                Click(f, "InstServAddBut");
+                TestSupport.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
+                Type(f, "AttributeTB", "20");
+                Click(f, "AttribAddBut");
+                Click(f, "ClrExtsBut");
+                SelectInstance(f, "0x01", 0);
+                services = Shown(f, "InstServLB");
+                attributes = Shown(f, "AttributeLB");
+                Commit(f);
+            }), DialogResult.Yes);
+
+            Assert.Equal(new[] { "0x01" }, services);
+            Assert.Equal(new[] { "1", "2", "3", "6", "7" }, attributes);
+            Assert.Empty(form.db.EIPexts);
+        }
     }
 }
