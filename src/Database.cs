@@ -218,32 +218,32 @@ namespace IoConfigurationUtil
             for (int i = 0; i < this.PBitems.Count; i++)
             {
                 // Dispatch is on the exact runtime type via GetType, so a subclass of these types
-                // falls through to the final else and returns false. The db side is cast to this
-                // side's type, so a type mismatch at i throws rather than returning false.
+                // falls through to the final else and returns false. The db side is taken as this
+                // side's type, so a type mismatch at i gives null and the items are unequal.
                 if (this.PBitems[i].GetType() == typeof(PBitemCyclic))
                 {
-                    if (!((PBitemCyclic)this.PBitems[i]).Equals((PBitemCyclic)db.PBitems[i]))
+                    if (!((PBitemCyclic)this.PBitems[i]).Equals(db.PBitems[i] as PBitemCyclic))
                     {
                         return false;
                     }
                 }
                 else if (this.PBitems[i].GetType() == typeof(PBitemAcyclic))
                 {
-                    if (!((PBitemAcyclic)this.PBitems[i]).Equals((PBitemAcyclic)db.PBitems[i]))
+                    if (!((PBitemAcyclic)this.PBitems[i]).Equals(db.PBitems[i] as PBitemAcyclic))
                     {
                         return false;
                     }
                 }
                 else if (this.PBitems[i].GetType() == typeof(PBitemSerial))
                 {
-                    if (!((PBitemSerial)this.PBitems[i]).Equals((PBitemSerial)db.PBitems[i]))
+                    if (!((PBitemSerial)this.PBitems[i]).Equals(db.PBitems[i] as PBitemSerial))
                     {
                         return false;
                     }
                 }
                 else if (this.PBitems[i].GetType() == typeof(PBitemAlarm))
                 {
-                    if (!((PBitemAlarm)this.PBitems[i]).Equals((PBitemAlarm)db.PBitems[i]))
+                    if (!((PBitemAlarm)this.PBitems[i]).Equals(db.PBitems[i] as PBitemAlarm))
                     {
                         return false;
                     }
@@ -253,20 +253,20 @@ namespace IoConfigurationUtil
                     return false;
                 }
             }
-            // Same exact-type dispatch as the PB items. A mismatched type on the db side throws on
-            // the cast.
+            // Same exact-type dispatch as the PB items. A mismatched type on the db side makes them
+            // unequal.
             for (int i = 0; i < this.PNitems.Count; i++)
             {
                 if (this.PNitems[i].GetType() == typeof(PNitemCyclic))
                 {
-                    if (!((PNitemCyclic)this.PNitems[i]).Equals((PNitemCyclic)db.PNitems[i]))
+                    if (!((PNitemCyclic)this.PNitems[i]).Equals(db.PNitems[i] as PNitemCyclic))
                     {
                         return false;
                     }
                 }
                 else if (this.PNitems[i].GetType() == typeof(PNitemAcyclic))
                 {
-                    if (!((PNitemAcyclic)this.PNitems[i]).Equals((PNitemAcyclic)db.PNitems[i]))
+                    if (!((PNitemAcyclic)this.PNitems[i]).Equals(db.PNitems[i] as PNitemAcyclic))
                     {
                         return false;
                     }

@@ -107,5 +107,18 @@ namespace IoConfigurationUtil.Tests
             ((PNitemAcyclic)other.PNitems[1]).outputSizeDF = DisplayFormat.Decimal;
             Assert.False(db.Equals(other));
         }
+
+        [Fact]
+        public void ItemsOfAnotherTypeAtTheSameIndexMakeDatabasesUnequal()
+        {
+            Database db = BuildDatabase();
+            Database other = BuildDatabase();
+            other.PBitems.Reverse();
+            Assert.False(db.Equals(other));
+
+            other = BuildDatabase();
+            other.PNitems.Reverse();
+            Assert.False(db.Equals(other));
+        }
     }
 }
