@@ -194,7 +194,7 @@ namespace IoConfigurationUtil
 
             try
             {
-                fs_Template = new System.IO.FileStream(filePath, System.IO.FileMode.Open);
+                fs_Template = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             }
             catch (Exception excep)
             {
@@ -203,54 +203,66 @@ namespace IoConfigurationUtil
             }
 
             br_Template = new System.IO.BinaryReader(fs_Template);
-            // The version byte must be 0, and the hash field must be 256. Any other value closes
-            // the file and rejects it.
-            if (br_Template.ReadByte() != 0)
+            // A template that ends early or holds bad text throws while it is read; it is closed
+            // and rejected as a file that cannot be opened is.
+            try
             {
-                MessageBox.Show("Template file versions don't match.", "Version Error");
-                br_Template.Close();
-                fs_Template.Close();
-                return false;
-            }
-            if (br_Template.ReadUInt32() != 256)
-            {
-                MessageBox.Show("Hash algorithm not supported.", "Hash Error");
-                br_Template.Close();
-                fs_Template.Close();
-                return false;
-            }
-            // The stored hash sits at offsets 5 to 36, right after the version byte and the 4-byte
-            // hash field. This is why the seek below goes to offset 37.
-            fileHash = br_Template.ReadBytes(32);
-            descCount = br_Template.ReadUInt32();
-            descLen = new uint[descCount];
-            for (int i = 0; i < descCount; i++)
-            {
-                //module profile number
-                br_Template.ReadUInt16();
-                //module index start field not in use
-                br_Template.ReadUInt32();
-                descLen[i] = br_Template.ReadUInt32();
-            }
-            // The bodies follow all headers in the same order. Each body is Base64 text whose
-            // decoded bytes are read as UTF-8.
-            foreach (uint len in descLen)
-            {
-                int tempLen = (int)len;
-                tempString = System.Text.Encoding.UTF8.GetString(br_Template.ReadBytes(tempLen));
-                tempString2 = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(tempString));
-                modPacofileDescList.Add(tempString2);
-            }
+                // The version byte must be 0, and the hash field must be 256. Any other value closes
+                // the file and rejects it.
+                if (br_Template.ReadByte() != 0)
+                {
+                    MessageBox.Show("Template file versions don't match.", "Version Error");
+                    br_Template.Close();
+                    fs_Template.Close();
+                    return false;
+                }
+                if (br_Template.ReadUInt32() != 256)
+                {
+                    MessageBox.Show("Hash algorithm not supported.", "Hash Error");
+                    br_Template.Close();
+                    fs_Template.Close();
+                    return false;
+                }
+                // The stored hash sits at offsets 5 to 36, right after the version byte and the 4-byte
+                // hash field. This is why the seek below goes to offset 37.
+                fileHash = br_Template.ReadBytes(32);
+                descCount = br_Template.ReadUInt32();
+                descLen = new uint[descCount];
+                for (int i = 0; i < descCount; i++)
+                {
+                    //module profile number
+                    br_Template.ReadUInt16();
+                    //module index start field not in use
+                    br_Template.ReadUInt32();
+                    descLen[i] = br_Template.ReadUInt32();
+                }
+                // The bodies follow all headers in the same order. Each body is Base64 text whose
+                // decoded bytes are read as UTF-8.
+                foreach (uint len in descLen)
+                {
+                    int tempLen = (int)len;
+                    tempString = System.Text.Encoding.UTF8.GetString(br_Template.ReadBytes(tempLen));
+                    tempString2 = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(tempString));
+                    modPacofileDescList.Add(tempString2);
+                }
 
-            //jump to after hash
-            br_Template.BaseStream.Seek(37, System.IO.SeekOrigin.Begin);
-            // The hashed region is everything after the stored hash: the 4-byte count, 10 bytes
-            // per descriptor header (2 + 4 + 4), and all descriptor bodies. For example, two
-            // descriptors of 100 and 60 bytes give 4 + 20 + 160 = 184 bytes.
-            hashedData = br_Template.ReadBytes((int)descLen.Sum(ele => (int)ele) + (int)descCount * 10 + 4);
-            if (!hashAlgo.ComputeHash(hashedData).SequenceEqual(fileHash))
+                //jump to after hash
+                br_Template.BaseStream.Seek(37, System.IO.SeekOrigin.Begin);
+                // The hashed region is everything after the stored hash: the 4-byte count, 10 bytes
+                // per descriptor header (2 + 4 + 4), and all descriptor bodies. For example, two
+                // descriptors of 100 and 60 bytes give 4 + 20 + 160 = 184 bytes.
+                hashedData = br_Template.ReadBytes((int)descLen.Sum(ele => (int)ele) + (int)descCount * 10 + 4);
+                if (!hashAlgo.ComputeHash(hashedData).SequenceEqual(fileHash))
+                {
+                    MessageBox.Show("File hash doesn't match.", "Hash Error");
+                    br_Template.Close();
+                    fs_Template.Close();
+                    return false;
+                }
+            }
+            catch (Exception excep)
             {
-                MessageBox.Show("File hash doesn't match.", "Hash Error");
+                MessageBox.Show("There was an error reading the template file.\n" + excep.Message, "Read Error");
                 br_Template.Close();
                 fs_Template.Close();
                 return false;

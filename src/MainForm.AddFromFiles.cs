@@ -128,7 +128,8 @@ namespace IoConfigurationUtil
             if (templateSiDesc.itemInfoLoc == "")
             {
                 SiDesc.itemInfo = templateSiDesc.itemInfo;
-                if (objIndex.isPdo())
+                // A missing or zero ItemInfo is "0", which maps no object and is kept as it is.
+                if (objIndex.isPdo() && templateSiDesc.itemInfo != "0")
                 {
                     // We have a Pdo object we should make sure that we covert it appropriately
                     // Case 1: Object is a user PDO (i.e. 0x1600-0x1BFF) --> Increase the index on a per module basis
@@ -250,13 +251,15 @@ namespace IoConfigurationUtil
                     controlMap.controlEnable = Convert.ToBoolean(deviceConfig.Element("Enable").Value);
                     controlMap.configurableOnlyOnce = Convert.ToBoolean(deviceConfig.Element("ConfigurableOnlyOnce").Value);
 
+                    // controlMap is reused, so the previous control's entries are cleared first; only
+                    // a ComboBox has entries of its own.
+                    controlMap.entryMaps.Clear();
                     if (deviceConfig.Element("Type").Value == "ComboBox")
                     {
                         // Get the enumeration names and values
                         var nameAndValueList = from name in deviceConfig.Element("Enum").Elements()
                                                where name.Name.ToString().Contains("EnumName")
                                                select new { name = name.Value.ToString(), alternateStr = name.HasAttributes ? name.Attribute("alternateStr").Value : "" };
-                        controlMap.entryMaps.Clear();
                         controlMap.entryMaps.AddRange(from name in nameAndValueList select new ControlMappings.ControlEntryMap { entryName = name.name, alternateStr = name.alternateStr });
                     }
                     controlMaps.Add(new ControlMappings(controlMap));

@@ -422,5 +422,46 @@ namespace IoConfigurationUtil.Tests
             Assert.Equal("18", made[0].subindex[0].itemInfo);
             Assert.Equal(new[] { "00650001", "00650001" }, made[1].subindex.Take(made[1].objSubindexLen).Select(s => s.itemInfo));
         }
+
+        [Fact]
+        public void TemplateThatAnotherProgramReadsStillLoads()
+        {
+            // another reader lets the file be read but not written, as a read-only file does
+            using (new FileStream(Data("template.bin"), FileMode.Open, FileAccess.Read, FileShare.Read))
+                Assert.True(LoadTemplate(Data("template.bin")));
+        }
+
+        [Fact]
+        public void TruncatedTemplateIsRefused()
+        {
+            string bad = Path.GetTempFileName();
+            File.WriteAllBytes(bad, File.ReadAllBytes(Data("template.bin")).Take(3000).ToArray());
+            Assert.False(LoadTemplate(bad));
+            Assert.Equal(3, form.profileMapping.Count);
+            File.Delete(bad);
+        }
+
+        [Fact]
+        public void PdoSubindexWithoutItemInfoMapsNothing()
+        {
+            // the Encoder profile alone, its TxPDO entry without ItemInfo, built as make-template.py does
+            string xml = File.ReadAllText(Data("template/encoder.xml")).Replace("<ItemInfo>60000120</ItemInfo>", "");
+            byte[] body = System.Text.Encoding.ASCII.GetBytes(Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(xml)));
+            MemoryStream rest = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(rest);
+            w.Write(1u); w.Write((ushort)101); w.Write(0u); w.Write((uint)body.Length); w.Write(body);
+            byte[] hash = System.Security.Cryptography.SHA256.Create().ComputeHash(rest.ToArray());
+            string file = Path.GetTempFileName();
+            File.WriteAllBytes(file, new byte[] { 0, 0, 1, 0, 0 }.Concat(hash).Concat(rest.ToArray()).ToArray());
+            Assert.True(LoadTemplate(file));
+            File.Delete(file);
+
+            ECATdevice dev = new ECATdevice { deviceProfile = 1 };
+            dev.modules[0] = 101;
+            form.db.ECATdevices.Add(dev);
+            form.db.ECATdeviceConfig.Add(new ECATdeviceProfileCongfiguration());
+            TestSupport.Call(form, "createECATinternalItems", 0, new List<uint>());
+            Assert.Equal("0", form.db.internalECATitems.Single(i => i.index == 0x1A00).subindex[0].itemInfo);
+        }
     }
 }
