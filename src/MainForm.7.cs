@@ -377,7 +377,7 @@ namespace IoConfigurationUtil
                             readString = "Unknown";
                             break;
                     }
-                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Extended Diagnostics: " + readString);
+                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Status: " + readString);
 
                     //AlarmType for alarm status (status=0)
                     if (currItem.status == 0)
