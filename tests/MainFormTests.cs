@@ -112,6 +112,17 @@ namespace IoConfigurationUtil.Tests
             File.WriteAllText(path, "<Database><DBversion>v1.8.0</DBversion><MBdevices><oops");
             Assert.Null(Load(path));
             Assert.Null(Load(path + ".missing"));
+
+            // a v1.6.0 default EtherCAT device, before its profile, vendor name and modules
+            File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Database>\r\n  <DBversion>v1.6.0</DBversion>\r\n" +
+                "  <defECATdev>\r\n    <deviceID>8</deviceID>\r\n    <vendorID>2</vendorID>\r\n    <productCode>3</productCode>\r\n" +
+                "    <deviceName>Drive</deviceName>\r\n    <hwVersion>2.0</hwVersion>\r\n    <swVersion>3.0</swVersion>\r\n" +
+                "    <majRev>4</majRev>\r\n    <minRev>5</minRev>\r\n  </defECATdev>\r\n</Database>\r\n");
+            old = Load(path);
+            Assert.Equal("Drive", old.defECATdev.deviceName);
+            Assert.Equal(5, old.defECATdev.minRev);
+            // its new profile configuration table follows it in the converted file
+            Assert.Equal(32, System.Xml.Linq.XDocument.Load(path).Root.Element("defECATdevProfConf").Elements("config").Count());
         }
 
         // An EtherCAT item as a v1.6.0 file held it: two banks of 16 subindexes, used ones first.
