@@ -432,7 +432,7 @@ namespace IoConfigurationUtil
                 try { if (File.Exists(saveDialog.FileName)) { File.Delete(saveDialog.FileName); } }
                 catch (Exception ex) { MessageBox.Show(ex.Message, "Export Error"); return; }
                 try { File.Move(tempFile, saveDialog.FileName); }
-                catch { MessageBox.Show("Couldn't find temporary file."); }
+                catch (Exception ex) { MessageBox.Show(ex.Message, "Export Error"); File.Delete(tempFile); }
                 saveDialog.Dispose();
             }
         }
@@ -474,6 +474,7 @@ namespace IoConfigurationUtil
                     MessageBox.Show("Couldn't find temporary file.", "Binary File Export Error"); 
                 }
             }
+            saveDialog.Dispose();
 
             //Make sure to set the mode back to normal mode
             StopSelectingObjects();
@@ -500,6 +501,7 @@ namespace IoConfigurationUtil
                 // the database file with its extension replaced. Exceptions here are not caught.
                 string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(myDBs), MainForm.LOAD_FILE_EXTENSION));
                 tempFile = GenerateLoadFile(Use_Command_Line, myDB);
+                if (tempFile == null) return;
                 if (File.Exists(fileName)) File.Delete(fileName);
                 File.Move(tempFile, fileName); return;
             }
@@ -548,6 +550,7 @@ namespace IoConfigurationUtil
             {
                 string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(myDBs), MainForm.ELF_FILE_EXTENSION));
                 tempFile = GenerateElfFile(Use_Command_Line, myDB);
+                if (tempFile == null) return;
                 if (File.Exists(fileName)) File.Delete(fileName);
                 File.Move(tempFile, fileName);
                 return;
@@ -698,8 +701,8 @@ namespace IoConfigurationUtil
                             ImportSuccess = ImportBinaryConfigFile(tempFile, DuplicateFightWinner.ConfigFile);
                             break;
                         default:
-                            // Cancel returns without deleting the temporary file.
-                            return;//user must have selected Cancel, so just exit out
+                            // Cancel imports nothing; the temporary file is still deleted below.
+                            break;//user must have selected Cancel, so import nothing
                     }
                 }
                 else
@@ -802,53 +805,57 @@ namespace IoConfigurationUtil
         /// </summary>
         private void CheckForCheckedObjects()
         {
-            // mode is read from this worker thread without synchronisation; the loop ends only
-            // when the UI thread changes it.
+            // mode is read from this worker thread without a lock; the Invoke calls of each pass
+            // bring in the UI thread's change, which ends the loop.
             while (mode == MainFormMode.ExportSelect)
             {
                 bool check = false;
-                //Check device nodes for checked boxes
-                foreach (TreeNode protocol in DeviceTreeView.Nodes)
+                // The trees belong to the UI thread, which rebuilds them, so they are read there.
+                this.Invoke(new MethodInvoker(() =>
                 {
-                    foreach (TreeNode device in protocol.Nodes)
+                    //Check device nodes for checked boxes
+                    foreach (TreeNode protocol in DeviceTreeView.Nodes)
                     {
-                        if (device.Checked)
+                        foreach (TreeNode device in protocol.Nodes)
                         {
-                            check = true;
-                            break;
+                            if (device.Checked)
+                            {
+                                check = true;
+                                break;
+                            }
                         }
+                        if (check)
+                            break;
                     }
-                    if (check)
-                        break;
-                }
-                //Check item nodes for checked boxes
-                foreach (TreeNode protocol in ItemTreeView.Nodes)
-                {
-                    foreach (TreeNode item in protocol.Nodes)
+                    //Check item nodes for checked boxes
+                    foreach (TreeNode protocol in ItemTreeView.Nodes)
                     {
-                        if (item.Checked)
+                        foreach (TreeNode item in protocol.Nodes)
                         {
-                            check = true;
-                            break;
+                            if (item.Checked)
+                            {
+                                check = true;
+                                break;
+                            }
                         }
+                        if (check)
+                            break;
                     }
-                    if (check)
-                        break;
-                }
-                //Check basket nodes for checked boxes
-                foreach (TreeNode protocol in BasketTreeView.Nodes)
-                {
-                    foreach (TreeNode basket in protocol.Nodes)
+                    //Check basket nodes for checked boxes
+                    foreach (TreeNode protocol in BasketTreeView.Nodes)
                     {
-                        if (basket.Checked)
+                        foreach (TreeNode basket in protocol.Nodes)
                         {
-                            check = true;
-                            break;
+                            if (basket.Checked)
+                            {
+                                check = true;
+                                break;
+                            }
                         }
+                        if (check)
+                            break;
                     }
-                    if (check)
-                        break;
-                }
+                }));
                 //Set export enabled based on checks
                 if (check && mode == MainFormMode.ExportSelect)
                 {
@@ -909,6 +916,7 @@ namespace IoConfigurationUtil
                 // constant.
                 string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(myDBs), ".srec"));
                 tempFile = GenerateSRECfile(Use_Command_Line, myDB);
+                if (tempFile == null) return;
                 if (File.Exists(fileName)) File.Delete(fileName);
                 File.Move(tempFile, fileName);
                 return;

@@ -383,8 +383,9 @@ namespace IoConfigurationUtil
                     }
                 }
             }
-            // abort ExportValiater if binary file was not fully exported
-            if (ExportValidater != null && ExportValidater.IsAlive)
+            // abort ExportValiater if binary file was not fully exported and the form really closes
+            // (askToSaveChanges asks through here with CloseReason.None and keeps the form open)
+            if (!e.Cancel && e.CloseReason != CloseReason.None && ExportValidater != null && ExportValidater.IsAlive)
             {
                 ExportValidater.Abort();
             }
