@@ -301,7 +301,7 @@ namespace IoConfigurationUtil
             return (count == 0) ? (UInt16)1 : count;
         }
 
-        private void CheckTemplateFileRequirement(ImportFileType fileType)
+        internal void CheckTemplateFileRequirement(ImportFileType fileType)
         {
             switch (fileType)
             {

@@ -45,244 +45,235 @@ namespace IoConfigurationUtil
 
             System.Text.StringBuilder subindexDescStr = new System.Text.StringBuilder();
 
-            try
+            using (StreamReader reader = new StreamReader(dbPath))
             {
-                using (StreamReader reader = new StreamReader(dbPath))
+                using (StreamWriter writer = new StreamWriter(tempFile))
                 {
-                    using (StreamWriter writer = new StreamWriter(tempFile))
+                    while (!reader.EndOfStream)
                     {
-                        while (!reader.EndOfStream)
+                        line = reader.ReadLine();
+                        writer.WriteLine(line);
+
+                        // Matches the opening line of a device record; the slash test excludes
+                        // closing tags. Everything below reads a fixed number of lines and inserts
+                        // new elements between them. So the source must hold one element per line,
+                        // in a fixed field order, or the new fields land in the wrong place.
+                        if (line.Contains("ECATdev") && !line.Contains("/"))
                         {
-                            line = reader.ReadLine();
-                            writer.WriteLine(line);
+                            /////////// ECATdevices TABLE ///////////
 
-                            // Matches the opening line of a device record; the slash test excludes
-                            // closing tags. Everything below reads a fixed number of lines and inserts
-                            // new elements between them. So the source must hold one element per line,
-                            // in a fixed field order, or the new fields land in the wrong place.
-                            if (line.Contains("ECATdev") && !line.Contains("/"))
+                            writer.WriteLine(reader.ReadLine());
+                            // New fields are written at fixed positions between the copied source
+                            // lines. Changing the number of ReadLine calls here shifts every
+                            // inserted field.
+                            writer.WriteLine("<deviceProfile>0</deviceProfile>");
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine("<vendorName>EtherCAT Vendor Name</vendorName>");
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine("<bootloaderVersion>1.0</bootloaderVersion>");
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine("<numberOfModules>1</numberOfModules>");
+                            writer.WriteLine("<modules>");
+
+                            // Each device gets 32 module profile slots, all zero.
+                            Enumerable.Range(0, 32).ToList().ForEach(_ =>
                             {
-                                /////////// ECATdevices TABLE ///////////
+                                writer.WriteLine("<ProfileNumber>0</ProfileNumber>");
+                            });
 
-                                writer.WriteLine(reader.ReadLine());
-                                // New fields are written at fixed positions between the copied source
-                                // lines. Changing the number of ReadLine calls here shifts every
-                                // inserted field.
-                                writer.WriteLine("<deviceProfile>0</deviceProfile>");
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine("<vendorName>EtherCAT Vendor Name</vendorName>");
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine("<bootloaderVersion>1.0</bootloaderVersion>");
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine("<numberOfModules>1</numberOfModules>");
-                                writer.WriteLine("<modules>");
+                            writer.WriteLine("</modules>");
 
-                                // Each device gets 32 module profile slots, all zero.
-                                Enumerable.Range(0, 32).ToList().ForEach(_ =>
-                                {
-                                    writer.WriteLine("<ProfileNumber>0</ProfileNumber>");
-                                });
-
-                                writer.WriteLine("</modules>");
-
-                                ECATdeviceCount++;
-                            }
-                            if (line.Contains("</defECATdev>"))
+                            ECATdeviceCount++;
+                        }
+                        if (line.Contains("</defECATdev>"))
+                        {
+                            //////////// defECATdevProfConf TABLE ////////////
+                            //default ECAT device profile configuration data
+                            //(only one even though should be one per device)
+                            //this is for backwards compatibility
+                            writer.WriteLine("<defECATdevProfConf>");
+                            // One default set of 32 zeroed profile configurations is written once,
+                            // after the default device record closes.
+                            Enumerable.Range(0, 32).ToList().ForEach(_ =>
                             {
-                                //////////// defECATdevProfConf TABLE ////////////
-                                //default ECAT device profile configuration data
-                                //(only one even though should be one per device)
-                                //this is for backwards compatibility
-                                writer.WriteLine("<defECATdevProfConf>");
-                                // One default set of 32 zeroed profile configurations is written once,
-                                // after the default device record closes.
+                                writer.WriteLine("<config>0000000000000000</config>");
+                            });
+                            writer.WriteLine("</defECATdevProfConf>");
+                        }
+                        if (line.Contains("</ECATdevices>"))
+                        {
+                            /////////////// ECATdeviceConfig TABLE ///////////////
+                            //data for each ECAT device profile configuration
+
+                            writer.WriteLine("<ECATdeviceConfig>");
+
+                            // Writes one zeroed configuration block per device counted so far,
+                            // inside the new ECATdeviceConfig table that follows the device list.
+                            for (int ii = 0; ii < (ECATdeviceCount - 1); ii++)
+                            {
+                                writer.WriteLine("<ECATdeviceProfileCongfiguration>");
+
                                 Enumerable.Range(0, 32).ToList().ForEach(_ =>
                                 {
                                     writer.WriteLine("<config>0000000000000000</config>");
                                 });
-                                writer.WriteLine("</defECATdevProfConf>");
+
+                                writer.WriteLine("</ECATdeviceProfileCongfiguration>");
                             }
-                            if (line.Contains("</ECATdevices>"))
-                            {
-                                /////////////// ECATdeviceConfig TABLE ///////////////
-                                //data for each ECAT device profile configuration
 
-                                writer.WriteLine("<ECATdeviceConfig>");
-
-                                // Writes one zeroed configuration block per device counted so far,
-                                // inside the new ECATdeviceConfig table that follows the device list.
-                                for (int ii = 0; ii < (ECATdeviceCount - 1); ii++)
-                                {
-                                    writer.WriteLine("<ECATdeviceProfileCongfiguration>");
-
-                                    Enumerable.Range(0, 32).ToList().ForEach(_ =>
-                                    {
-                                        writer.WriteLine("<config>0000000000000000</config>");
-                                    });
-
-                                    writer.WriteLine("</ECATdeviceProfileCongfiguration>");
-                                }
-
-                                writer.WriteLine("</ECATdeviceConfig>");
-                            }
-                            // Matches an item's opening line but not the table's ECATitems wrapper or
-                            // any closing tag. The same one-element-per-line layout is assumed for the
-                            // whole item, including its 32 subindex entries.
-                            if (line.Contains("ECATitem") && !line.Contains("/") && !line.Contains("ECATitems"))
-                            {
-                                ///////////// ECATitems TABLE /////////////
-                                //text fields not set; must edit database file and/or configuration tool GUI
-                                numSubindexes1 = numSubindexes2 = 0;
-
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine("<datatype>0</datatype>");
-                                writer.WriteLine(reader.ReadLine());
-                                writer.WriteLine("<index>0</index>");
-
-                                line = reader.ReadLine();
-                                // Keeps the text between the first '>' and the next '<'. For example,
-                                // "<a>abc</a>" gives "abc". A line ending right after '>' gives an
-                                // empty string, and the Remove step is skipped so it does not search
-                                // for a missing '<'.
-                                str_1 = line.Substring(line.IndexOf(">") + 1);
-                                if (str_1 != "")
-                                    str_1 = str_1.Remove(str_1.IndexOf("<"));
-
-                                line = reader.ReadLine();
-                                str_2 = line.Substring(line.IndexOf(">") + 1);
-                                if (str_2 != "")
-                                    str_2 = str_2.Remove(str_2.IndexOf("<"));
-
-                                // Packs both name-part lengths into one value: the first part's length
-                                // goes in the low byte and the second part's length in the next byte.
-                                // For example, lengths 5 and 3 give 5 | (3 << 8) = 773. Each length is
-                                // masked to 8 bits, so a part longer than 255 characters wraps.
-                                var objSubindexLen = Convert.ToInt32((str_1.Length & 0xFF) | ((str_2.Length & 0xFF)<<8));
-
-                                writer.WriteLine("<objNameLen>" + objSubindexLen.ToString() + "</objNameLen>");
-                                // The two parts are joined into a single name, and the packed length
-                                // above lets a reader split them again.
-                                writer.WriteLine("<objName>" + str_1 + str_2 + "</objName>");
-
-                                //////////// SubindexDesc TABLE ////////////
-
-                                subindexDescStr.Length = 0;
-                                subindexDescStr.AppendLine("<subindex>");
-
-                                //first 16 subindexes = 0x0000 - 0x000F
-                                reader.ReadLine();
-                                for (int ii = 0; ii < 16; ii++)
-                                {
-                                    // Each source entry is read as a fixed sequence of lines: opening
-                                    // tag, name value, next field, name text, closing tag. The three
-                                    // new flag fields are inserted after the second copied field.
-                                    subindexDescStr.AppendLine(reader.ReadLine());
-                                    line = reader.ReadLine();
-                                    firstSubindexName = line.Substring(line.IndexOf(">") + 1);
-
-                                    // The count is set to the position of the last slot whose name
-                                    // value is not "0", plus one. So it is the highest used slot, not
-                                    // the number of used slots. For example, if only slots 0 and 5 are
-                                    // used, the count is 6.
-                                    if (firstSubindexName.Remove(firstSubindexName.IndexOf("<")) != "0")
-                                        numSubindexes1 = ii + 1;
-
-                                    subindexDescStr.AppendLine(line);
-                                    subindexDescStr.AppendLine(reader.ReadLine());
-                                    subindexDescStr.AppendLine("<accessFlags>0</accessFlags>");
-                                    subindexDescStr.AppendLine("<itemInfoLen>1</itemInfoLen>");
-                                    subindexDescStr.AppendLine("<itemInfo>0</itemInfo>");
-                                    line = reader.ReadLine();
-                                    // nameLen is taken from the length of the text inside this line.
-                                    // For example, "<name>Speed</name>" gives 5.
-                                    firstSubindexNameLen = line.Substring(line.IndexOf(">") + 1);
-                                    if (firstSubindexNameLen != "")
-                                        firstSubindexNameLen = firstSubindexNameLen.Remove(firstSubindexNameLen.IndexOf("<"));
-
-                                    var strLength = firstSubindexNameLen.Length;
-
-                                    subindexDescStr.AppendLine("<nameLen>" + strLength.ToString() + "</nameLen>");
-                                    subindexDescStr.AppendLine(line);
-
-                                    subindexDescStr.AppendLine(reader.ReadLine());
-                                }
-
-                                //second 16 subindex = 0xFF00-0xFF00+0x000F
-                                reader.ReadLine();
-                                // Sixteen empty descriptors are placed between the two real blocks.
-                                // The output list therefore holds 64 entries: 16 real, 16 padding, 16
-                                // real, 16 padding. Any reader that indexes by position depends on
-                                // this order.
-                                Enumerable.Range(0, 16).ToList().ForEach(_ =>
-                                {
-                                    subindexDescStr.AppendLine(padSubindexDescStr);
-                                });
-
-                                // Skips the closing line of the first block and the opening line of
-                                // the second.
-                                reader.ReadLine();
-                                for (int ii = 0; ii < 16; ii++)
-                                {
-                                    subindexDescStr.AppendLine(reader.ReadLine());
-                                    line = reader.ReadLine();
-                                    lastSubindexName = line.Substring(line.IndexOf(">") + 1);
-
-                                    if (lastSubindexName.Remove(lastSubindexName.IndexOf("<")) != "0")
-                                        numSubindexes2 = ii + 1;
-
-                                    subindexDescStr.AppendLine(line);
-                                    subindexDescStr.AppendLine(reader.ReadLine());
-                                    subindexDescStr.AppendLine("<accessFlags>0</accessFlags>");
-                                    subindexDescStr.AppendLine("<itemInfoLen>1</itemInfoLen>");
-                                    subindexDescStr.AppendLine("<itemInfo>0</itemInfo>");
-
-                                    line = reader.ReadLine();
-                                    lastSubindexNameLen = line.Substring(line.IndexOf(">") + 1);
-                                    if (lastSubindexNameLen != "")
-                                        lastSubindexNameLen = lastSubindexNameLen.Remove(lastSubindexNameLen.IndexOf("<"));
-
-                                    var strLength = lastSubindexNameLen.Length;
-
-                                    subindexDescStr.AppendLine("<nameLen>" + strLength.ToString() + "</nameLen>");
-                                    subindexDescStr.AppendLine(line);
-                                    subindexDescStr.AppendLine(reader.ReadLine());
-                                }
-
-                                // Skips the closing line of the second block before the trailing
-                                // padding is added.
-                                reader.ReadLine();
-                                Enumerable.Range(0, 16).ToList().ForEach(_ =>
-                                {
-                                    subindexDescStr.AppendLine(padSubindexDescStr);
-                                });
-
-                                subindexDescStr.AppendLine("</subindex>");
-
-                                // Packs both subindex counts the same way: the first block in the low
-                                // byte and the second block in the high byte. For example, counts 4
-                                // and 2 give 4 | (2 << 8) = 516.
-                                modularIndex = Convert.ToInt32((numSubindexes1 & 0xFF) | ((numSubindexes2 & 0xFF)<<8));
-
-                                writer.WriteLine("<objSubindexLen>" + modularIndex.ToString() + "</objSubindexLen>");
-                                // The item's descriptor block is written after all of the item's
-                                // source lines have been consumed, so it follows objSubindexLen.
-                                writer.WriteLine(subindexDescStr.ToString());
-                            }
+                            writer.WriteLine("</ECATdeviceConfig>");
                         }
-                        reader.Close();
-                        writer.Close();
+                        // Matches an item's opening line but not the table's ECATitems wrapper or
+                        // any closing tag. The same one-element-per-line layout is assumed for the
+                        // whole item, including its 32 subindex entries.
+                        if (line.Contains("ECATitem") && !line.Contains("/") && !line.Contains("ECATitems"))
+                        {
+                            ///////////// ECATitems TABLE /////////////
+                            //text fields not set; must edit database file and/or configuration tool GUI
+                            numSubindexes1 = numSubindexes2 = 0;
+
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine("<datatype>0</datatype>");
+                            writer.WriteLine(reader.ReadLine());
+                            writer.WriteLine("<index>0</index>");
+
+                            line = reader.ReadLine();
+                            // Keeps the text between the first '>' and the next '<'. For example,
+                            // "<a>abc</a>" gives "abc". A line ending right after '>' gives an
+                            // empty string, and the Remove step is skipped so it does not search
+                            // for a missing '<'.
+                            str_1 = line.Substring(line.IndexOf(">") + 1);
+                            if (str_1 != "")
+                                str_1 = str_1.Remove(str_1.IndexOf("<"));
+
+                            line = reader.ReadLine();
+                            str_2 = line.Substring(line.IndexOf(">") + 1);
+                            if (str_2 != "")
+                                str_2 = str_2.Remove(str_2.IndexOf("<"));
+
+                            // Packs both name-part lengths into one value: the first part's length
+                            // goes in the low byte and the second part's length in the next byte.
+                            // For example, lengths 5 and 3 give 5 | (3 << 8) = 773. Each length is
+                            // masked to 8 bits, so a part longer than 255 characters wraps.
+                            var objSubindexLen = Convert.ToInt32((str_1.Length & 0xFF) | ((str_2.Length & 0xFF)<<8));
+
+                            writer.WriteLine("<objNameLen>" + objSubindexLen.ToString() + "</objNameLen>");
+                            // The two parts are joined into a single name, and the packed length
+                            // above lets a reader split them again.
+                            writer.WriteLine("<objName>" + str_1 + str_2 + "</objName>");
+
+                            //////////// SubindexDesc TABLE ////////////
+
+                            subindexDescStr.Length = 0;
+                            subindexDescStr.AppendLine("<subindex>");
+
+                            //first 16 subindexes = 0x0000 - 0x000F
+                            reader.ReadLine();
+                            for (int ii = 0; ii < 16; ii++)
+                            {
+                                // Each source entry is read as a fixed sequence of lines: opening
+                                // tag, name value, next field, name text, closing tag. The three
+                                // new flag fields are inserted after the second copied field.
+                                subindexDescStr.AppendLine(reader.ReadLine());
+                                line = reader.ReadLine();
+                                firstSubindexName = line.Substring(line.IndexOf(">") + 1);
+
+                                // The count is set to the position of the last slot whose name
+                                // value is not "0", plus one. So it is the highest used slot, not
+                                // the number of used slots. For example, if only slots 0 and 5 are
+                                // used, the count is 6.
+                                if (firstSubindexName.Remove(firstSubindexName.IndexOf("<")) != "0")
+                                    numSubindexes1 = ii + 1;
+
+                                subindexDescStr.AppendLine(line);
+                                subindexDescStr.AppendLine(reader.ReadLine());
+                                subindexDescStr.AppendLine("<accessFlags>0</accessFlags>");
+                                subindexDescStr.AppendLine("<itemInfoLen>1</itemInfoLen>");
+                                subindexDescStr.AppendLine("<itemInfo>0</itemInfo>");
+                                line = reader.ReadLine();
+                                // nameLen is taken from the length of the text inside this line.
+                                // For example, "<name>Speed</name>" gives 5.
+                                firstSubindexNameLen = line.Substring(line.IndexOf(">") + 1);
+                                if (firstSubindexNameLen != "")
+                                    firstSubindexNameLen = firstSubindexNameLen.Remove(firstSubindexNameLen.IndexOf("<"));
+
+                                var strLength = firstSubindexNameLen.Length;
+
+                                subindexDescStr.AppendLine("<nameLen>" + strLength.ToString() + "</nameLen>");
+                                subindexDescStr.AppendLine(line);
+
+                                subindexDescStr.AppendLine(reader.ReadLine());
+                            }
+
+                            //second 16 subindex = 0xFF00-0xFF00+0x000F
+                            reader.ReadLine();
+                            // Sixteen empty descriptors are placed between the two real blocks.
+                            // The output list therefore holds 64 entries: 16 real, 16 padding, 16
+                            // real, 16 padding. Any reader that indexes by position depends on
+                            // this order.
+                            Enumerable.Range(0, 16).ToList().ForEach(_ =>
+                            {
+                                subindexDescStr.AppendLine(padSubindexDescStr);
+                            });
+
+                            // Skips the closing line of the first block and the opening line of
+                            // the second.
+                            reader.ReadLine();
+                            for (int ii = 0; ii < 16; ii++)
+                            {
+                                subindexDescStr.AppendLine(reader.ReadLine());
+                                line = reader.ReadLine();
+                                lastSubindexName = line.Substring(line.IndexOf(">") + 1);
+
+                                if (lastSubindexName.Remove(lastSubindexName.IndexOf("<")) != "0")
+                                    numSubindexes2 = ii + 1;
+
+                                subindexDescStr.AppendLine(line);
+                                subindexDescStr.AppendLine(reader.ReadLine());
+                                subindexDescStr.AppendLine("<accessFlags>0</accessFlags>");
+                                subindexDescStr.AppendLine("<itemInfoLen>1</itemInfoLen>");
+                                subindexDescStr.AppendLine("<itemInfo>0</itemInfo>");
+
+                                line = reader.ReadLine();
+                                lastSubindexNameLen = line.Substring(line.IndexOf(">") + 1);
+                                if (lastSubindexNameLen != "")
+                                    lastSubindexNameLen = lastSubindexNameLen.Remove(lastSubindexNameLen.IndexOf("<"));
+
+                                var strLength = lastSubindexNameLen.Length;
+
+                                subindexDescStr.AppendLine("<nameLen>" + strLength.ToString() + "</nameLen>");
+                                subindexDescStr.AppendLine(line);
+                                subindexDescStr.AppendLine(reader.ReadLine());
+                            }
+
+                            // Skips the closing line of the second block before the trailing
+                            // padding is added.
+                            reader.ReadLine();
+                            Enumerable.Range(0, 16).ToList().ForEach(_ =>
+                            {
+                                subindexDescStr.AppendLine(padSubindexDescStr);
+                            });
+
+                            subindexDescStr.AppendLine("</subindex>");
+
+                            // Packs both subindex counts the same way: the first block in the low
+                            // byte and the second block in the high byte. For example, counts 4
+                            // and 2 give 4 | (2 << 8) = 516.
+                            modularIndex = Convert.ToInt32((numSubindexes1 & 0xFF) | ((numSubindexes2 & 0xFF)<<8));
+
+                            writer.WriteLine("<objSubindexLen>" + modularIndex.ToString() + "</objSubindexLen>");
+                            // The item's descriptor block is written after all of the item's
+                            // source lines have been consumed, so it follows objSubindexLen.
+                            writer.WriteLine(subindexDescStr.ToString());
+                        }
                     }
+                    reader.Close();
+                    writer.Close();
                 }
-            }
-            catch (Exception)
-            {
-                if (File.Exists(tempFile))
-                    File.Delete(tempFile);
-                throw;
             }
             // Overwrites the original in place. If the copy fails, the temp file is removed and
             // the version is not stamped.

@@ -220,7 +220,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Extended Diagnostics:          " + displayFormatString);
+            xml.AppendLine("   Status:                        " + displayFormatString);
 
             // status is compared here as a raw number, not through PBitemAlarm.Type. The same
             // alarmType value gets a different label depending on status: with status 1, Update

@@ -469,9 +469,9 @@ namespace IoConfigurationUtil
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message, "Export Error"); return; }
                 try { File.Move(tempFile, saveDialog.FileName); }
-                catch (System.IO.IOException) 
+                catch (Exception ex) 
                 {
-                    MessageBox.Show("Couldn't find temporary file.", "Binary File Export Error"); 
+                    MessageBox.Show(ex.Message, "Binary File Export Error"); File.Delete(tempFile);
                 }
             }
             saveDialog.Dispose();
@@ -522,9 +522,9 @@ namespace IoConfigurationUtil
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "Export Error"); return; }
             try { File.Move(tempFile, saveDialog.FileName); }
-            catch (System.IO.IOException) 
+            catch (Exception ex) 
             {
-                MessageBox.Show("Couldn't find temporary file.", "Load File Export Error");
+                MessageBox.Show(ex.Message, "Load File Export Error"); File.Delete(tempFile);
             }
             saveDialog.Dispose();
 
@@ -578,9 +578,9 @@ namespace IoConfigurationUtil
             {
                 File.Move(tempFile, saveDialog.FileName);
             }
-            catch (System.IO.IOException)
+            catch (Exception ex)
             {
-                MessageBox.Show("Couldn't find temporary file.", "ELF File Export Error");
+                MessageBox.Show(ex.Message, "ELF File Export Error"); File.Delete(tempFile);
                 // The method returns here, before the batch-file prompt and before
                 // StopSelectingObjects.
                 return;
@@ -618,10 +618,11 @@ namespace IoConfigurationUtil
                         {
                             File.Move(tempFile, SaveBatDialog.FileName);
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            MessageBox.Show("Couldn't find temporary file.",
+                            MessageBox.Show(ex.Message,
                                 "Export error");
+                            File.Delete(tempFile);
                         }
                     }
                     SaveBatDialog.Dispose();
@@ -938,7 +939,7 @@ namespace IoConfigurationUtil
             }
             catch (Exception ex) { MessageBox.Show(ex.Message, "Export Error"); return; }
             try { File.Move(tempFile, saveDialog.FileName); }
-            catch { MessageBox.Show("Couldn't find temporary file.", "SREC File Export Error"); }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "SREC File Export Error"); File.Delete(tempFile); }
             saveDialog.Dispose();
 
 

@@ -59,7 +59,16 @@ namespace IoConfigurationUtil
                 case DatabaseVersionStatus.Current:
                     break;
                 case DatabaseVersionStatus.Earlier:
-                    if (ConvertDatabaseToCurrentVersion(path) != 0)
+                    int converted;
+                    try
+                    {
+                        converted = ConvertDatabaseToCurrentVersion(path);
+                    }
+                    catch (Exception)
+                    {
+                        converted = -1;
+                    }
+                    if (converted != 0)
                     {
                         MessageBox.Show("The database file " + path + " (" + version + ") could not be converted to " + TOOL_VERSION + ".", "Database Error");
                         return false;

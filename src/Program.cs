@@ -75,7 +75,14 @@ namespace IoConfigurationUtil
             // methods.
             MainForm My_Form = new MainForm();
             Database My_Database = new Database();
-            My_Form.LoadDatabase(Load_File, out My_Database);
+            if (!My_Form.LoadDatabase(Load_File, out My_Database))
+                return;
+            // Template-based (profile 1) EtherCAT objects need the template file to be exported,
+            // so it is asked for as when the database is opened in the window.
+            My_Form.db = My_Database;
+            My_Form.CheckTemplateFileRequirement(ImportFileType.Profile);
+            if (My_Form.db != My_Database)
+                return;
             // The three exports run in order from the same loaded database and path, each
             // overwriting any existing file.
             My_Form.ExportElfFile(true, My_Database, Load_File);

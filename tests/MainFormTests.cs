@@ -112,6 +112,8 @@ namespace IoConfigurationUtil.Tests
             File.WriteAllText(path, "<Database><DBversion>v1.8.0</DBversion><MBdevices><oops");
             Assert.Null(Load(path));
             Assert.Null(Load(path + ".missing"));
+            File.WriteAllText(path, "<Database>\r\n<DBversion>v1.6.0</DBversion>\r\n<ECATitems>\r\n<ECATitem>\r\n<index>");
+            Assert.Null(Load(path));
 
             // a v1.6.0 default EtherCAT device, before its profile, vendor name and modules
             File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"utf-8\"?>\r\n<Database>\r\n  <DBversion>v1.6.0</DBversion>\r\n" +
