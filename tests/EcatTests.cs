@@ -456,10 +456,7 @@ namespace IoConfigurationUtil.Tests
             Assert.True(LoadTemplate(file));
             File.Delete(file);
 
-            ECATdevice dev = new ECATdevice { deviceProfile = 1 };
-            dev.modules[0] = 101;
-            form.db.ECATdevices.Add(dev);
-            form.db.ECATdeviceConfig.Add(new ECATdeviceProfileCongfiguration());
+            AddEncoderDevice();
             TestSupport.Call(form, "createECATinternalItems", 0, new List<uint>());
             Assert.Equal("0", form.db.internalECATitems.Single(i => i.index == 0x1A00).subindex[0].itemInfo);
         }
