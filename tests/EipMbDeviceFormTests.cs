@@ -214,13 +214,6 @@ namespace IoConfigurationUtil.Tests
         }
 
         // Selects the QoS object's first instance, which has no services of its own.
-        static void SelectQosInstance(EIPobjExtForm f)
-        {
-            ListBox classes = TestSupport.Get<ListBox>(f, "ClassLB");
-            classes.SelectedIndex = classes.Items.IndexOf("0x48");
-            TestSupport.Get<ListBox>(f, "InstanceLB").SelectedIndex = 0;
-        }
-
         [Fact]
         public void ExtensionEditKeepsItsServicesApartFromTheStoredOneUntilCommit()
         {
@@ -228,7 +221,7 @@ namespace IoConfigurationUtil.Tests
             form.db.EIPdevices.Add(new EIPdevice { deviceID = 4 });
             Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
             {
-                SelectQosInstance(f);
+                SelectInstance(f, "0x48", 0);
                 Type(f, "InstServTB", "0x4B");
                 Click(f, "InstServAddBut");
                 Click(f, "CommitBut");
@@ -240,7 +233,7 @@ namespace IoConfigurationUtil.Tests
             TestSupport.AnswerMessageBoxes(() => Drive<EIPobjExtForm>("setEIPdeviceExtension", 4u, f =>
             {
                 // the service the extension added can be removed again
-                SelectQosInstance(f);
+                SelectInstance(f, "0x48", 0);
                 removable = TestSupport.Get<Button>(f, "InstServRemBut").Enabled;
                 Type(f, "InstServTB", "0x4C");
                 Click(f, "InstServAddBut");
@@ -318,7 +311,7 @@ namespace IoConfigurationUtil.Tests
                 Type(f, "InstServTB", "0x4B");
                 Click(f, "InstServAddBut");
                 // the QoS instance has no services to remove
-                SelectQosInstance(f);
+                SelectInstance(f, "0x48", 0);
                 serviceRemovable = TestSupport.Get<Button>(f, "InstServRemBut").Enabled;
                 TestSupport.Get<TabControl>(f, "tabControl1").SelectedIndex = 1;
                 Type(f, "AttribServTB", "0x10");
