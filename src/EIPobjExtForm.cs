@@ -496,7 +496,7 @@ namespace IoConfigurationUtil
         /// </summary>
         /// <param name="sender">Input, EventHandler default param</param>
         /// <param name="e">Input, EventHandler default param</param>
-        private void ObjLB_SelectedIndexChanged(object sender, EventArgs e)
+        private void ClassLB_SelectedIndexChanged(object sender, EventArgs e)
         {
             this.InstanceLB.Items.Clear();
 
@@ -510,7 +510,7 @@ namespace IoConfigurationUtil
 
             if (this.InstanceLB.Items.Count > 0)
                 this.InstanceLB.SelectedIndex = 0;
-        } // ObjLB_SelectedIndexChanged
+        } // ClassLB_SelectedIndexChanged
 
         /// <summary>
         /// Event handler for instance selection change
@@ -2135,7 +2135,7 @@ namespace IoConfigurationUtil
             this.ClassLB.Name = "ClassLB";
             this.ClassLB.Size = new System.Drawing.Size(45, 212);
             this.ClassLB.TabIndex = 0;
-            this.ClassLB.SelectedIndexChanged += new System.EventHandler(this.ObjLB_SelectedIndexChanged);
+            this.ClassLB.SelectedIndexChanged += new System.EventHandler(this.ClassLB_SelectedIndexChanged);
             this.ClassLB.MouseEnter += new System.EventHandler(this.ClassLB_MouseEnter);
             this.ClassLB.MouseLeave += new System.EventHandler(this.ClassLB_MouseLeave);
             // 
