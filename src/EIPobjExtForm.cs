@@ -350,12 +350,10 @@ namespace IoConfigurationUtil
             DisplayFormat format;
             String errorMsg = "Invalid Object ID";
             Object parsedObj;
-            // The boxed field only supplies its type, UInt32, so the parser checks against that
+            // The field only supplies its type, UInt32, so the parser checks against that
             // type's range; changing the field type changes both the accepted range and the cast
             // in the Success branch.
-            object temp = this.parsedVsObjID;   // for getting the right type
-
-            result = this.mainForm.TryStrParse(this.VsObjectIdTB.Text, temp.GetType(), out format, out parsedObj);
+            result = this.mainForm.TryStrParse(this.VsObjectIdTB.Text, this.parsedVsObjID.GetType(), out format, out parsedObj);
 
             switch (result)
             {
@@ -579,11 +577,9 @@ namespace IoConfigurationUtil
             DisplayFormat format;
             String errorMsg = "Invalid Instance Service";
             Object parsedObj;
-            // The boxed field supplies the byte type, so values above 0xFF are rejected as out of
+            // The field supplies the byte type, so values above 0xFF are rejected as out of
             // range.
-            object temp = this.parsedInstServ;   // for getting the right type
-
-            result = this.mainForm.TryStrParse(this.InstServTB.Text, temp.GetType(), out format, out parsedObj);
+            result = this.mainForm.TryStrParse(this.InstServTB.Text, this.parsedInstServ.GetType(), out format, out parsedObj);
 
             switch (result)
             {
@@ -780,10 +776,8 @@ namespace IoConfigurationUtil
             DisplayFormat format;
             String errorMsg = "Invalid Attribute Number";
             Object parsedObj;
-            // The boxed field supplies the UInt32 type for the attribute number parse.
-            object temp = this.parsedAttribNum;   // for getting the right type
-
-            result = this.mainForm.TryStrParse(this.AttributeTB.Text, temp.GetType(), out format, out parsedObj);
+            // The field supplies the UInt32 type for the attribute number parse.
+            result = this.mainForm.TryStrParse(this.AttributeTB.Text, this.parsedAttribNum.GetType(), out format, out parsedObj);
 
             switch (result)
             {
@@ -976,11 +970,9 @@ namespace IoConfigurationUtil
             DisplayFormat format;
             String errorMsg = "Invalid Service Code";
             Object parsedObj;
-            // The boxed field supplies the byte type, so service codes above 0xFF are rejected as
+            // The field supplies the byte type, so service codes above 0xFF are rejected as
             // out of range.
-            object temp = this.parsedAttribServiceNum;   // for getting the right type
-
-            result = this.mainForm.TryStrParse(this.AttribServTB.Text, temp.GetType(), out format, out parsedObj);
+            result = this.mainForm.TryStrParse(this.AttribServTB.Text, this.parsedAttribServiceNum.GetType(), out format, out parsedObj);
 
             switch (result)
             {
