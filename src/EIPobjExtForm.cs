@@ -161,46 +161,46 @@ namespace IoConfigurationUtil
         private void AddExtensionsToObjectMap(EipObjectExtension ext)
         {
             //////////////// Instance -> Services /////////////////////////////
-            foreach (EipObjectExtension.EipInstExtDesc x in ext.instExts)
+            foreach (EipObjectExtension.EipInstExtDesc instExt in ext.instExts)
             {
                 // selectedInst serves as a scratch variable while merging and is left pointing at
                 // the last instance looked up until the user selects one.
-                this.selectedInst = this.objMapWorkingCopy.FindInstance(x.classID, x.instID);
+                this.selectedInst = this.objMapWorkingCopy.FindInstance(instExt.classID, instExt.instID);
                 // Instance services that name a class/instance absent from the working map are
                 // skipped.
                 if (this.selectedInst != null)
                 {
-                    foreach (byte instServ in x.services)
+                    foreach (byte instServ in instExt.services)
                         this.selectedInst.services.Add(instServ);
                 }
             }
 
             /////////////// Attribute -> Services ////////////////////////////
-            foreach (EipObjectExtension.EipAttribExtDesc x in ext.attribExts)
+            foreach (EipObjectExtension.EipAttribExtDesc attribExt in ext.attribExts)
             {
-                this.selectedInst = this.objMapWorkingCopy.FindInstance(x.classID, x.instID);
+                this.selectedInst = this.objMapWorkingCopy.FindInstance(attribExt.classID, attribExt.instID);
                 foreach (EIPattrib attrib in this.selectedInst.attribs)
                 {
                     // Services are merged only into the attribute whose number matches the
                     // descriptor.
-                    if (attrib.num == x.attribID)
+                    if (attrib.num == attribExt.attribID)
                     {
-                        foreach (byte attribServ in x.services)
+                        foreach (byte attribServ in attribExt.services)
                             attrib.services.Add(attribServ);
                     }
                 }
             }
             
             /////////////// Add New Attributes ///////////////////////////////
-            foreach (EipObjectExtension.EipAttribExtDesc x in ext.newAttribs)
+            foreach (EipObjectExtension.EipAttribExtDesc newAttrib in ext.newAttribs)
             {
                 // The new attribute is built with its services from the descriptor before the
                 // instance is looked up.
-                EIPattrib attrib = new EIPattrib(x.attribID);
-                foreach (byte attribService in x.services)
+                EIPattrib attrib = new EIPattrib(newAttrib.attribID);
+                foreach (byte attribService in newAttrib.services)
                     attrib.services.Add(attribService);
 
-                this.selectedInst = this.objMapWorkingCopy.FindInstance(x.classID, x.instID);
+                this.selectedInst = this.objMapWorkingCopy.FindInstance(newAttrib.classID, newAttrib.instID);
                 // A new attribute whose class/instance is absent from the working map is dropped.
                 if (this.selectedInst != null)
                     this.selectedInst.attribs.Add(attrib);
