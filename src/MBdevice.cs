@@ -85,9 +85,9 @@ namespace IoConfigurationUtil
         //returns total Modbus device data size
         public uint getConfigSize()
         {
-            // Marshal.SizeOf on each boxed ushort gives 2, so this returns 36 + 2 + 2 = 40;
+            // Marshal.SizeOf on each ushort gives 2, so this returns 36 + 2 + 2 = 40;
             // changing either period's type changes the result.
-            return (uint)(36 + Marshal.SizeOf((object)keepalivePeriod) + Marshal.SizeOf((object)watchdogPeriod));
+            return (uint)(36 + Marshal.SizeOf(keepalivePeriod) + Marshal.SizeOf(watchdogPeriod));
         }
     }
 }
