@@ -24,8 +24,8 @@ namespace IoConfigurationUtil
         {
             if (this.GetType() == typeof(EipObjectExtension))
             {
-                int assemblyBytes = ((EipObjectExtension)this).getStructCount() * (2+(4*4)); //2 bytes per assembly struct summed with 16 bytes per class mapping struct
-                return (uint)(4 + assemblyBytes); //uint for ext version and type
+                int structBytes = ((EipObjectExtension)this).getStructCount() * (2+(4*4)); //2 bytes per assembly struct summed with 16 bytes per class mapping struct
+                return (uint)(4 + structBytes); //uint for ext version and type
             }
             else throw new ArgumentException("Cannot get Configuration size for unknown EIPextensionData type", "this");
         }
