@@ -38,9 +38,8 @@ namespace IoConfigurationUtil
         }
 
         /// <summary>
-        /// Orders by class number only. A null argument or one that is not an EIPclass compares as
-        /// greater than... rather, this object compares as greater than it. A subclass instance
-        /// passes the cast and then throws ArgumentException.
+        /// Orders by class number only. A null or non-EIPclass argument makes this object greater.
+        /// A subclass instance passes the cast and then throws ArgumentException.
         /// </summary>
         public int CompareTo(Object obj)
         {

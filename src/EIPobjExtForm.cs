@@ -443,7 +443,7 @@ namespace IoConfigurationUtil
             // update list
             this.DisplayVSclassList(this.ext.VSobjs);
 
-            // select new item in vendor-specific objext list
+            // select new item in vendor-specific object list
             for (int i = 0; i < this.VsObjectLB.Items.Count; i++)
                 if (this.ext.VSobjs[i] == this.parsedVsObjID)
                 {
@@ -631,7 +631,7 @@ namespace IoConfigurationUtil
                     this.InstServTB.BackColor = this.TBerrorColor;
                     this.InstServEP.SetError(this.InstServTB, errorMsg);
 
-                    // disable add class button
+                    // disable add service button
                     this.InstServAddBut.Enabled = false;
                     break;
             }
@@ -848,7 +848,7 @@ namespace IoConfigurationUtil
                     this.AttributeTB.BackColor = this.TBerrorColor;
                     this.InstAttribNumEP.SetError(this.AttributeTB, errorMsg);
 
-                    // disable add class button
+                    // disable add attribute button
                     this.AttribAddBut.Enabled = false;
                     break;
             }
@@ -1212,7 +1212,7 @@ namespace IoConfigurationUtil
         private ErrorProvider EmptyAttribServiceListEP;
 
         /// <summary>
-        /// Validates UI contols for new attributes with attribute service lists
+        /// Validates UI controls for new attributes with attribute service lists
         /// </summary>
         private void ValidateAttribServiceLists()
         {

@@ -18,7 +18,7 @@ namespace IoConfigurationUtil
 
         public List<EipInstExtDesc> instExts;       /// list of instances having extended services
 
-        public List<EipAttribExtDesc> attribExts;   /// list of attribuates having extended services
+        public List<EipAttribExtDesc> attribExts;   /// list of attributes having extended services
 
         public List<EipAttribExtDesc> newAttribs;   /// list of new attributes being defined in an extended instance
 

@@ -164,7 +164,7 @@ namespace IoConfigurationUtil
 
         private void DeviceIdTB_TextChanged(object sender, EventArgs e)
         {
-            // check to see if a devide ID has been specified
+            // check to see if a device ID has been specified
             if (DeviceIdTB.Text == string.Empty)
             {
                 DeviceIdTB.BackColor = TBerrorColor;
