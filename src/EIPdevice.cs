@@ -86,7 +86,7 @@ namespace IoConfigurationUtil
             this.majRev = 1;
             this.minRev = 1;
             this.productName = "Test Product";
-            this.DHCPenabled = 1;
+            this.DHCPenabled = (byte)DHCP.Enabled;
             this.IPaddr = 1662363840;
             this.subnetMask = 16777215;
             this.gatewayAddr = 0;
@@ -98,16 +98,16 @@ namespace IoConfigurationUtil
             this.mcastAllocControl = 0; // 0 = static
             this.maxMcastAddrs = MAX_MCAST_ADDRS;
             this.mcastStartAddr = 114927;
-            this.ACDenabled = 1;
-            this.port1Speed = 1;
-            this.port2Speed = 1;
-            this.port1Duplex = 1;
-            this.port2Duplex = 1;
-            this.port1AutoNeg = 1;
-            this.port2AutoNeg = 1;
-            this.port1EthLinkAdminState = 1;
-            this.port2EthLinkAdminState = 1;
-            this.DLRenabled = 0;
+            this.ACDenabled = (byte)Enable.True;
+            this.port1Speed = (byte)PortSpeed.Mbps100;
+            this.port2Speed = (byte)PortSpeed.Mbps100;
+            this.port1Duplex = (byte)PortDuplex.Full;
+            this.port2Duplex = (byte)PortDuplex.Full;
+            this.port1AutoNeg = (byte)AutoNegotiation.Auto;
+            this.port2AutoNeg = (byte)AutoNegotiation.Auto;
+            this.port1EthLinkAdminState = (byte)Enable.True;
+            this.port2EthLinkAdminState = (byte)Enable.True;
+            this.DLRenabled = (byte)Enable.False;
             this.extID = NO_EXT_LINKED;
 
             this.vendorIdDF = DisplayFormat.Decimal;

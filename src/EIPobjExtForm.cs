@@ -71,7 +71,7 @@ namespace IoConfigurationUtil
             // DLR object also when the extension extends it (made while DLR was enabled); the
             // extension is merged into it below.
             this.DLRenabled = DLRenabled;
-            this.objMapWorkingCopy = new EIPobjectMap(true, ext.DlrObjectExtended() ? (byte)1 : DLRenabled);
+            this.objMapWorkingCopy = new EIPobjectMap(true, ext.DlrObjectExtended() ? (byte)Enable.True : DLRenabled);
             mainForm = frm;
 
             // origExt is left untouched until commit; all edits go to the copy in ext, so Cancel
