@@ -145,10 +145,10 @@ namespace IoConfigurationUtil
                 SemiProfileItemUC.ObjectIndexTB.Text = string.Format("0x{0:X2}", sdpItem.index);
                 // The object name is filled only for groups 0 and 1; for other groups the text box
                 // keeps what it had.
-                if ((SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 1) || (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 0))
+                if ((SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.EnumItems) || (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.ManufacturerItems))
                     SemiProfileItemUC.ObjectNameTB.Text = sdpItem.objName;
 
-                if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 0) // if PDO entry
+                if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.ManufacturerItems) // if PDO entry
                     SemiProfileItemUC.ModuleNumNUD.Value = (decimal)((sdpItem.index & 0xff0) >> 4);
                 SemiProfileItemUC.SubindexNameTB.Text = sdpItem.subindex[0].name;
                 // Datatypes at or above NUM_OF_FIXED_DATATYPES have no direct list position, so
@@ -156,11 +156,11 @@ namespace IoConfigurationUtil
                 if (sdpItem.subindex[0].dataType >= ECATitem.NUM_OF_FIXED_DATATYPES)
                     SemiProfileItemUC.SubindexDatatypeCB.SelectedIndex = sdpItem.getEnumDatatypeIndex(0);
                 else if (SemiProfileExtensionMethods.isPdo(sdpItem.index) && SemiProfileExtensionMethods.isUserPdo(sdpItem.index))       // if UPDO entry
-                    SemiProfileItemUC.SubindexDatatypeCB.SelectedIndex = 7;
+                    SemiProfileItemUC.SubindexDatatypeCB.SelectedIndex = (int)ECATitem.DataType.UINT32;
                 else
                     SemiProfileItemUC.SubindexDatatypeCB.SelectedIndex = (int)sdpItem.subindex[0].dataType;
                 // For data type 19 the item info is shown as stored; all others get a "0x" prefix.
-                if (sdpItem.subindex[0].dataType == 19)
+                if (sdpItem.subindex[0].dataType == (ushort)ECATitem.DataType.VISIBLESTRING)
                     SemiProfileItemUC.ItemInfoTB.Text = sdpItem.subindex[0].itemInfo;
                 else
                     SemiProfileItemUC.ItemInfoTB.Text = "0x" + sdpItem.subindex[0].itemInfo;
@@ -313,22 +313,22 @@ namespace IoConfigurationUtil
                 case ECATitem.ProfileType.ModularProfile:
                     // Only the output side is kept. The name, lengths and all 64 input slots are
                     // cleared so no stale input data is saved.
-                    if (mdpItem.type == 1)     // commit item without input data
+                    if (mdpItem.type == (ushort)ECATitem.ItemType.Configuration)     // commit item without input data
                     {
                         mdpItem.objName = "" + mdpItem.getOutputName();  // Reset input name to nothing if there is no data (input object)
                         SemiProfileExtensionMethods.clearInputLen(mdpItem);
-                        for (int i = 0; i < 64; ++i)		// Reset input subindex data
+                        for (int i = 0; i < ECATitem.MAX_DATA_SUBINDICES; ++i)		// Reset input subindex data
                         {
                             mdpItem.inputSubindices[i].name = "";
                             mdpItem.inputSubindices[i].dataType = 0;
                             mdpItem.inputSubindices[i].arrLen = (0);
                         }
                     }
-                    else if (mdpItem.type == 2)   // commit item without output data
+                    else if (mdpItem.type == (ushort)ECATitem.ItemType.Diagnostic)   // commit item without output data
                     {
                         mdpItem.objName = SemiProfileExtensionMethods.getInputName(mdpItem) + ""; // Reset output name to nothing if there is no data (output object)
                         SemiProfileExtensionMethods.clearOutputLen(mdpItem);
-                        for (int i = 0; i < 64; ++i)		// Reset output subindex data
+                        for (int i = 0; i < ECATitem.MAX_DATA_SUBINDICES; ++i)		// Reset output subindex data
                         {
                             mdpItem.outputSubindices[i].name = "";
                             mdpItem.outputSubindices[i].dataType = 0;
@@ -340,7 +340,7 @@ namespace IoConfigurationUtil
                     ushort inputSubindices = (ushort)mdpItem.GetLastUsedSubindex(ECATitem.DataDirection.Input);
                     ushort outputSubindices = (ushort)mdpItem.GetLastUsedSubindex(ECATitem.DataDirection.Output);
                     // The combined limit is 64 because the item holds 64 subindex slots.
-                    if (inputSubindices + outputSubindices > 64)
+                    if (inputSubindices + outputSubindices > ECATitem.MAX_DATA_SUBINDICES)
                     {
                         MessageBox.Show("Input and Output (combined subindices) should not exceed 64 and maximum input/output subindex is 49", "Index out of range");
                         return;
@@ -351,7 +351,7 @@ namespace IoConfigurationUtil
                     mdpItem.objSubindexLen = (ushort)(inputSubindices + (outputSubindices << 8));
                     mdpItem.CombineInputOutputSubindexes(inputSubindices, outputSubindices);
 
-                    for (int i = 0; i < 64; ++i)
+                    for (int i = 0; i < ECATitem.MAX_DATA_SUBINDICES; ++i)
                     {
                         mdpItem.subindex[i].itemInfoLen = (byte)mdpItem.subindex[i].itemInfo.Length;
                         mdpItem.subindex[i].nameLen = (byte)mdpItem.subindex[i].name.Length;
@@ -366,14 +366,14 @@ namespace IoConfigurationUtil
                 case ECATitem.ProfileType.SemiProfile:
                     sdpItem.objNameLen = (byte)sdpItem.objName.Length;
                     // Groups 1 and 8 drop every subindex description past the highest named one.
-                    if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 1 || SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 8) // if manu or dictionary
+                    if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.EnumItems || SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.CommunicationItems) // if manu or dictionary
                         sdpItem.ResetSubindexDesc(SemiProfileExtensionMethods.getMaxSubindexBySubName(sdpItem) + 1);
                     // This is taken from the baseline, that is, the item as it was when the dialog
                     // opened.
                     ECATitem previousSDPitem = new ECATitem(sdpOldItem);
                     // Padding applies only to object group 0, the PDO entries, and never in
                     // SetDefault mode.
-                    if (this.mode != DialogMode.SetDefault && SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 0)
+                    if (this.mode != DialogMode.SetDefault && SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.ManufacturerItems)
                     {
                         int padLenFromModifiedItems = 0;
                         List<int> padEntries = new List<int>();
@@ -385,16 +385,16 @@ namespace IoConfigurationUtil
                         // is dropped and generated again below.
                         if (mode == DialogMode.Edit)
                         {
-                            for (int i = 0; i < 64; ++i)
+                            for (int i = 0; i < ECATitem.MAX_DATA_SUBINDICES; ++i)
                             {
-                                if (previousSDPitem.subindex[i].dataType == 20)
+                                if (previousSDPitem.subindex[i].dataType == (ushort)ECATitem.DataType.PAD)
                                 {
                                     padEntries.Clear();
 
                                     // break the loop even when the subindex range is not reached, unless the next pdo object is immediately encountered
-                                    for (int j = 0; (j < MAX_PAD_BITS) && (i < 64); ++j, ++i)
+                                    for (int j = 0; (j < MAX_PAD_BITS) && (i < ECATitem.MAX_DATA_SUBINDICES); ++j, ++i)
                                     {
-                                        if (previousSDPitem.subindex[i].dataType != 20) break;
+                                        if (previousSDPitem.subindex[i].dataType != (ushort)ECATitem.DataType.PAD) break;
                                         else
                                         {
                                             padEntries.Add(i);
@@ -404,12 +404,12 @@ namespace IoConfigurationUtil
                                     if ((padLenFromModifiedItems & 7) != 0)
                                         userPadIndexes.AddRange(padEntries);
                                 }
-                                if (i < 64)
+                                if (i < ECATitem.MAX_DATA_SUBINDICES)
                                     padLenFromModifiedItems += previousSDPitem.GetSubindexSize(i, ECATitem.DataDirection.None);
                             }
                             // remove the modified pad objects which are not corrected; a pad is known
                             // by its slot, since equal pads cannot be told apart by value
-                            List<SubindexDesc> itemSubindices = sdpItem.subindex.Where((sub, slot) => sub.dataType != 20 || userPadIndexes.Contains(slot)).ToList();
+                            List<SubindexDesc> itemSubindices = sdpItem.subindex.Where((sub, slot) => sub.dataType != (ushort)ECATitem.DataType.PAD || userPadIndexes.Contains(slot)).ToList();
 
                             // All slots are cleared before the kept entries are copied to the
                             // front, so no stale entries remain in the trailing slots.
@@ -424,9 +424,9 @@ namespace IoConfigurationUtil
                         // and the item is refused if an entry or pad lands past the 64th slot.
                         ushort consumedBits = 0;
                         padLenFromModifiedItems = 0;
-                        SubindexDesc[] newPdoEntries = new SubindexDesc[64 * 8];
+                        SubindexDesc[] newPdoEntries = new SubindexDesc[ECATitem.MAX_DATA_SUBINDICES * 8];
 
-                        for (int sub = 0, newSub = 0; sub < 64;)
+                        for (int sub = 0, newSub = 0; sub < ECATitem.MAX_DATA_SUBINDICES;)
                         {
                             if(sdpItem.GetSubindexSize(sub, ECATitem.DataDirection.None) > 8 || sub == sdpItem.GetLastUsedSubindex(ECATitem.DataDirection.None) ||
                                 (sdpItem.GetSubindexSize(sub, ECATitem.DataDirection.None) <= 8 && (consumedBits % 8 + sdpItem.GetSubindexSize(sub, ECATitem.DataDirection.None)) > 8))
@@ -440,7 +440,7 @@ namespace IoConfigurationUtil
                                     {
                                         newPdoEntries[newSub + pad].name = "pad";
                                         newPdoEntries[newSub + pad].itemInfo = "0";
-                                        newPdoEntries[newSub + pad].dataType = 20;
+                                        newPdoEntries[newSub + pad].dataType = (ushort)ECATitem.DataType.PAD;
                                         newPdoEntries[newSub + pad].accessFlags = 0;
                                     }
                                     consumedBits = 0;
@@ -459,17 +459,17 @@ namespace IoConfigurationUtil
                             ++newSub;
                             ++sub;
                         }
-                        if (newPdoEntries.Skip(64).Any(entry => entry.dataType != 0))
+                        if (newPdoEntries.Skip(ECATitem.MAX_DATA_SUBINDICES).Any(entry => entry.dataType != 0))
                         {
                             MessageBox.Show("The subindices and the pads they need should not exceed 64", "Index out of range");
                             return;
                         }
-                        sdpItem.subindex = newPdoEntries.Take(64).ToArray();
+                        sdpItem.subindex = newPdoEntries.Take(ECATitem.MAX_DATA_SUBINDICES).ToArray();
                     }
                     // The length bytes are recomputed after padding, because the inserted pads
                     // bring their own name and item info. A cast to byte keeps only the low 8 bits
                     // of each length.
-                    for (int i = 0; i < 64; ++i)
+                    for (int i = 0; i < ECATitem.MAX_DATA_SUBINDICES; ++i)
                     {
                         sdpItem.subindex[i].itemInfoLen = (byte)sdpItem.subindex[i].itemInfo.Length;
                         sdpItem.subindex[i].nameLen = (byte)sdpItem.subindex[i].name.Length;
@@ -497,7 +497,7 @@ namespace IoConfigurationUtil
         private void CancelBut_Click(object sender, EventArgs e)
         {
             // The same trimming as on commit is applied to the dialog's copy before closing.
-            if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 1 || SemiProfileItemUC.ObjectGroupCB.SelectedIndex == 8) // if manu or dictionary
+            if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.EnumItems || SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.CommunicationItems) // if manu or dictionary
                 sdpItem.ResetSubindexDesc(SemiProfileExtensionMethods.getMaxSubindexBySubName(sdpItem) + 1);
         }
 
@@ -622,7 +622,7 @@ namespace IoConfigurationUtil
                     case ECATitem.ProfileType.ModularProfile: break;
                     case ECATitem.ProfileType.SemiProfile:
                     currentBytesSize = 0;
-                    if (SemiProfileItemUC.GetObjectGroupIndex() == 1 || SemiProfileItemUC.GetObjectGroupIndex() == 8)
+                    if (SemiProfileItemUC.GetObjectGroupIndex() == (int)ECATitem.ObjectGroup.EnumItems || SemiProfileItemUC.GetObjectGroupIndex() == (int)ECATitem.ObjectGroup.CommunicationItems)
                     {
                         for (int i = 0; i <= sdpItem.getMaxSubindexBySubName(); ++i)
                             currentBytesSize += (uint) sdpItem.GetSubindexSize(i, ECATitem.DataDirection.None);
