@@ -155,7 +155,7 @@ namespace IoConfigurationUtil
             switch ((ECATitem.ItemType)ItemTypeCB.SelectedIndex)
             {
                 case ECATitem.ItemType.Data:
-                    parentItemForm.mdpItem.type = 0;
+                    parentItemForm.mdpItem.type = (ushort)ECATitem.ItemType.Data;
                     ItemSummaryGB.Visible = true;
                     InputObjInfoGB.Visible = true;
                     OutputObjInfoGB.Visible = true;
@@ -165,7 +165,7 @@ namespace IoConfigurationUtil
                     TotalOutputSizeTB.Visible = true;
                     break;
                 case ECATitem.ItemType.Configuration:
-                    parentItemForm.mdpItem.type = 1;
+                    parentItemForm.mdpItem.type = (ushort)ECATitem.ItemType.Configuration;
                     ItemSummaryGB.Visible = true;
                     InputObjInfoGB.Visible = false;
                     OutputObjInfoGB.Visible = true;
@@ -175,7 +175,7 @@ namespace IoConfigurationUtil
                     TotalOutputSizeTB.Visible = true;
                     break;
                 case ECATitem.ItemType.Diagnostic:
-                    parentItemForm.mdpItem.type = 2;
+                    parentItemForm.mdpItem.type = (ushort)ECATitem.ItemType.Diagnostic;
                     ItemSummaryGB.Visible = true;
                     InputObjInfoGB.Visible = true;
                     OutputObjInfoGB.Visible = false;
@@ -404,10 +404,10 @@ namespace IoConfigurationUtil
                 // length 5000 gives 20000, which is rejected. Lengths above 65535 already fail the
                 // UInt16 parse.
                 if (ECATitem.GetDataTypeBaseSize((ECATitem.DataType)SiDesc.dataType) * arrLen >
-                    17408)
+                    ECATitem.MAX_ITEM_DATA_SIZE)
                 {
                     string errStr = "A subindex of this size would exceed the maximum size for the entire item ("
-                        + 17408 + " bytes).\nPlease choose a smaller subindex size.";
+                        + ECATitem.MAX_ITEM_DATA_SIZE + " bytes).\nPlease choose a smaller subindex size.";
                     ArrLenTB.BackColor = TBerrorColor;
                     ArrLenEP.SetError(ArrLenTB, errStr);
                     ArrLenOK.Set(false);
@@ -438,10 +438,10 @@ namespace IoConfigurationUtil
                     return;
                 }
                 if (ECATitem.GetDataTypeBaseSize((ECATitem.DataType)SiDesc.dataType) * arrLen >
-                    17408)
+                    ECATitem.MAX_ITEM_DATA_SIZE)
                 {
                     string errStr = "A subindex of this size would exceed the maximum size for the entire item ("
-                        + 17408 + " bytes).\nPlease choose a smaller subindex size.";
+                        + ECATitem.MAX_ITEM_DATA_SIZE + " bytes).\nPlease choose a smaller subindex size.";
                     ArrLenTB.BackColor = TBerrorColor;
                     ArrLenEP.SetError(ArrLenTB, errStr);
                     ArrLenOK.Set(false);
@@ -461,10 +461,10 @@ namespace IoConfigurationUtil
             TotalSizeTB.Text = totalSize.ToString();
             // This path marks the data-type field and returns. The length field's flag and error
             // are left as they were.
-            if (totalSize > 17408)
+            if (totalSize > ECATitem.MAX_ITEM_DATA_SIZE)
             {
                 string errStr = "The size of this subindex combinded with the other subindices in this item\n "
-                    + "exceeds the maximum size of an item (" + 17408 + ")";
+                    + "exceeds the maximum size of an item (" + ECATitem.MAX_ITEM_DATA_SIZE + ")";
                 DataTypeCB.BackColor = TBerrorColor;
                 DataTypeEP.SetError(DataTypeCB, errStr);
                 DataTypeOK.Set(false);
