@@ -135,8 +135,8 @@ namespace IoConfigurationUtil
             this.OutputSubindexArrLenTB.Size = new System.Drawing.Size(131, 20);
             this.OutputSubindexArrLenTB.TabIndex = 3;
             this.OutputSubindexArrLenTB.TextChanged += new System.EventHandler(this.OutputSubindexArrLenTB_TextChanged);
-            this.OutputSubindexArrLenTB.MouseEnter += new System.EventHandler(this.OutputSubindexSizeTB_MouseEnter);
-            this.OutputSubindexArrLenTB.MouseLeave += new System.EventHandler(this.OutputSubindexSizeTB_MouseLeave);
+            this.OutputSubindexArrLenTB.MouseEnter += new System.EventHandler(this.OutputSubindexArrLenTB_MouseEnter);
+            this.OutputSubindexArrLenTB.MouseLeave += new System.EventHandler(this.OutputSubindexArrLenTB_MouseLeave);
             // 
             // OutputSubindexArrLenLab
             // 
@@ -165,7 +165,7 @@ namespace IoConfigurationUtil
             this.OutputSubindexNUD.Size = new System.Drawing.Size(131, 20);
             this.OutputSubindexNUD.TabIndex = 0;
             this.OutputSubindexNUD.Value = new decimal(new int[] { 1, 0, 0, 0 });
-            this.OutputSubindexNUD.ValueChanged += new System.EventHandler(this.OutputSubindexNUM_ValueChanged);
+            this.OutputSubindexNUD.ValueChanged += new System.EventHandler(this.OutputSubindexNUD_ValueChanged);
             // 
             // OutputObjNameTB
             // 
@@ -281,8 +281,8 @@ namespace IoConfigurationUtil
             this.InputSubindexArrLenTB.Size = new System.Drawing.Size(131, 20);
             this.InputSubindexArrLenTB.TabIndex = 3;
             this.InputSubindexArrLenTB.TextChanged += new System.EventHandler(this.InputSubindexArrLenTB_TextChanged);
-            this.InputSubindexArrLenTB.MouseEnter += new System.EventHandler(this.InputSubindexSizeTB_MouseEnter);
-            this.InputSubindexArrLenTB.MouseLeave += new System.EventHandler(this.InputSubindexSizeTB_MouseLeave);
+            this.InputSubindexArrLenTB.MouseEnter += new System.EventHandler(this.InputSubindexArrLenTB_MouseEnter);
+            this.InputSubindexArrLenTB.MouseLeave += new System.EventHandler(this.InputSubindexArrLenTB_MouseLeave);
             // 
             // InputSubindexNUD
             // 

@@ -502,7 +502,7 @@ namespace IoConfigurationUtil
             outputObjNameOK = true;
         }
 
-        private void OutputSubindexNUM_ValueChanged(object sender, EventArgs e)
+        private void OutputSubindexNUD_ValueChanged(object sender, EventArgs e)
         {
             // This mirrors the input handler: a 1-based up-down value maps to a 0-based array
             // index.
@@ -584,12 +584,12 @@ namespace IoConfigurationUtil
             parentItemForm.ErrorTipLabel.Text = string.Empty;
         }
 
-        private void InputSubindexSizeTB_MouseEnter(object sender, EventArgs e)
+        private void InputSubindexArrLenTB_MouseEnter(object sender, EventArgs e)
         {
             parentItemForm.ErrorTipLabel.Text = "Number of elements in this array";
         }
 
-        private void InputSubindexSizeTB_MouseLeave(object sender, EventArgs e)
+        private void InputSubindexArrLenTB_MouseLeave(object sender, EventArgs e)
         {
             parentItemForm.ErrorTipLabel.Text = string.Empty;
         }
@@ -624,12 +624,12 @@ namespace IoConfigurationUtil
             parentItemForm.ErrorTipLabel.Text = string.Empty;
         }
 
-        private void OutputSubindexSizeTB_MouseEnter(object sender, EventArgs e)
+        private void OutputSubindexArrLenTB_MouseEnter(object sender, EventArgs e)
         {
             parentItemForm.ErrorTipLabel.Text = "Number of elements in this array";
         }
 
-        private void OutputSubindexSizeTB_MouseLeave(object sender, EventArgs e)
+        private void OutputSubindexArrLenTB_MouseLeave(object sender, EventArgs e)
         {
             parentItemForm.ErrorTipLabel.Text = string.Empty;
         }
