@@ -651,7 +651,7 @@ namespace IoConfigurationUtil
 
             // Profile 0 uses no module count or module configuration, so those controls are hidden
             // and the configuration is treated as valid.
-            if (dev.deviceProfile == 0)
+            if (dev.deviceProfile == (byte)ECATdevice.ProfileType.ModularProfile)
             {
                 //set visibility of number of modules controls
                 ConfigureSPBut.Visible = false;
@@ -779,10 +779,10 @@ namespace IoConfigurationUtil
             }
 
             // check if the number is between 1 and 32 inclusive
-            if (num < 1 || num > 32)
+            if (num < ECATdevice.MIN_NUMBER_OF_MODULES || num > ECATdevice.MAX_NUMBER_OF_MODULES)
             {
                 NumberOfModulesTB.BackColor = TBerrorColor;
-                NumberOfModulesEP.SetError(NumberOfModulesTB, "Number of modules should be in between (" + 1.ToString() + "-" + 32.ToString() + ")");
+                NumberOfModulesEP.SetError(NumberOfModulesTB, "Number of modules should be in between (" + ECATdevice.MIN_NUMBER_OF_MODULES.ToString() + "-" + ECATdevice.MAX_NUMBER_OF_MODULES.ToString() + ")");
                 numOfModulesOK = false;
                 return;    // number out of range
             }
@@ -823,7 +823,7 @@ namespace IoConfigurationUtil
                 for (int i = 0; i < dev.modules.Length; i++)
                 {
                     dev.modules[i] = ecatProfConfigFrm.device.modules[i];
-                    for (int j = 0; j < 8; j++)
+                    for (int j = 0; j < ECATdeviceProfileCongfiguration.MAX_PROFILE_CONFIG_SIZE; j++)
                         devProfCfg.config[i][j] = ecatProfConfigFrm.devProfCfg.config[i][j];
                 }
                 ConfigureSPBut.BackColor = TBokColor;
