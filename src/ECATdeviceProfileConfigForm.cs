@@ -148,7 +148,7 @@ namespace IoConfigurationUtil
 
             #region Handle Sub Profiles Drop-down Behavior: Enable/Disable ProfileType Drop-down and Set Module Profiles
 
-            if (this.ModulesNUD.Value == 1)
+            if (this.ModulesNUD.Value == FIRST_MODULE)
             {
                 //Module 1 determines whether disableProfileCB for ProfileType Drop-down will be enabled/disabled
                 this.disableProfileCB = this.curProfileDatabase.hasSubprofiles;
@@ -171,7 +171,7 @@ namespace IoConfigurationUtil
                             // rows, each at least controlMappings.Count bytes long.
                             for (int profID = 0; profID < this.curProfileDatabase.controlMappings.Count; profID++)
                             {
-                                for (int moduleInd = 0; moduleInd < 32; moduleInd++)
+                                for (int moduleInd = 0; moduleInd < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; moduleInd++)
                                 {
                                     if (this.curProfileDatabase.controlMappings[profID].configurableOnlyOnce)
                                         this.devProfCfg.config[moduleInd][profID] = this.devProfCfg.config[0][profID];
@@ -192,7 +192,7 @@ namespace IoConfigurationUtil
                         // every row follow module 1.
                         for (int profID = 0; profID < this.curProfileDatabase.controlMappings.Count; profID++)
                         {
-                            for (int moduleInd = 0; moduleInd < 32; moduleInd++)
+                            for (int moduleInd = 0; moduleInd < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; moduleInd++)
                             {
                                 if (this.curProfileDatabase.controlMappings[profID].configurableOnlyOnce)
                                     this.devProfCfg.config[moduleInd][profID] = this.devProfCfg.config[0][profID];
@@ -302,8 +302,8 @@ namespace IoConfigurationUtil
             this.Height = ProfileCfgGB.Location.Y + ProfileCfgGB.Height + ECATdeviceProfileConfigForm.PROFILE_CONFIG_GROUPBOX_HEIGHT_OFFSET; 
             // ProfileCfgGB has AutoSize set in the designer. The buttons go 8 px below its bottom
             // edge, and the form height is that edge plus 100.
-            this.Controls["CommitBut"].Top = (int)(ProfileCfgGB.Location.Y + ProfileCfgGB.Height + 8); // Set controls accordingly
-            this.Controls["CancelBut"].Top = (int)(ProfileCfgGB.Location.Y + ProfileCfgGB.Height + 8);
+            this.Controls["CommitBut"].Top = ProfileCfgGB.Location.Y + ProfileCfgGB.Height + COMMIT_BUTTON_HEIGHT_OFFSET; // Set controls accordingly
+            this.Controls["CancelBut"].Top = ProfileCfgGB.Location.Y + ProfileCfgGB.Height + CANCEL_BUTTON_HEIGHT_OFFSET;
         }
 
         /// <summary>
@@ -492,7 +492,7 @@ namespace IoConfigurationUtil
             {
                 this.applySecondaryRules(sender);
 
-                if (this.ModulesNUD.Value == 1)
+                if (this.ModulesNUD.Value == FIRST_MODULE)
                 {
                     // Module 1's row must hold the new values before they are copied to the other
                     // rows below.
@@ -509,7 +509,7 @@ namespace IoConfigurationUtil
                         {
                             if (this.curProfileDatabase.controlMappings[i].configurableOnlyOnce)
                             {
-                                for (int j = 0; j < 32; j++)
+                                for (int j = 0; j < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; j++)
                                 {
                                     this.devProfCfg.config[j][i] = this.devProfCfg.config[0][i];
                                 }
@@ -630,7 +630,7 @@ namespace IoConfigurationUtil
 
                                     if(allMaskSet)
                                     {
-                                        for(int j = 0; j < 32; j++)
+                                        for(int j = 0; j < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; j++)
                                             this.devProfCfg.config[j][cfgOnlyOnceIdx] = 0;
                                     }
                                     else
@@ -642,7 +642,7 @@ namespace IoConfigurationUtil
 
                                     if (allMaskSet)
                                     {
-                                        for (int j = 0; j < 32; j++)
+                                        for (int j = 0; j < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; j++)
                                             this.devProfCfg.config[j][cfgOnlyOnceIdx] = 0;
                                     }
                                     else
@@ -721,7 +721,7 @@ namespace IoConfigurationUtil
             // Without subprofiles every module follows module 1's profile, so ProfileCB is locked
             // for modules 2 and up. With subprofiles it lists only the current profile's
             // subprofiles.
-            if (this.ModulesNUD.Value >= 2 && !this.disableProfileCB)
+            if (this.ModulesNUD.Value >= SECOND_MODULE && !this.disableProfileCB)
             {
                 ProfileCB.Enabled = false;
             }
@@ -735,7 +735,7 @@ namespace IoConfigurationUtil
 
             }
             // Module 1 always gets the whole database, replacing the list set above.
-            if (this.ModulesNUD.Value == 1)// Show whole Profile Database
+            if (this.ModulesNUD.Value == FIRST_MODULE)// Show whole Profile Database
             {
                 ProfileCB.Items.Clear();
 
