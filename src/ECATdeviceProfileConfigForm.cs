@@ -269,10 +269,9 @@ namespace IoConfigurationUtil
                     co.Name = profileDatabase.controlMappings[i].controlName; // Set Name,        To identify on EnumMask
                     co.Size = new Size(ProfileCB.Size.Width, ProfileCB.Size.Height);  // Set size, Size is the same as ProfileCB
 
-                    ComboBox.ObjectCollection cbItems = (co as ComboBox).Items;
                     // Items keep entryMaps order, so before masking an item's index equals its
                     // stored byte.
-                    cbItems.AddRange(profileDatabase.controlMappings[i].entryMaps.Select(enums => enums.entryName).ToArray()); // Append controls
+                    (co as ComboBox).Items.AddRange(profileDatabase.controlMappings[i].entryMaps.Select(enums => enums.entryName).ToArray()); // Append controls
                     (co as ComboBox).DropDownStyle = ComboBoxStyle.DropDownList; // Don't allow modification of drop-down items
                     co.MouseEnter += MouseEnter_EventHandler;                // Set hover 
                     co.MouseLeave += MouseLeave_EventHandler;
@@ -320,9 +319,9 @@ namespace IoConfigurationUtil
                 control.Left = this.ModulesNUD.Left;
                 control.Top = ycoorLeft;
 
-                if (control is Label)    ycoorLeft += int.Parse((control.Height + LABEL_HEIGHT_OFFSET).ToString());
-                if (control is ComboBox) ycoorLeft += int.Parse((control.Height + COMBOBOX_HEIGHT_OFFSET).ToString());
-                if (control is CheckBox) ycoorLeft += int.Parse((control.Height + CHECKBOX_HEIGHT_OFFSET).ToString());
+                if (control is Label)    ycoorLeft += control.Height + LABEL_HEIGHT_OFFSET;
+                if (control is ComboBox) ycoorLeft += control.Height + COMBOBOX_HEIGHT_OFFSET;
+                if (control is CheckBox) ycoorLeft += control.Height + CHECKBOX_HEIGHT_OFFSET;
             }
 
             if (relPosition == "Right")
@@ -331,9 +330,9 @@ namespace IoConfigurationUtil
                 control.Left = ProfileCB.Left;
                 control.Top = ycoorRight;
 
-                if (control is Label)    ycoorRight += int.Parse((control.Height + LABEL_HEIGHT_OFFSET).ToString());
-                if (control is ComboBox) ycoorRight += int.Parse((control.Height + COMBOBOX_HEIGHT_OFFSET).ToString());
-                if (control is CheckBox) ycoorRight += int.Parse((control.Height + CHECKBOX_HEIGHT_OFFSET).ToString());
+                if (control is Label)    ycoorRight += control.Height + LABEL_HEIGHT_OFFSET;
+                if (control is ComboBox) ycoorRight += control.Height + COMBOBOX_HEIGHT_OFFSET;
+                if (control is CheckBox) ycoorRight += control.Height + CHECKBOX_HEIGHT_OFFSET;
             }
         }
 
@@ -730,8 +729,7 @@ namespace IoConfigurationUtil
                 ProfileCB.Enabled = true;
                 ProfileCB.Items.Clear();
 
-                ComboBox.ObjectCollection cbItems = ProfileCB.Items;
-                cbItems.AddRange(this.curProfileDatabase.subProfiles.Select(profile => profile).ToArray()); // Append controls
+                ProfileCB.Items.AddRange(this.curProfileDatabase.subProfiles.ToArray()); // Append controls
 
             }
             // Module 1 always gets the whole database, replacing the list set above.
@@ -739,8 +737,7 @@ namespace IoConfigurationUtil
             {
                 ProfileCB.Items.Clear();
 
-                ComboBox.ObjectCollection cbItems = ProfileCB.Items;
-                cbItems.AddRange(this.mainform.profileMapping.Select(profile => profile.profileName).ToArray()); // Append controls
+                ProfileCB.Items.AddRange(this.mainform.profileMapping.Select(profile => profile.profileName).ToArray()); // Append controls
             }
 
             this.populateProfileCfgGBControls();
