@@ -213,14 +213,14 @@ namespace IoConfigurationUtil
                         if (subProfile == null || !(this.curProfileDatabase.subProfiles.Contains(subProfile.profileName)))
                         {
                             // Sets Module 2 to first subprofile of Module 1
-                            int startIndex = mainform.profileMapping.Where(profile2 => profile2.profileName == this.curProfileDatabase.subProfiles[0])
+                            int firstSubprofileIndex = mainform.profileMapping.Where(profile2 => profile2.profileName == this.curProfileDatabase.subProfiles[0])
                                 .Select(profile2 => mainform.profileMapping.IndexOf(profile2)).FirstOrDefault();
 
-                            // startIndex is the position in profileMapping of module 1's first
+                            // firstSubprofileIndex is the position in profileMapping of module 1's first
                             // subprofile; a name not in the mapping gives 0, the first profile.
                             for (int module = 1; module < curDeviceNumOfModules; module++)
                             {
-                                this.device.modules[module] = mainform.getProfileNumberFromIndex(startIndex);
+                                this.device.modules[module] = mainform.getProfileNumberFromIndex(firstSubprofileIndex);
 
                                 // Clear Module 2 parameters
                                 const int PROF_CFG_PARAM_LEN = 8; // each module has 8 bytes parameter length   
@@ -530,11 +530,11 @@ namespace IoConfigurationUtil
             
             // Gets profile number from currently selected profile name
             // This obtains Profile Database index from the selected drop-down item
-            int startIndex = mainform.profileMapping.Where(profile => profile.profileName == selectedProfileName)
+            int profileIndex = mainform.profileMapping.Where(profile => profile.profileName == selectedProfileName)
                 .Select(profile => mainform.profileMapping.IndexOf(profile)).FirstOrDefault();
             // A name not found in profileMapping yields index 0, so the module takes the first
             // profile's number.
-            this.device.modules[curModuleNum] = mainform.getProfileNumberFromIndex(startIndex);
+            this.device.modules[curModuleNum] = mainform.getProfileNumberFromIndex(profileIndex);
 
             for (int i = 0; i < curProfileDatabase.controlMappings.Count(); i++)
             {
@@ -595,7 +595,7 @@ namespace IoConfigurationUtil
                 #region Apply Reset Rule Type
                 if (controlRules.GetType() == typeof(ControlMappings.Reset))
                 {
-                    ControlMappings.Reset resetEnable = (ControlMappings.Reset)controlRules;
+                    ControlMappings.Reset resetRule = (ControlMappings.Reset)controlRules;
 
                     // A Reset rule acts only when the combobox named by paramName raised the
                     // event. Each control listed in controlNames then goes to its first item or
@@ -603,20 +603,20 @@ namespace IoConfigurationUtil
                     if (sender is ComboBox)
                     {
                         // If sender of event is the one to reset, check whether configOnly ComboBox control or not
-                        if ((sender as ComboBox).Name == resetEnable.paramName)
+                        if ((sender as ComboBox).Name == resetRule.paramName)
                         {
                             int cntIdx           = 0;
                             // If the triggering parameter is once-only, the reset bytes are
                             // cleared in all 32 module rows; otherwise only in the current
                             // module's row.
-                            bool allMaskSet      = curProfileDatabase.controlMappings.Where(ctrl => ctrl.controlName == resetEnable.paramName)
+                            bool resetAllModules = curProfileDatabase.controlMappings.Where(ctrl => ctrl.controlName == resetRule.paramName)
                                                     .Select(ctrl => ctrl.configurableOnlyOnce).FirstOrDefault();
 
-                            foreach(string controlName in resetEnable.controlNames)
+                            foreach(string controlName in resetRule.controlNames)
                             {
                                 // The slot is the listed control's position in controlMappings; a
                                 // name not in the list yields 0.
-                                int cfgOnlyOnceIdx   = curProfileDatabase.controlMappings.Where(ctrl => ctrl.controlName == controlName)
+                                int resetSlot        = curProfileDatabase.controlMappings.Where(ctrl => ctrl.controlName == controlName)
                                                         .Select(ctrl => curProfileDatabase.controlMappings.IndexOf(ctrl)).FirstOrDefault();
 
                                 #region Unchecked/Select First Item and Update Data Control
@@ -627,25 +627,25 @@ namespace IoConfigurationUtil
                                 {
                                     (ProfileCfgGB.Controls[controlName] as ComboBox).SelectedIndex = 0;
 
-                                    if(allMaskSet)
+                                    if(resetAllModules)
                                     {
                                         for(int j = 0; j < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; j++)
-                                            this.devProfCfg.config[j][cfgOnlyOnceIdx] = 0;
+                                            this.devProfCfg.config[j][resetSlot] = 0;
                                     }
                                     else
-                                        this.devProfCfg.config[curModuleNum][cfgOnlyOnceIdx] = 0;
+                                        this.devProfCfg.config[curModuleNum][resetSlot] = 0;
                                 }
                                 else if (ProfileCfgGB.Controls[controlName] is CheckBox)
                                 {
                                     (ProfileCfgGB.Controls[controlName] as CheckBox).Checked = false;
 
-                                    if (allMaskSet)
+                                    if (resetAllModules)
                                     {
                                         for (int j = 0; j < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; j++)
-                                            this.devProfCfg.config[j][cfgOnlyOnceIdx] = 0;
+                                            this.devProfCfg.config[j][resetSlot] = 0;
                                     }
                                     else
-                                        this.devProfCfg.config[curModuleNum][cfgOnlyOnceIdx] = 0;
+                                        this.devProfCfg.config[curModuleNum][resetSlot] = 0;
                                 }
                                 #endregion
 
