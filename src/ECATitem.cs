@@ -239,7 +239,7 @@ namespace IoConfigurationUtil
             // Same packing as objName: the output length (13) goes in the high byte and the input
             // length (12) in the low byte, so 13 << 8 + 12 = 0x0D0C. Masking with 255 limits each
             // length to one byte.
-            objNameLen = (UInt16)((("Output Object".Length & SUBINDEX_DATA_LEN) << 8) + ("Input Object".Length & SUBINDEX_DATA_LEN));
+            objNameLen = (UInt16)((("Output Object".Length & 0xFF) << 8) + ("Input Object".Length & 0xFF));
             objSubindexLen = 0;
 
             for (int i = 0; i < MAX_DATA_SUBINDICES; i++)
@@ -270,7 +270,7 @@ namespace IoConfigurationUtil
                 index = 0;
                 type = 0;
                 datatype = 0;
-                objNameLen = (UInt16)((("Output Object".Length & SUBINDEX_DATA_LEN) << 8) + ("Input Object".Length & SUBINDEX_DATA_LEN));
+                objNameLen = (UInt16)((("Output Object".Length & 0xFF) << 8) + ("Input Object".Length & 0xFF));
                 objName = "Input Object" + "Output Object"; 
             }
             if (profileToInitialize == ProfileType.SemiProfile)
@@ -785,7 +785,7 @@ namespace IoConfigurationUtil
                 // objSubindexLen packs two counts: the low byte is the input subindex count and
                 // the high byte is the output count. subindex[] holds the inputs first and then
                 // the outputs, so index inputCount is the first output.
-                UInt16 iOSubindices = (UInt16)(objSubindexLen & SUBINDEX_DATA_LEN);
+                UInt16 iOSubindices = (UInt16)(objSubindexLen & 0xFF);
                 UInt16 oOSubindices = (UInt16)((objSubindexLen & 0xFF00)>>8);
 
                 j = 0;
@@ -862,7 +862,7 @@ namespace IoConfigurationUtil
         {
             UInt16 inputLength, outputLength;
             UInt32 subindexSize = 0;
-            inputLength = (UInt16)(objSubindexLen & SUBINDEX_DATA_LEN);
+            inputLength = (UInt16)(objSubindexLen & 0xFF);
             outputLength = (UInt16)((objSubindexLen & 0xFF00) >> 8);
 
             UInt32 s, result;
@@ -954,7 +954,7 @@ namespace IoConfigurationUtil
             // objNameLen packs two counts: the low byte is the input name length and the high byte
             // is the output name length. For SEMI items the high byte is 0, so only the single
             // name is counted.
-            inputLength = (UInt16)(objNameLen & SUBINDEX_DATA_LEN);
+            inputLength = (UInt16)(objNameLen & 0xFF);
             outputLength = (UInt16)((objNameLen & 0xFF00) >> 8);
 
             // Serialized size of the whole entry: type (2) + index (2) + datatype (1) + objNameLen
