@@ -384,31 +384,31 @@ namespace IoConfigurationUtil
 
         public static string GetObjectDatatypeString(ObjectDatatype objectDatatype)
         {
-            string objecTypeStr = string.Empty;
+            string objectTypeStr = string.Empty;
 
             switch (objectDatatype)
             {
                 case ObjectDatatype.RECORD:
-                    objecTypeStr = "RECORD";
+                    objectTypeStr = "RECORD";
                     break;
                 case ObjectDatatype.VARIABLE:
-                    objecTypeStr = "VARIABLE";
+                    objectTypeStr = "VARIABLE";
                     break;
                 case ObjectDatatype.ARRAY:
-                    objecTypeStr = "ARRAY";
+                    objectTypeStr = "ARRAY";
                     break;
                 case ObjectDatatype.COMMAND:
-                    objecTypeStr = "COMMAND";
+                    objectTypeStr = "COMMAND";
                     break;
                 case ObjectDatatype.ENUM:
-                    objecTypeStr = "ENUM";
+                    objectTypeStr = "ENUM";
                     break;
                 default:
-                    objecTypeStr = "Unknown";
+                    objectTypeStr = "Unknown";
                     break;
             }
 
-            return objecTypeStr;
+            return objectTypeStr;
         }
         public static string GetObjectGroupString(ObjectGroup objectGroup)
         {
@@ -785,11 +785,11 @@ namespace IoConfigurationUtil
                 // objSubindexLen packs two counts: the low byte is the input subindex count and
                 // the high byte is the output count. subindex[] holds the inputs first and then
                 // the outputs, so index inputCount is the first output.
-                UInt16 iOSubindices = (UInt16)(objSubindexLen & 0xFF);
-                UInt16 oOSubindices = (UInt16)((objSubindexLen & 0xFF00)>>8);
+                UInt16 inputCount = (UInt16)(objSubindexLen & 0xFF);
+                UInt16 outputCount = (UInt16)((objSubindexLen & 0xFF00)>>8);
 
                 j = 0;
-                for (i = 0; i < iOSubindices; i++)
+                for (i = 0; i < inputCount; i++)
                 {
                     inputSubindices[j].dataType = subindex[i].dataType;
                     inputSubindices[j].arrLen = subindex[i].arrLen;
@@ -804,7 +804,7 @@ namespace IoConfigurationUtil
                 j = 0;
                 // If the two counts add up to more than MAX_DATA_SUBINDICES (64), subindex[i]
                 // throws IndexOutOfRangeException.
-                for (i = iOSubindices; i < iOSubindices + oOSubindices; i++)
+                for (i = inputCount; i < inputCount + outputCount; i++)
                 {
                     outputSubindices[j].dataType = subindex[i].dataType;
                     outputSubindices[j].arrLen = subindex[i].arrLen;
@@ -865,7 +865,7 @@ namespace IoConfigurationUtil
             inputLength = (UInt16)(objSubindexLen & 0xFF);
             outputLength = (UInt16)((objSubindexLen & 0xFF00) >> 8);
 
-            UInt32 s, result;
+            UInt32 infoLen, result;
             if (this.isModularProfileItem())
             {
                 for (int i = 0; i < inputLength; i++)
@@ -874,13 +874,13 @@ namespace IoConfigurationUtil
                     // Each record is dataType + arrLen + accessFlags + itemInfoLen fields, then
                     // itemInfo bytes plus a length byte, then nameLen, then the name bytes plus a
                     // length byte. Marshal.SizeOf follows the runtime field types of SubindexDesc.
-                    s = this.subindex[i].itemInfoLen;
+                    infoLen = this.subindex[i].itemInfoLen;
                     //count the length of itemInfo correctly
                     if (UInt32.TryParse(this.subindex[i].itemInfo, out result))
                     {
                         if (result == 0)
                         {
-                            s = 0;
+                            infoLen = 0;
                         }
                     }
                     subindexSize += (UInt32)
@@ -888,7 +888,7 @@ namespace IoConfigurationUtil
                               Marshal.SizeOf(this.subindex[i].arrLen) +
                               Marshal.SizeOf(this.subindex[i].accessFlags) +
                               Marshal.SizeOf(this.subindex[i].itemInfoLen) +
-                              s + 1 +  // Uint8LenString
+                              infoLen + 1 +  // Uint8LenString
                               Marshal.SizeOf(this.subindex[i].nameLen) + 
                               this.subindex[i].nameLen + 1 // Uint8LenString
                              );
@@ -898,13 +898,13 @@ namespace IoConfigurationUtil
                 // starts at inputLength.
                 for (int i = inputLength; i < inputLength + outputLength; i++)
                 {
-                    s = this.subindex[i].itemInfoLen;
+                    infoLen = this.subindex[i].itemInfoLen;
                     //count the length of itemInfo correctly
                     if (UInt32.TryParse(this.subindex[i].itemInfo, out result))
                     {
                         if (result == 0)
                         {
-                            s = 0;
+                            infoLen = 0;
                         }
                     }
                     subindexSize += (UInt32)
@@ -912,7 +912,7 @@ namespace IoConfigurationUtil
                               Marshal.SizeOf(this.subindex[i].arrLen) +
                               Marshal.SizeOf(this.subindex[i].accessFlags) +
                               Marshal.SizeOf(this.subindex[i].itemInfoLen) +
-                              s + 1 +  // Uint8LenString
+                              infoLen + 1 +  // Uint8LenString
                               Marshal.SizeOf(this.subindex[i].nameLen) +
                               this.subindex[i].nameLen + 1 // Uint8LenString
                              );
@@ -924,13 +924,13 @@ namespace IoConfigurationUtil
                 // counts are summed and read in a single loop.
                 for (int i = 0; i < inputLength + outputLength; i++)
                 {              
-                    s = this.subindex[i].itemInfoLen;
+                    infoLen = this.subindex[i].itemInfoLen;
                     //count the length of itemInfo correctly
                     if (UInt32.TryParse(this.subindex[i].itemInfo, out result))
                     {
                         if (result == 0)
                         {
-                            s = 0;
+                            infoLen = 0;
                         }
                     }
                     subindexSize += (UInt32)
@@ -938,7 +938,7 @@ namespace IoConfigurationUtil
                               Marshal.SizeOf(this.subindex[i].arrLen) +
                               Marshal.SizeOf(this.subindex[i].accessFlags) +
                               Marshal.SizeOf(this.subindex[i].itemInfoLen) +
-                              s + 1 +  // Uint8LenString
+                              infoLen + 1 +  // Uint8LenString
                               Marshal.SizeOf(this.subindex[i].nameLen) +
                               this.subindex[i].nameLen + 1 // Uint8LenString
                              );
