@@ -228,7 +228,7 @@ namespace IoConfigurationUtil
                 return;
             // The profile's position in profileMapping goes in the upper byte and the low byte is
             // 3, as addItemToDatabase makes them; getProfileIndex reads it back.
-            parentItemForm.sdpItem.type = (ushort)((ProfileNameCB.SelectedIndex << 8) + 3);
+            parentItemForm.sdpItem.type = (ushort)((ProfileNameCB.SelectedIndex << 8) + (int)ECATitem.ItemType.SemiProfile);
             // An index is unique per profile, so it is checked again for the new one.
             ValidateObjectIndex();
         }

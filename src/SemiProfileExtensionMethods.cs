@@ -92,7 +92,7 @@ namespace IoConfigurationUtil
 
             // Assumes subindex has at least 64 entries and that each name is not null. Returns -1
             // when every name is empty.
-            for(int i = 0; i < 64; i++)
+            for(int i = 0; i < ECATitem.MAX_DATA_SUBINDICES; i++)
             {
                 if (item.subindex[i].name != "")
                     maxSubindex = i;
