@@ -788,7 +788,7 @@ namespace IoConfigurationUtil
             }
 
             // if all ok assign value
-            numberOfModules = (byte)num;
+            numberOfModules = num;
 
             // clear old configutation data - force user to configure new modules
             if (dev.deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile)

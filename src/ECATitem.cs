@@ -565,7 +565,7 @@ namespace IoConfigurationUtil
         {
             int objectGroup;
 
-            int index = (int)this.index;
+            int index = this.index;
             // Ranges are checked in this order. An index outside every listed range, such as
             // 0x0000 to 0x07FF or 0xA000 to 0xF37F, falls back to ManufacturerItems.
             if(index >= 0x1000 && index <= 0x1FFF){

@@ -125,21 +125,21 @@ namespace IoConfigurationUtil
             {
                 //________modular profile controls___________
                 ModularProfileItemUC.ItemIdTB.Text = mdpItem.itemID.ToString();
-                ModularProfileItemUC.ItemTypeCB.SelectedIndex = (int)mdpItem.type;
+                ModularProfileItemUC.ItemTypeCB.SelectedIndex = mdpItem.type;
                 ModularProfileItemUC.InputObjNameTB.Text = mdpItem.getInputName();
                 ModularProfileItemUC.OutputObjNameTB.Text = mdpItem.getOutputName();
                 ModularProfileItemUC.InputSubindexNameTB.Text = mdpItem.inputSubindices[0].name;
-                ModularProfileItemUC.InputSubindexDataTypeCB.SelectedIndex = (int)mdpItem.inputSubindices[0].dataType;
+                ModularProfileItemUC.InputSubindexDataTypeCB.SelectedIndex = mdpItem.inputSubindices[0].dataType;
                 ModularProfileItemUC.InputSubindexArrLenTB.Text = mdpItem.inputSubindices[0].arrLen.ToString();
                 ModularProfileItemUC.OutputSubindexNameTB.Text = mdpItem.outputSubindices[0].name;
-                ModularProfileItemUC.OutputSubindexDataTypeCB.SelectedIndex = (int)mdpItem.outputSubindices[0].dataType;
+                ModularProfileItemUC.OutputSubindexDataTypeCB.SelectedIndex = mdpItem.outputSubindices[0].dataType;
                 ModularProfileItemUC.OutputSubindexArrLenTB.Text = mdpItem.outputSubindices[0].arrLen.ToString();
 
                 //_______________semi profile controls______________
                 SemiProfileItemUC.ItemIdTB.Text = sdpItem.itemID.ToString();
                 SemiProfileItemUC.ProfileNameCB.SelectedIndex = sdpItem.getProfileIndex();
                 SemiProfileItemUC.ObjectGroupCB.SelectedIndex = sdpItem.GetObjectGroupFromIndex();
-                SemiProfileItemUC.ObjectDatatypeCB.SelectedIndex = (int)sdpItem.datatype;
+                SemiProfileItemUC.ObjectDatatypeCB.SelectedIndex = sdpItem.datatype;
                 // X2 pads to at least two hex digits; 5 shows as "0x05", while 0x1A30 shows in
                 // full.
                 SemiProfileItemUC.ObjectIndexTB.Text = string.Format("0x{0:X2}", sdpItem.index);
@@ -149,7 +149,7 @@ namespace IoConfigurationUtil
                     SemiProfileItemUC.ObjectNameTB.Text = sdpItem.objName;
 
                 if (SemiProfileItemUC.ObjectGroupCB.SelectedIndex == (int)ECATitem.ObjectGroup.ManufacturerItems) // if PDO entry
-                    SemiProfileItemUC.ModuleNumNUD.Value = (decimal)((sdpItem.index & 0xff0) >> 4);
+                    SemiProfileItemUC.ModuleNumNUD.Value = (sdpItem.index & 0xff0) >> 4;
                 SemiProfileItemUC.SubindexNameTB.Text = sdpItem.subindex[0].name;
                 // Datatypes at or above NUM_OF_FIXED_DATATYPES have no direct list position, so
                 // their index is looked up instead of cast.
@@ -158,7 +158,7 @@ namespace IoConfigurationUtil
                 else if (SemiProfileExtensionMethods.isPdo(sdpItem.index) && SemiProfileExtensionMethods.isUserPdo(sdpItem.index))       // if UPDO entry
                     SemiProfileItemUC.SubindexDatatypeCB.SelectedIndex = (int)ECATitem.DataType.UINT32;
                 else
-                    SemiProfileItemUC.SubindexDatatypeCB.SelectedIndex = (int)sdpItem.subindex[0].dataType;
+                    SemiProfileItemUC.SubindexDatatypeCB.SelectedIndex = sdpItem.subindex[0].dataType;
                 // For data type 19 the item info is shown as stored; all others get a "0x" prefix.
                 if (sdpItem.subindex[0].dataType == (ushort)ECATitem.DataType.VISIBLESTRING)
                     SemiProfileItemUC.ItemInfoTB.Text = sdpItem.subindex[0].itemInfo;
@@ -321,7 +321,7 @@ namespace IoConfigurationUtil
                         {
                             mdpItem.inputSubindices[i].name = "";
                             mdpItem.inputSubindices[i].dataType = 0;
-                            mdpItem.inputSubindices[i].arrLen = (0);
+                            mdpItem.inputSubindices[i].arrLen = 0;
                         }
                     }
                     else if (mdpItem.type == (ushort)ECATitem.ItemType.Diagnostic)   // commit item without output data
@@ -332,7 +332,7 @@ namespace IoConfigurationUtil
                         {
                             mdpItem.outputSubindices[i].name = "";
                             mdpItem.outputSubindices[i].dataType = 0;
-                            mdpItem.outputSubindices[i].arrLen = (0);
+                            mdpItem.outputSubindices[i].arrLen = 0;
                         }
                     }
                     
