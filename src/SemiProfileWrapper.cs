@@ -215,7 +215,7 @@ namespace IoConfigurationUtil
             isMandatory = maps.isMandatory;
 
             for (int i = 0; i < maps.config.Count; ++i)
-                this.config.Add(maps.config[i].Select<Config, Config>((config) => { return new Config(config); }).ToList<Config>());
+                this.config.Add(maps.config[i].Select(config => new Config(config)).ToList());
 
             for (int j = 0; j < maps.subindices.Count; j++)
                 subindices.Add(new SubindexDesc(maps.subindices[j]));
