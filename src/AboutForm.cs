@@ -14,8 +14,8 @@ namespace IoConfigurationUtil
         {
             InitializeComponent();
 
-            TitleLabel.Text += " (v1.8.0)";
-            BinaryFileVersionLab.Text += ((UInt32)0).ToString();
+            TitleLabel.Text += " (" + MainForm.TOOL_VERSION + ")";
+            BinaryFileVersionLab.Text += MainForm.CONFIG_FILE_VERSION.ToString();
 
             // Zero leaves the label blank; only a nonzero code replaces it with that number.
             if (permsFileErrorCode != 0)
