@@ -28,7 +28,7 @@ namespace IoConfigurationUtil
         /// </summary>
         private void InitializeComponent()
         {
-            this.label1 = new System.Windows.Forms.Label();
+            this.NewIdLabel = new System.Windows.Forms.Label();
             this.NewIdTB = new System.Windows.Forms.TextBox();
             this.OkBut = new System.Windows.Forms.Button();
             this.CancelBut = new System.Windows.Forms.Button();
@@ -37,14 +37,14 @@ namespace IoConfigurationUtil
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
             // 
-            // label1
+            // NewIdLabel
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(12, 15);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(43, 13);
-            this.label1.TabIndex = 3;
-            this.label1.Text = "New ID";
+            this.NewIdLabel.AutoSize = true;
+            this.NewIdLabel.Location = new System.Drawing.Point(12, 15);
+            this.NewIdLabel.Name = "NewIdLabel";
+            this.NewIdLabel.Size = new System.Drawing.Size(43, 13);
+            this.NewIdLabel.TabIndex = 3;
+            this.NewIdLabel.Text = "New ID";
             // 
             // NewIdTB
             // 
@@ -105,7 +105,7 @@ namespace IoConfigurationUtil
             this.Controls.Add(this.CancelBut);
             this.Controls.Add(this.OkBut);
             this.Controls.Add(this.NewIdTB);
-            this.Controls.Add(this.label1);
+            this.Controls.Add(this.NewIdLabel);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
@@ -122,7 +122,7 @@ namespace IoConfigurationUtil
 
         #endregion
 
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label NewIdLabel;
         private System.Windows.Forms.TextBox NewIdTB;
         private System.Windows.Forms.Button OkBut;
         private System.Windows.Forms.Button CancelBut;

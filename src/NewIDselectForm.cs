@@ -34,7 +34,7 @@ namespace IoConfigurationUtil
             this.objType = objType;
 
             Text = "Duplicate " + owner.GetProtocolString(protocol) + " " + owner.GetObjectTypeString(objType);
-            label1.Text = "New " + owner.GetObjectTypeString(objType) + " ID";
+            NewIdLabel.Text = "New " + owner.GetObjectTypeString(objType) + " ID";
             newIDok = false;
         }
 
