@@ -265,24 +265,24 @@ namespace IoConfigurationUtil
         // Initialize the validation error providers
         void InitErrorProviders()
         {
-            ErrorBlinkStyle C = ErrorBlinkStyle.NeverBlink;
-            ErrorIconAlignment A = ErrorIconAlignment.MiddleRight;
+            ErrorBlinkStyle blinkStyle = ErrorBlinkStyle.NeverBlink;
+            ErrorIconAlignment iconAlignment = ErrorIconAlignment.MiddleRight;
 
             BasketIdEP = new ErrorProvider();
-            BasketIdEP.SetIconAlignment(BasketIdTB, A);
-            BasketIdEP.BlinkStyle = C;
+            BasketIdEP.SetIconAlignment(BasketIdTB, iconAlignment);
+            BasketIdEP.BlinkStyle = blinkStyle;
 
             LocationEP = new ErrorProvider();
-            LocationEP.SetIconAlignment(LocationTB, A);
-            LocationEP.BlinkStyle = C;
+            LocationEP.SetIconAlignment(LocationTB, iconAlignment);
+            LocationEP.BlinkStyle = blinkStyle;
 
             InfoAep = new ErrorProvider();
-            InfoAep.SetIconAlignment(InfoATB, A);
-            InfoAep.BlinkStyle = C;
+            InfoAep.SetIconAlignment(InfoATB, iconAlignment);
+            InfoAep.BlinkStyle = blinkStyle;
 
             InfoBep = new ErrorProvider();
-            InfoBep.SetIconAlignment(InfoBTB, A);
-            InfoBep.BlinkStyle = C;
+            InfoBep.SetIconAlignment(InfoBTB, iconAlignment);
+            InfoBep.BlinkStyle = blinkStyle;
         }       // END InitErrorProviders();
 
 
