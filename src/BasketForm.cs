@@ -631,16 +631,16 @@ namespace IoConfigurationUtil
 
                 // Collects every available item whose object index equals the data type of one of
                 // this item's enum subindexes.
-                foreach (SubindexDesc db in mainForm.db.ECATitems[index].subindex)
+                foreach (SubindexDesc subindex in mainForm.db.ECATitems[index].subindex)
                 {
-                    if (db.dataType.isEnum())
+                    if (subindex.dataType.isEnum())
                     {
                         foreach (string enumitem in AvailItemsLB.Items)
                         {
                             uint enumid = UInt32.Parse(enumitem);
                             index = mainForm.findECATitem(enumid);
 
-                            if (mainForm.db.ECATitems[index].index == db.dataType)
+                            if (mainForm.db.ECATitems[index].index == subindex.dataType)
                                 enumitems.Add(enumid);
                         }
                     }
@@ -888,10 +888,10 @@ namespace IoConfigurationUtil
         {
             // Sets itemLocation in place on the basket's items. Items not found by findECATitem
             // and modular profile items keep the location they already had.
-            foreach (Basket.BasketCase items in basket.items)
+            foreach (Basket.BasketCase basketItem in basket.items)
             {
                 // Search the items-a-la-carte list
-                int index = mainForm.findECATitem(items.itemID);
+                int index = mainForm.findECATitem(basketItem.itemID);
                 if (index != -1)
                 {
                     // Modular profile items are skipped
@@ -919,7 +919,7 @@ namespace IoConfigurationUtil
                             // User PDOs get location (low byte - 1) / 2. For example, 0x1A05 gives
                             // (0x05 - 1) >> 1 = 2, so low bytes 0x01 and 0x02 give 0, and 0x03 and
                             // 0x04 give 1.
-                            items.itemLocation = (ushort)(((objIndex & 0x00FF) - 0x0001) >> 1);
+                            basketItem.itemLocation = (ushort)(((objIndex & 0x00FF) - 0x0001) >> 1);
                         }
                         // PDO table index starts from 0x0000 to 0x0FFF. Need to take the last 8 bits of it, then transform that
                         // into the corresponding user-defined entry index starting at 0x0001 to 2-byte/1-element hex numbers
@@ -928,19 +928,19 @@ namespace IoConfigurationUtil
                         {
                             // Other PDOs get location low byte / 2. For example, 0x1604 gives 0x04
                             // >> 1 = 2.
-                            items.itemLocation = (ushort)((objIndex & 0x00FF) >> 1);
+                            basketItem.itemLocation = (ushort)((objIndex & 0x00FF) >> 1);
                         }
                         // This is a pretty straight-forward index -> location translation for non-PDO objects.
                         else
                         {
                             // Keeps bits 4 to 11 of the index and drops the top and lowest hex
                             // digits. For example, 0x2130 gives 0x130 >> 4 = 0x13 = 19.
-                            items.itemLocation = (ushort)((objIndex & 0x0FF0) >> 4);
+                            basketItem.itemLocation = (ushort)((objIndex & 0x0FF0) >> 4);
                         }
 
                         // This is a CDP object. They have to have a location field of 0
                         if (queryres != null && queryres.isCDPobject)
-                            items.itemLocation = 0;
+                            basketItem.itemLocation = 0;
                     }
                 }
             }   // END perform logic for every basket item
@@ -1061,25 +1061,25 @@ namespace IoConfigurationUtil
                 // Profile 0 offers only modular profile items. Any other profile offers
                 // non-modular items that are enum or manufacturer objects, or whose profile number
                 // is in device.modules.
-                foreach (ECATitem db in mainForm.db.ECATitems)
+                foreach (ECATitem ecatItem in mainForm.db.ECATitems)
                 {
-                    if (db.isModularProfileItem())
-                        listOfItems.Add(db.itemID.ToString());
+                    if (ecatItem.isModularProfileItem())
+                        listOfItems.Add(ecatItem.itemID.ToString());
                 }
             }
             // The device is some other device profile
             else
             {
                 // Iterate through all items in the items-a-le database
-                foreach (ECATitem db in mainForm.db.ECATitems.Where(item => !item.isModularProfileItem()))
+                foreach (ECATitem ecatItem in mainForm.db.ECATitems.Where(item => !item.isModularProfileItem()))
                 {
-                    int profileIndex = db.getProfileIndex();
+                    int profileIndex = ecatItem.getProfileIndex();
                     ushort profileNum = mainForm.getProfileNumberFromIndex(profileIndex);
 
                     // Allow the manufactuerer or enumeration types through
-                    if ((db.index.isEnum()) || (db.index.isManufacturer()) ||
+                    if ((ecatItem.index.isEnum()) || (ecatItem.index.isManufacturer()) ||
                         moduleList.Contains(profileNum))
-                        listOfItems.Add(db.itemID.ToString());
+                        listOfItems.Add(ecatItem.itemID.ToString());
                 }
             }
             return listOfItems.ToArray();
