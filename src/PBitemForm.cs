@@ -35,7 +35,7 @@ namespace IoConfigurationUtil
 
         /// <summary>
         /// The alarm type values offered for the selected status, in combo order; the tree view
-        /// (MainForm.7.cs) names the same values per status.
+        /// (MainForm.PbPnTreeViews.cs) names the same values per status.
         /// </summary>
         private List<PBitemAlarm.CI_AlarmType> alarmTypeValues = new List<PBitemAlarm.CI_AlarmType>();
 
