@@ -160,8 +160,8 @@ namespace IoConfigurationUtil
         private void ConfigDataTB_TextChanged(object sender, EventArgs e)
         {
             int       i;
-            bool      f = false;       // flag: parse fail
-            string    sString = null;  // used for parse error string
+            bool      parseFailed = false;
+            string    hexString = null;
             string    sError = "Invalid Configuration Data";
 
             if (ConfigDataTB.Text.Replace(" ", "") == string.Empty)
@@ -174,11 +174,11 @@ namespace IoConfigurationUtil
 
             // Spaces are dropped so "0A 1B" and "0A1B" give the same bytes. For example, "01 02
             // 03" becomes "010203", which is 6 characters and 3 bytes.
-            sString = ConfigDataTB.Text.Replace(" ","").ToUpper(); // strip out spaces and convert to uppercase
+            hexString = ConfigDataTB.Text.Replace(" ","").ToUpper(); // strip out spaces and convert to uppercase
 
             // The parity check comes before the length cap, so 25 characters reports unpaired
             // digits rather than the size limit.
-            if (sString.Length % 2 != 0)   // always an even number of characters
+            if (hexString.Length % 2 != 0)   // always an even number of characters
             {
                 ConfigDataTB.BackColor = TBerrorColor;
                 ConfigDataEP.SetError(ConfigDataTB, "Hexadecimal characters must come in pairs");
@@ -187,7 +187,7 @@ namespace IoConfigurationUtil
             }
 
             // The limit is 12 bytes, which is 24 hex characters.
-            if (sString.Length > 2 * 12)
+            if (hexString.Length > 2 * 12)
             {
                 ConfigDataTB.BackColor = TBerrorColor;
                 ConfigDataEP.SetError(ConfigDataTB, "Configuration Data size is limited to " + 12.ToString() + " bytes");
@@ -196,7 +196,7 @@ namespace IoConfigurationUtil
             }
 
 
-            for (i = 0; i < (sString.Length / 2); i++)
+            for (i = 0; i < (hexString.Length / 2); i++)
             {
                 try
                 {
@@ -204,20 +204,20 @@ namespace IoConfigurationUtil
                     // earlier bytes are already replaced while configSize keeps its old value.
                     // configBytes must hold at least 12 entries. Two hex digits can never exceed
                     // 0xFF, so no overflow is possible, but a "0x" prefix fails as a format error.
-                    parentItemForm.CyclicItem.configBytes[i] = byte.Parse(sString.Substring(2 * i, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
+                    parentItemForm.CyclicItem.configBytes[i] = byte.Parse(hexString.Substring(2 * i, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
                 }
                 catch (System.ArgumentNullException)
                 {
-                    f = true;
+                    parseFailed = true;
                     sError = "At least one byte of Configuration Data must be specified";
                 }
                 catch (System.FormatException)
                 {
-                    f = true;
+                    parseFailed = true;
                     sError = "Invalid hexadecimal character";
                 }
 
-                if (f)
+                if (parseFailed)
 				{
                     ConfigDataTB.BackColor = TBerrorColor;
                     ConfigDataEP.SetError(ConfigDataTB, sError);
@@ -228,7 +228,7 @@ namespace IoConfigurationUtil
 
             // The cast cannot overflow because the length checks above keep this value between 0
             // and 12.
-            parentItemForm.CyclicItem.configSize = (byte)(sString.Length / 2);
+            parentItemForm.CyclicItem.configSize = (byte)(hexString.Length / 2);
             ConfigDataTB.BackColor = TBokColor; ;
             ConfigDataEP.Clear();
             configDataOK = true;
