@@ -99,7 +99,7 @@ namespace IoConfigurationUtil
                     error = "Invalid index";
                     break;
                 case ParseResult.OutOfRange:
-                    error = "Index must be between " + "0" + " and " + "255";
+                    error = "Index must be between " + Byte.MinValue.ToString() + " and " + Byte.MaxValue.ToString();
                     break;
                 case ParseResult.Success:
                     // Unboxing to byte needs value to hold exactly a boxed byte; any other boxed
@@ -156,7 +156,7 @@ namespace IoConfigurationUtil
                     error = "Invalid input size";
                     break;
                 case ParseResult.OutOfRange:
-                    error = "Input size must be between " + "0" + " and " + "255";
+                    error = "Input size must be between " + Byte.MinValue.ToString() + " and " + Byte.MaxValue.ToString();
                     break;
                 case ParseResult.Success:
                     parentItemForm.AcyclicItem.inputSize = (byte)value;
@@ -205,7 +205,7 @@ namespace IoConfigurationUtil
                     error = "Invalid input size";
                     break;
                 case ParseResult.OutOfRange:
-                    error = "Output size must be between " + "0" + " and " + "255";
+                    error = "Output size must be between " + Byte.MinValue.ToString() + " and " + Byte.MaxValue.ToString();
                     break;
                 case ParseResult.Success:
                     parentItemForm.AcyclicItem.outputSize = (byte)value;
