@@ -41,9 +41,7 @@ namespace IoConfigurationUtil
         {
             // The position in this array becomes the byte stored as acyclicType: Read/Write is 0
             // and Parameter is 1.
-            string[] acyclicTypesArr = new string[] { "Read/Write", "Parameter" };
-
-            AcyclicTypeCB.Items.AddRange(acyclicTypesArr);
+            AcyclicTypeCB.Items.AddRange(new string[] { "Read/Write", "Parameter" });
         }
 
         private void InitErrorProviders()
