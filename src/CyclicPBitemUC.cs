@@ -89,7 +89,7 @@ namespace IoConfigurationUtil
 					// The unboxing cast works only while inputSize stays a byte, since its runtime
 					// type is what TryStrParse parses to.
 					parentItemForm.CyclicItem.inputSize = (byte)oTarg;
-                    InputSizeTB.BackColor = TBokColor; ;
+                    InputSizeTB.BackColor = TBokColor;
 					InputSizeEP.Clear();
 					inputSizeOK = true;
 					return;
@@ -144,7 +144,7 @@ namespace IoConfigurationUtil
 				case ParseResult.Success:
 					// The unboxing cast works only while outputSize stays a byte.
 					parentItemForm.CyclicItem.outputSize = (byte)oTarg;
-                    OutputSizeTB.BackColor = TBokColor; ;
+                    OutputSizeTB.BackColor = TBokColor;
 					OutputSizeEP.Clear();
 					outputSizeOK = true;
 					return;
@@ -229,7 +229,7 @@ namespace IoConfigurationUtil
             // The cast cannot overflow because the length checks above keep this value between 0
             // and 12.
             parentItemForm.CyclicItem.configSize = (byte)(hexString.Length / 2);
-            ConfigDataTB.BackColor = TBokColor; ;
+            ConfigDataTB.BackColor = TBokColor;
             ConfigDataEP.Clear();
             configDataOK = true;
         }
