@@ -1475,5 +1475,5 @@ namespace IoConfigurationUtil
         private ErrorProvider LocationEP;
         private ErrorProvider InfoAep;
         private ErrorProvider InfoBep;
-    } // END Class declaration IoConfigUtilBasketForm
+    } // END Class declaration BasketForm
 } // END namespace
