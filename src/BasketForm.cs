@@ -816,7 +816,7 @@ namespace IoConfigurationUtil
             LocationTB.Enabled = true;
             // For a deviceProfile 1 EtherCAT device the location cannot be typed here; it is set
             // by populateBasketItemsLocation.
-            if (protocol == ProtocolType.EtherCAT && deviceIndex != -1 && mainForm.db.ECATdevices[deviceIndex].deviceProfile == 1)
+            if (protocol == ProtocolType.EtherCAT && deviceIndex != -1 && mainForm.db.ECATdevices[deviceIndex].deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile)
                 LocationTB.Enabled = false;
 
             // Change GUI to show data about newely selected item
@@ -1056,7 +1056,7 @@ namespace IoConfigurationUtil
             HashSet<ushort> moduleList = new HashSet<ushort>(device.modules);
 
             // For this device profile we need to populate with all modular device profile items
-            if (device.deviceProfile == 0)
+            if (device.deviceProfile == (byte)ECATdevice.ProfileType.ModularProfile)
             {
                 // Profile 0 offers only modular profile items. Any other profile offers
                 // non-modular items that are enum or manufacturer objects, or whose profile number
