@@ -323,9 +323,9 @@ namespace IoConfigurationUtil
                 // otherwise neither counted nor written.
                 foreach (uint id in EIPdeviceIDs)
                 {
-                    EIPdevice tmp = getEIPdeviceRefByID(id);
-                    if (tmp.extID != 0xFFFF)
-                        extensionIDsEip.Add(tmp.extID);
+                    EIPdevice dev = getEIPdeviceRefByID(id);
+                    if (dev.extID != 0xFFFF)
+                        extensionIDsEip.Add(dev.extID);
                 }
             }
 
@@ -715,39 +715,39 @@ namespace IoConfigurationUtil
             {
                 if (db.PBitems[findPBitem(id)].GetType() == typeof(PBitemCyclic))
                 {
-                    PBitemCyclic tmp = (PBitemCyclic)db.PBitems[findPBitem(id)];
-                    writer.Write(tmp.type);
-                    writer.Write(tmp.inputSize);
-                    writer.Write(tmp.outputSize);
-                    writer.Write(tmp.configSize);
-                    writer.Write(tmp.configBytes);
+                    PBitemCyclic item = (PBitemCyclic)db.PBitems[findPBitem(id)];
+                    writer.Write(item.type);
+                    writer.Write(item.inputSize);
+                    writer.Write(item.outputSize);
+                    writer.Write(item.configSize);
+                    writer.Write(item.configBytes);
                 }
                 else if (db.PBitems[findPBitem(id)].GetType() == typeof(PBitemAcyclic))
                 {
-                    PBitemAcyclic tmp = (PBitemAcyclic)db.PBitems[findPBitem(id)];
-                    writer.Write(tmp.type);
-                    writer.Write(tmp.acyclicType);
-                    writer.Write(tmp.index);
-                    writer.Write(tmp.inputSize);
-                    writer.Write(tmp.outputSize);
+                    PBitemAcyclic item = (PBitemAcyclic)db.PBitems[findPBitem(id)];
+                    writer.Write(item.type);
+                    writer.Write(item.acyclicType);
+                    writer.Write(item.index);
+                    writer.Write(item.inputSize);
+                    writer.Write(item.outputSize);
                 }
                 else if (db.PBitems[findPBitem(id)].GetType() == typeof(PBitemSerial))
                 {
-                    PBitemSerial tmp = (PBitemSerial)db.PBitems[findPBitem(id)];
-                    writer.Write(tmp.type);
+                    PBitemSerial item = (PBitemSerial)db.PBitems[findPBitem(id)];
+                    writer.Write(item.type);
                     // Three zero bytes sit between the type byte and the baud rate field.
                     writer.Write((ushort)0);
                     writer.Write((byte)0);
-                    writer.Write(ReverseBytes(tmp.defaultBaudRate));
+                    writer.Write(ReverseBytes(item.defaultBaudRate));
                 }
                 else if (db.PBitems[findPBitem(id)].GetType() == typeof(PBitemAlarm))
                 {
-                    PBitemAlarm tmp = (PBitemAlarm)db.PBitems[findPBitem(id)];
-                    writer.Write(tmp.type);
-                    writer.Write(tmp.status);
-                    writer.Write(tmp.alarmType);
-                    writer.Write(tmp.additionalAck);
-                    writer.Write(tmp.diagnosticUserDataSize);
+                    PBitemAlarm item = (PBitemAlarm)db.PBitems[findPBitem(id)];
+                    writer.Write(item.type);
+                    writer.Write(item.status);
+                    writer.Write(item.alarmType);
+                    writer.Write(item.additionalAck);
+                    writer.Write(item.diagnosticUserDataSize);
                     writer.Write((ushort)0);
                     writer.Write((byte)0);
                 }
@@ -762,23 +762,23 @@ namespace IoConfigurationUtil
             {
                 if (db.PNitems[findPNitem(id)].GetType() == typeof(PNitemCyclic))
                 {
-                    PNitemCyclic tmp = (PNitemCyclic)db.PNitems[findPNitem(id)];
-                    writer.Write(tmp.type);
+                    PNitemCyclic item = (PNitemCyclic)db.PNitems[findPNitem(id)];
+                    writer.Write(item.type);
                     writer.Write((byte)0);                              // Padding
                     writer.Write((ushort)0);                            // Padding
-                    writer.Write(ReverseBytes(tmp.moduleID));           // Use ReverseBytes to convert to Big Endian/network byte order
-                    writer.Write(ReverseBytes(tmp.submoduleID));
-                    writer.Write(ReverseBytes(tmp.outputSize));
-                    writer.Write(ReverseBytes(tmp.inputSize));
+                    writer.Write(ReverseBytes(item.moduleID));           // Use ReverseBytes to convert to Big Endian/network byte order
+                    writer.Write(ReverseBytes(item.submoduleID));
+                    writer.Write(ReverseBytes(item.outputSize));
+                    writer.Write(ReverseBytes(item.inputSize));
                 }
                 else if (db.PNitems[findPNitem(id)].GetType() == typeof(PNitemAcyclic))
                 {
-                    PNitemAcyclic tmp = (PNitemAcyclic)db.PNitems[findPNitem(id)];
-                    writer.Write(tmp.type);
+                    PNitemAcyclic item = (PNitemAcyclic)db.PNitems[findPNitem(id)];
+                    writer.Write(item.type);
                     writer.Write((byte)0);                              // Padding
-                    writer.Write(ReverseBytes(tmp.index));              // Use ReverseBytes to convert to Big Endian/network byte order
-                    writer.Write(ReverseBytes(tmp.inputSize));
-                    writer.Write(ReverseBytes(tmp.outputSize));
+                    writer.Write(ReverseBytes(item.index));              // Use ReverseBytes to convert to Big Endian/network byte order
+                    writer.Write(ReverseBytes(item.inputSize));
+                    writer.Write(ReverseBytes(item.outputSize));
                 }
                 else
                 {
@@ -1166,7 +1166,7 @@ namespace IoConfigurationUtil
                 // The same index selects both the device and its profile configuration, so
                 // db.ECATdeviceConfig must stay parallel to db.ECATdevices.
                 int i = findECATdevice(id);
-                ECATdeviceProfileCongfiguration tmp = db.ECATdeviceConfig[i];
+                ECATdeviceProfileCongfiguration devCfg = db.ECATdeviceConfig[i];
                 ECATdevice curDev = db.ECATdevices[i];
                 writer.Write(curDev.deviceProfile);
                 writer.Write(ReverseBytes(curDev.vendorID));                                        // Use ReverseBytes to convert to Big Endian/network byte order
@@ -1179,14 +1179,14 @@ namespace IoConfigurationUtil
                 writer.Write(ReverseBytes(curDev.majRev));
                 writer.Write(ReverseBytes(curDev.minRev));
                 // Both loops are fixed at 32 modules, and the configuration holds 8 bytes per
-                // module. curDev.modules must have at least 32 entries, and tmp.config at least 32
+                // module. curDev.modules must have at least 32 entries, and devCfg.config at least 32
                 // rows of 8 bytes.
                 for (int j = 0; j < 32; j++)                                                        // Write modules
                     writer.Write(ReverseBytes(curDev.modules[j]));
                 for (int j = 0; j < 32; j++)                                                        // Write 8 octets of configuration data per module
                 {
                     for (int k = 0; k < 8; k++)
-                        writer.Write(tmp.config[j][k]);
+                        writer.Write(devCfg.config[j][k]);
                 }
             }
             foreach (uint id in PLINKdeviceIDs)
@@ -1203,19 +1203,19 @@ namespace IoConfigurationUtil
             foreach (uint id in extensionIDsEip)                                                            // EtherNet/IP object extensions produce an item for each.
             {                                                                                               // Each extension is handled separately.
                 ushort counter;                                                                             // We need to ensure that ReverseBytes is applied to all multi-byte elements,
-                EIPextensionData tmp = getEipExtensionDataRefByID(id);                                 // since this is in Network Byte Order (Big Endian).
-                if (tmp.GetType() == typeof(EipObjectExtension))
+                EIPextensionData extData = getEipExtensionDataRefByID(id);                                 // since this is in Network Byte Order (Big Endian).
+                if (extData.GetType() == typeof(EipObjectExtension))
                 {
-                    EipObjectExtension tmp2 = (EipObjectExtension)tmp;
+                    EipObjectExtension objExt = (EipObjectExtension)extData;
                     // The structure count written here must equal the number of 18-byte records
                     // below. Each record is four 32-bit words followed by two bytes. Only
                     // EipObjectExtension data is written; any other extension type adds nothing to
                     // the data section here.
-                    counter = (ushort)tmp2.getStructCount();
-                    writer.Write((byte)tmp2.type);
+                    counter = (ushort)objExt.getStructCount();
+                    writer.Write((byte)objExt.type);
                     writer.Write((byte)0);                                                              // Padding
                     writer.Write(ReverseBytes(counter));
-                    if (tmp2.paramObjEnabled == true)                                                   // Parameter Object extension
+                    if (objExt.paramObjEnabled == true)                                                   // Parameter Object extension
                     {
                         // This record adds class 0x0F when the parameter object extension is
                         // enabled.
@@ -1226,53 +1226,53 @@ namespace IoConfigurationUtil
                         writer.Write((byte)0);
                         writer.Write((byte)0);
                     }
-                    foreach (uint tmp3 in tmp2.VSobjs)                                                  // Vendor-Specific Object extensions
+                    foreach (uint vsObjClass in objExt.VSobjs)                                                  // Vendor-Specific Object extensions
                     {
-                        writer.Write(ReverseBytes(tmp3));
+                        writer.Write(ReverseBytes(vsObjClass));
                         writer.Write((uint)0);
                         writer.Write((uint)0);
                         writer.Write((uint)0xFFFFFFFF);
                         writer.Write((byte)0);
                         writer.Write((byte)0);
                     }
-                    foreach (EipObjectExtension.EipInstExtDesc tmp3 in tmp2.instExts)                   // Instance Extensions
+                    foreach (EipObjectExtension.EipInstExtDesc instExt in objExt.instExts)                   // Instance Extensions
                     {
                         // One record is written per service. For example, an instance extension
                         // with three services produces three records that share the same class and
                         // instance.
-                        foreach (byte tmp4 in tmp3.services)                                            // This section treats services and instance extensions as separate, so 
+                        foreach (byte service in instExt.services)                                            // This section treats services and instance extensions as separate, so 
                         {                                                                               // each service must be handled separately.
-                            writer.Write(ReverseBytes(tmp3.classID));
-                            writer.Write(ReverseBytes(tmp3.instID));
+                            writer.Write(ReverseBytes(instExt.classID));
+                            writer.Write(ReverseBytes(instExt.instID));
                             writer.Write((uint)0xFFFFFFFF);
                             writer.Write((uint)0xFFFFFFFF);
-                            writer.Write(tmp4);
+                            writer.Write(service);
                             writer.Write((byte)0);
                         }
                     }
-                    foreach (EipObjectExtension.EipAttribExtDesc tmp3 in tmp2.attribExts)              // Attribute Extensions
+                    foreach (EipObjectExtension.EipAttribExtDesc attribExt in objExt.attribExts)              // Attribute Extensions
                     {
-                        foreach (byte tmp4 in tmp3.services)                                            // This section treats services and instance extensions as separate, so 
+                        foreach (byte service in attribExt.services)                                            // This section treats services and instance extensions as separate, so 
                         {                                                                               // each service must be handled separately.
-                            writer.Write(ReverseBytes(tmp3.classID));
-                            writer.Write(ReverseBytes(tmp3.instID));
-                            writer.Write(ReverseBytes(tmp3.attribID));
+                            writer.Write(ReverseBytes(attribExt.classID));
+                            writer.Write(ReverseBytes(attribExt.instID));
+                            writer.Write(ReverseBytes(attribExt.attribID));
                             writer.Write((uint)0xFFFFFFFF);
-                            writer.Write(tmp4);
+                            writer.Write(service);
                             writer.Write((byte)0);
                         }
                     }
-                    foreach (EipObjectExtension.EipAttribExtDesc tmp3 in tmp2.newAttribs)              // New Attribute Extensions
+                    foreach (EipObjectExtension.EipAttribExtDesc newAttrib in objExt.newAttribs)              // New Attribute Extensions
                     {
-                        foreach (byte tmp4 in tmp3.services)                                            // This section treats services and instance extensions as separate, so 
+                        foreach (byte service in newAttrib.services)                                            // This section treats services and instance extensions as separate, so 
                         {                                                                               // each service must be handled separately.
-                            writer.Write(ReverseBytes(tmp3.classID));
-                            writer.Write(ReverseBytes(tmp3.instID));
-                            writer.Write(ReverseBytes(tmp3.attribID));
+                            writer.Write(ReverseBytes(newAttrib.classID));
+                            writer.Write(ReverseBytes(newAttrib.instID));
+                            writer.Write(ReverseBytes(newAttrib.attribID));
                             // The value is written through ReverseBytes here, but 0xFFFFFFFF has
                             // the same bytes in either order.
                             writer.Write(ReverseBytes((uint)0xFFFFFFFF));
-                            writer.Write(tmp4);
+                            writer.Write(service);
                             writer.Write((byte)0);
                         }
                     }

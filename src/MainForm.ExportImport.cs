@@ -188,29 +188,29 @@ namespace IoConfigurationUtil
             for (int i = 0; i < db.PLINKdevices.Count; i++)
             {
                 DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes.Add(db.PLINKdevices[i].deviceID.ToString());
-                string tmp;
+                string valueText;
                 // Each field has its own display format flag, so one device can show some values
                 // in hex and others in decimal.
                 if (db.PLINKdevices[i].vendorIdDF == DisplayFormat.Hex)
-                    tmp = string.Format(@"0x{0:X2}", db.PLINKdevices[i].vendorID);
-                else tmp = db.PLINKdevices[i].vendorID.ToString();
+                    valueText = string.Format(@"0x{0:X2}", db.PLINKdevices[i].vendorID);
+                else valueText = db.PLINKdevices[i].vendorID.ToString();
 
-                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Vendor ID: " + tmp);
+                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Vendor ID: " + valueText);
                 if (db.PLINKdevices[i].productCodeDF == DisplayFormat.Hex)
-                    tmp = string.Format(@"0x{0:X2}", db.PLINKdevices[i].productCode);
-                else tmp = db.PLINKdevices[i].productCode.ToString();
+                    valueText = string.Format(@"0x{0:X2}", db.PLINKdevices[i].productCode);
+                else valueText = db.PLINKdevices[i].productCode.ToString();
 
-                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Product Code: " + tmp);
+                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Product Code: " + valueText);
                 if (db.PLINKdevices[i].revNoDF == DisplayFormat.Hex)
-                    tmp = string.Format(@"0x{0:X2}", db.PLINKdevices[i].revNo);
-                else tmp = db.PLINKdevices[i].revNo.ToString();
+                    valueText = string.Format(@"0x{0:X2}", db.PLINKdevices[i].revNo);
+                else valueText = db.PLINKdevices[i].revNo.ToString();
 
-                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Revision Number: " + tmp);
+                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Revision Number: " + valueText);
                 if (db.PLINKdevices[i].serialNumberDF == DisplayFormat.Hex)
-                    tmp = string.Format(@"0x{0:X2}", db.PLINKdevices[i].serialNumber);
-                else tmp = db.PLINKdevices[i].serialNumber.ToString();
+                    valueText = string.Format(@"0x{0:X2}", db.PLINKdevices[i].serialNumber);
+                else valueText = db.PLINKdevices[i].serialNumber.ToString();
 
-                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Serial Number: " + tmp);
+                DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Serial Number: " + valueText);
                 DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Device Name: " + db.PLINKdevices[i].deviceName);
                 DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Hardware Version: " + db.PLINKdevices[i].hwVersion);
                 DeviceTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[i].Nodes.Add("Software Version: " + db.PLINKdevices[i].swVersion);
