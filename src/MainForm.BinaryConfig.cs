@@ -47,7 +47,7 @@ namespace IoConfigurationUtil
 
             // Holds whole ECATitem objects rather than IDs, because the generated items are
             // written straight from these copies and are never looked up again in db.ECATitems.
-            List<ECATitem> eAI_itemIDs = new List<ECATitem>();  // Required to store items for EnDat22-/SSI-encoders
+            List<ECATitem> generatedECATitems = new List<ECATitem>();  // Required to store items for EnDat22-/SSI-encoders
 
             // In command-line mode, everything in the supplied database is exported and the tree
             // views are ignored. Otherwise only the checked tree nodes and checked baskets are
@@ -334,14 +334,14 @@ namespace IoConfigurationUtil
             foreach (uint id in ECATdeviceIDs)
             {
                 // A nonzero deviceProfile causes createECATinternalItems to regenerate
-                // db.internalECATitems for that device. The list is copied into eAI_itemIDs right
+                // db.internalECATitems for that device. The list is copied into generatedECATitems right
                 // after each call, so that items from every profiled device are kept.
                 idx = findECATdevice(id);
                 if (db.ECATdevices[idx].deviceProfile != 0)
                 {
                     createECATinternalItems(idx, ECATitemIDs);
                     foreach (ECATitem itm in db.internalECATitems)
-                        eAI_itemIDs.Add(itm);
+                        generatedECATitems.Add(itm);
                 }
             }
 
@@ -440,7 +440,7 @@ namespace IoConfigurationUtil
             writer.Write((uint)ReverseBytes((PBdeviceIDs.Count + PNdeviceIDs.Count + EIPdeviceIDs.Count + MBdeviceIDs.Count + ECATdeviceIDs.Count + PLINKdeviceIDs.Count +
                             PBitemIDs.Count + PNitemIDs.Count + EIPitemIDs.Count + MBitemIDs.Count + ECATitemIDs.Count + PLINKitemIDs.Count +
                             PBbasketIDs.Count + PNbasketIDs.Count + EIPbasketIDs.Count + MBbasketIDs.Count + ECATbasketIDs.Count + PLINKbasketIDs.Count +
-                            eAI_itemIDs.Count + extensionIDsEip.Count)));    // Entry Count
+                            generatedECATitems.Count + extensionIDsEip.Count)));    // Entry Count
 
 
 
@@ -515,13 +515,13 @@ namespace IoConfigurationUtil
             // Generated EtherCAT profile items use the same 0x7002 prefix as selected EtherCAT
             // items. They sit between the EtherCAT and POWERLINK items in both the directory and
             // the data section.
-            foreach (ECATitem eai_id in eAI_itemIDs)
+            foreach (ECATitem generatedItem in generatedECATitems)
             {
                 writer.Write((byte)STORAGE_RECORD_TYPE.TYPE_CONFIG_ID_ELEM);
                 writer.Write((byte)2);
                 writer.Write((short)0);
-                writer.Write(ReverseBytes(0x70020000u | (uint)eai_id.itemID));                             // ID Word
-                configDataSize = eai_id.getConfigSize();
+                writer.Write(ReverseBytes(0x70020000u | generatedItem.itemID));                             // ID Word
+                configDataSize = generatedItem.getConfigSize();
                 writer.Write(ReverseBytes((ushort)configDataSize));                                    // Size
                 writer.Write((ushort)0);                                                               // Padding
                 writer.Write(ReverseBytes(configDataOffset));                                          // Offset
@@ -935,7 +935,7 @@ namespace IoConfigurationUtil
             }
             // The generated profile items are written here right after the selected EtherCAT
             // items. This matches their place in the directory.
-            foreach (ECATitem curItem in eAI_itemIDs)    // This section writes the generated internal items
+            foreach (ECATitem curItem in generatedECATitems)    // This section writes the generated internal items
             {
                 writer.Write(curItem.datatype);
                 writer.Write(ReverseBytes(curItem.type));
