@@ -324,7 +324,7 @@ namespace IoConfigurationUtil
                 foreach (uint id in EIPdeviceIDs)
                 {
                     EIPdevice dev = getEIPdeviceRefByID(id);
-                    if (dev.extID != 0xFFFF)
+                    if (dev.extID != EIPdevice.NO_EXT_LINKED)
                         extensionIDsEip.Add(dev.extID);
                 }
             }

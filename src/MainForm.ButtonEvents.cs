@@ -704,7 +704,7 @@ namespace IoConfigurationUtil
                     newDevice.deviceID = newID;                             // Asign new ID to device
 
                     // if device is linked to an EIPextension (aka extension is not default)
-                    if (originalDevice.extID != 0xFFFF)
+                    if (originalDevice.extID != EIPdevice.NO_EXT_LINKED)
                     {
                         EipObjectExtension ext = getEipObjExtRefByID(originalDevice.extID); // Find EIPextension that belongs to original device
 

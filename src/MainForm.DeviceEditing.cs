@@ -343,7 +343,7 @@ namespace IoConfigurationUtil {
                         // An EtherNet/IP device with a real extID (not 65535) has its extension
                         // record removed first, so no extension is left behind under a deleted
                         // device's ID.
-                        if (this.db.EIPdevices[index].extID != 65535)
+                        if (this.db.EIPdevices[index].extID != EIPdevice.NO_EXT_LINKED)
                             removeEIPobjExtByID(this.db.EIPdevices[index].extID);
                         this.db.EIPdevices.RemoveAt(index);
                         updateEIPdeviceTreeView();
@@ -453,7 +453,7 @@ namespace IoConfigurationUtil {
             EipObjectExtension ext;
             // An extID of 65535 means the device has no extension yet, so the dialog opens in Add
             // mode on a fresh object instead of looking one up.
-            if (device.extID == 65535) {
+            if (device.extID == EIPdevice.NO_EXT_LINKED) {
                 ext = new EipObjectExtension();
                 extForm = new EIPobjExtForm(DialogMode.Add, ext, device.DLRenabled, this);
             } else {
@@ -483,7 +483,7 @@ namespace IoConfigurationUtil {
             }
             // A new extension that is still empty after the dialog is not stored, so the device
             // keeps 65535 and no empty record enters EIPexts.
-            if (device.extID == 65535) {
+            if (device.extID == EIPdevice.NO_EXT_LINKED) {
                 if (ext.IsEmpty()) {
                     return;
                 }
@@ -497,7 +497,7 @@ namespace IoConfigurationUtil {
                 // device to 65535, the value read everywhere here as "no extension".
                 if (ext.IsEmpty()) {
                     removeEIPobjExtByID(device.extID);
-                    device.extID = 65535;
+                    device.extID = EIPdevice.NO_EXT_LINKED;
                 }
             }
         }

@@ -288,7 +288,7 @@ namespace IoConfigurationUtil
                 this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DLR: " + temp);
 
                 // Object Extension, if applicable
-                if (this.db.EIPdevices[i].extID != 0xFFFF)
+                if (this.db.EIPdevices[i].extID != EIPdevice.NO_EXT_LINKED)
                 {
                     // The extension node is built on its own and attached only at the end. If the
                     // ID lookup fails, the device gets no "Extension Data" node at all.

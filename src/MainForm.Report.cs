@@ -677,7 +677,7 @@ namespace IoConfigurationUtil {
             xml.AppendLine("   DLR:                           " + displayFormatString);
 
             // An extID of 0xffff means the device has no extension data, so this block is skipped.
-            if (dev.extID != 0xffff) {
+            if (dev.extID != EIPdevice.NO_EXT_LINKED) {
 
                 EipObjectExtension ext = getEipObjExtRefByID(dev.extID);
 
