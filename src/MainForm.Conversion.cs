@@ -21,7 +21,7 @@ namespace IoConfigurationUtil
         private int ConvertTo_v1_7_0(string dbPath)
         {
             int ECATdeviceCount = 0;
-            int modularIndex;
+            int objSubindexLen;
             int numSubindexes1 = 0;
             int numSubindexes2 = 0;
 
@@ -36,7 +36,7 @@ namespace IoConfigurationUtil
             "                                            <name />\r\n" +
             "                                          </SubindexDesc>";
 
-            string line,str_1, str_2, firstSubindexName, lastSubindexName, firstSubindexNameLen, lastSubindexNameLen;
+            string line,namePart1, namePart2, firstSubindexName, lastSubindexName, firstSubindexNameLen, lastSubindexNameLen;
 
             // The whole converted file is written to a temp file first. The database is only
             // overwritten once the rewrite has finished, so an exception while reading leaves the
@@ -146,25 +146,25 @@ namespace IoConfigurationUtil
                             // "<a>abc</a>" gives "abc". A line ending right after '>' gives an
                             // empty string, and the Remove step is skipped so it does not search
                             // for a missing '<'.
-                            str_1 = line.Substring(line.IndexOf(">") + 1);
-                            if (str_1 != "")
-                                str_1 = str_1.Remove(str_1.IndexOf("<"));
+                            namePart1 = line.Substring(line.IndexOf(">") + 1);
+                            if (namePart1 != "")
+                                namePart1 = namePart1.Remove(namePart1.IndexOf("<"));
 
                             line = reader.ReadLine();
-                            str_2 = line.Substring(line.IndexOf(">") + 1);
-                            if (str_2 != "")
-                                str_2 = str_2.Remove(str_2.IndexOf("<"));
+                            namePart2 = line.Substring(line.IndexOf(">") + 1);
+                            if (namePart2 != "")
+                                namePart2 = namePart2.Remove(namePart2.IndexOf("<"));
 
                             // Packs both name-part lengths into one value: the first part's length
                             // goes in the low byte and the second part's length in the next byte.
                             // For example, lengths 5 and 3 give 5 | (3 << 8) = 773. Each length is
                             // masked to 8 bits, so a part longer than 255 characters wraps.
-                            var objSubindexLen = Convert.ToInt32((str_1.Length & 0xFF) | ((str_2.Length & 0xFF)<<8));
+                            var objNameLen = Convert.ToInt32((namePart1.Length & 0xFF) | ((namePart2.Length & 0xFF)<<8));
 
-                            writer.WriteLine("<objNameLen>" + objSubindexLen.ToString() + "</objNameLen>");
+                            writer.WriteLine("<objNameLen>" + objNameLen.ToString() + "</objNameLen>");
                             // The two parts are joined into a single name, and the packed length
                             // above lets a reader split them again.
-                            writer.WriteLine("<objName>" + str_1 + str_2 + "</objName>");
+                            writer.WriteLine("<objName>" + namePart1 + namePart2 + "</objName>");
 
                             //////////// SubindexDesc TABLE ////////////
 
@@ -263,9 +263,9 @@ namespace IoConfigurationUtil
                             // Packs both subindex counts the same way: the first block in the low
                             // byte and the second block in the high byte. For example, counts 4
                             // and 2 give 4 | (2 << 8) = 516.
-                            modularIndex = Convert.ToInt32((numSubindexes1 & 0xFF) | ((numSubindexes2 & 0xFF)<<8));
+                            objSubindexLen = Convert.ToInt32((numSubindexes1 & 0xFF) | ((numSubindexes2 & 0xFF)<<8));
 
-                            writer.WriteLine("<objSubindexLen>" + modularIndex.ToString() + "</objSubindexLen>");
+                            writer.WriteLine("<objSubindexLen>" + objSubindexLen.ToString() + "</objSubindexLen>");
                             // The item's descriptor block is written after all of the item's
                             // source lines have been consumed, so it follows objSubindexLen.
                             writer.WriteLine(subindexDescStr.ToString());
