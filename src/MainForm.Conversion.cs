@@ -305,37 +305,37 @@ namespace IoConfigurationUtil
         {
             string tempFile = Path.GetTempFileName();
 
-            string linea, lineb, stra, strec;
-            uint num;
+            string line, idLine, lenText, indent;
+            uint idLen;
             using (StreamReader readerin = new StreamReader(dbPath))
             {
                 using (StreamWriter writerout = new StreamWriter(tempFile))
                 {
                     while (!readerin.EndOfStream)
                     {
-                        linea = readerin.ReadLine();
+                        line = readerin.ReadLine();
                         // "devIDlen" also contains "devID", so the length line must be tested
                         // first. The line after it must then hold the ID itself.
-                        if (linea.Contains("devIDlen"))
+                        if (line.Contains("devIDlen"))
                         {
-                            lineb = readerin.ReadLine();
-                            if (lineb.Contains("devID"))
+                            idLine = readerin.ReadLine();
+                            if (idLine.Contains("devID"))
                             {
-                                stra = linea.Substring(linea.IndexOf(">") + 1);
+                                lenText = line.Substring(line.IndexOf(">") + 1);
                                 // The stored length grows by 2. For example, 6 becomes 8.
-                                num = uint.Parse(stra.Remove(stra.IndexOf("<")));
-                                num = num + (2);
+                                idLen = uint.Parse(lenText.Remove(lenText.IndexOf("<")));
+                                idLen = idLen + (2);
                                 // Rebuilds the line as the opening tag, the new number, and the
                                 // original closing tag, so the rest of the line is preserved.
-                                linea = linea.Substring(0, linea.IndexOf(">") + 1) + num.ToString() + linea.Substring(linea.LastIndexOf("<"));
-                                linea = linea.Replace("devIDlen", "slaveIDlen");
-                                lineb = lineb.Replace("devID", "addtnlData");
-                                writerout.WriteLine(linea);
-                                writerout.WriteLine(lineb);
-                                strec = lineb.Remove(lineb.IndexOf("<"));
+                                line = line.Substring(0, line.IndexOf(">") + 1) + idLen.ToString() + line.Substring(line.LastIndexOf("<"));
+                                line = line.Replace("devIDlen", "slaveIDlen");
+                                idLine = idLine.Replace("devID", "addtnlData");
+                                writerout.WriteLine(line);
+                                writerout.WriteLine(idLine);
+                                indent = idLine.Remove(idLine.IndexOf("<"));
                                 // The new slaveID line reuses the leading whitespace of the line
                                 // above, so the indentation matches.
-                                writerout.WriteLine(strec + "<slaveID>0</slaveID>");
+                                writerout.WriteLine(indent + "<slaveID>0</slaveID>");
                             }
                             else
                             {
@@ -352,7 +352,7 @@ namespace IoConfigurationUtil
                         }
                         else
                         {
-                            writerout.WriteLine(linea);
+                            writerout.WriteLine(line);
                         }
                     }
                     readerin.Close();
@@ -386,7 +386,7 @@ namespace IoConfigurationUtil
         {
             string tempFile = Path.GetTempFileName();
 
-            string linea, lineb;
+            string line, nextLine;
             int extID = 0;
 
             using (StreamReader readerin = new StreamReader(dbPath))
@@ -395,17 +395,17 @@ namespace IoConfigurationUtil
                 {
                     while (!readerin.EndOfStream)
                     {
-                        linea = readerin.ReadLine();
-                        writerout.WriteLine(linea);
+                        line = readerin.ReadLine();
+                        writerout.WriteLine(line);
                         // Each extension gets an extID numbered from 0 in file order. It is
                         // inserted just after the opening line, with the next line's indentation,
                         // and that next line is then copied unchanged.
-                        if (linea.Contains("EipObjectExtension"))
+                        if (line.Contains("EipObjectExtension"))
                         {
-                            lineb = readerin.ReadLine();
-                            linea = lineb.Remove(lineb.IndexOf("<")) + "<extID>" + extID.ToString() + "</extID>";
-                            writerout.WriteLine(linea);
-                            writerout.WriteLine(lineb);
+                            nextLine = readerin.ReadLine();
+                            line = nextLine.Remove(nextLine.IndexOf("<")) + "<extID>" + extID.ToString() + "</extID>";
+                            writerout.WriteLine(line);
+                            writerout.WriteLine(nextLine);
                             extID++;
                         }
                     }
@@ -440,100 +440,100 @@ namespace IoConfigurationUtil
         {
             string tempFile = Path.GetTempFileName();
 
-            string linea, lineb, lineout, stra, strtn;
-            int numbits = 0;
-            int num;
+            string line, sizeLine, arrLenLine, indent, sizeText;
+            int error = 0;
+            int size;
             using (StreamReader readerin = new StreamReader(dbPath))
             {
                 using (StreamWriter writerout = new StreamWriter(tempFile))
                 {
                     while (!readerin.EndOfStream)
                     {
-                        linea = readerin.ReadLine();
-                        writerout.WriteLine(linea);
+                        line = readerin.ReadLine();
+                        writerout.WriteLine(line);
                         // Every descriptor must start with a size line directly after its opening
                         // tag. The size line itself is not copied; dataType and arrLen replace it.
-                        if (linea.Contains("<SubindexDesc>"))
+                        if (line.Contains("<SubindexDesc>"))
                         {
-                            lineb = readerin.ReadLine();
-                            if (lineb.Contains("<size>"))
+                            sizeLine = readerin.ReadLine();
+                            if (sizeLine.Contains("<size>"))
                             {
-                                stra = lineb.Remove(lineb.IndexOf("<"));
+                                indent = sizeLine.Remove(sizeLine.IndexOf("<"));
                                 // Extracts the text between the first '>' and the following '<'.
                                 // For example, "  <size>4</size>" gives "4".
-                                strtn = lineb.Substring(lineb.IndexOf(">") + 1, lineb.IndexOf("<", lineb.IndexOf(">")) - 1 - lineb.IndexOf(">"));
+                                sizeText = sizeLine.Substring(sizeLine.IndexOf(">") + 1, sizeLine.IndexOf("<", sizeLine.IndexOf(">")) - 1 - sizeLine.IndexOf(">"));
                                 // A negative or non-numeric size stops the loop and records the
                                 // error code. The original file is not replaced in that case.
                                 try
                                 {
-                                    num = int.Parse(strtn);
-                                    if (num < 0)
+                                    size = int.Parse(sizeText);
+                                    if (size < 0)
                                     {
-                                        numbits = DATABASE_FORMAT_ERROR;
+                                        error = DATABASE_FORMAT_ERROR;
                                         break;
                                     }
                                 }
                                 catch (Exception)
                                 {
-                                    numbits = DATABASE_FORMAT_ERROR;
+                                    error = DATABASE_FORMAT_ERROR;
                                     break;
                                 }
                                 // Sizes 1, 2, 4 and 8 map to single-element types (5, 6, 7 and 8).
                                 // Size 0 maps to type 0 with length 0. Every other size becomes
                                 // type 16 with arrLen equal to the size, so 12 gives type 16 and
                                 // arrLen 12.
-                                switch (num)
+                                switch (size)
                                 {
                                     case 0:
-                                        linea = stra + "<dataType>" + (0).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>0</arrLen>";
+                                        line = indent + "<dataType>" + (0).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>0</arrLen>";
                                         break;
                                     case 1:
-                                        linea = stra + "<dataType>" + (5).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>1</arrLen>";
+                                        line = indent + "<dataType>" + (5).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>1</arrLen>";
                                         break;
                                     case 2:
-                                        linea = stra + "<dataType>" + (6).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>1</arrLen>";
+                                        line = indent + "<dataType>" + (6).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>1</arrLen>";
                                         break;
                                     case 3:
-                                        linea = stra + "<dataType>" + (16).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>3</arrLen>";
+                                        line = indent + "<dataType>" + (16).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>3</arrLen>";
                                         break;
                                     case 4:
-                                        linea = stra + "<dataType>" + (7).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>1</arrLen>";
+                                        line = indent + "<dataType>" + (7).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>1</arrLen>";
                                         break;
                                     case 5:
-                                        linea = stra + "<dataType>" + (16).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>5</arrLen>";
+                                        line = indent + "<dataType>" + (16).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>5</arrLen>";
                                         break;
                                     case 6:
-                                        linea = stra + "<dataType>" + (16).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>6</arrLen>";
+                                        line = indent + "<dataType>" + (16).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>6</arrLen>";
                                         break;
                                     case 7:
-                                        linea = stra + "<dataType>" + (16).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>7</arrLen>";
+                                        line = indent + "<dataType>" + (16).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>7</arrLen>";
                                         break;
                                     case 8:
-                                        linea = stra + "<dataType>" + (8).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>1</arrLen>";
+                                        line = indent + "<dataType>" + (8).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>1</arrLen>";
                                         break;
                                     default:
-                                        linea = stra + "<dataType>" + (16).ToString() + "</dataType>";
-                                        lineout = stra + "<arrLen>" + num.ToString() + "</arrLen>";
+                                        line = indent + "<dataType>" + (16).ToString() + "</dataType>";
+                                        arrLenLine = indent + "<arrLen>" + size.ToString() + "</arrLen>";
                                         break;
                                 }
-                                writerout.WriteLine(linea);
-                                writerout.WriteLine(lineout);
+                                writerout.WriteLine(line);
+                                writerout.WriteLine(arrLenLine);
                             }
                             else
                             {
                                 // A missing size line marks the file as malformed. Scanning
                                 // continues, but the method returns this code before the copy
                                 // step.
-                                numbits = DATABASE_FORMAT_ERROR;
+                                error = DATABASE_FORMAT_ERROR;
                             }
                         }
                     }
@@ -541,13 +541,12 @@ namespace IoConfigurationUtil
                     writerout.Close();
                 }
             }
-            // numbits holds an error code here, not a bit count. Any nonzero value returns before
-            // the database is overwritten.
-            if (numbits != 0)
+            // Any nonzero error code returns before the database is overwritten.
+            if (error != 0)
             {
                 if (File.Exists(tempFile))
                     File.Delete(tempFile);
-                return numbits;
+                return error;
             }
 
             try
@@ -565,9 +564,9 @@ namespace IoConfigurationUtil
             if (File.Exists(tempFile))
                 File.Delete(tempFile);
 
-            numbits = SetDBversion("v1.4.0", dbPath);
+            error = SetDBversion("v1.4.0", dbPath);
 
-            return numbits;
+            return error;
         }
 
         /// <summary>
