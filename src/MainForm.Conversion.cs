@@ -608,7 +608,7 @@ namespace IoConfigurationUtil
                 report.AppendLine("Last Binary Export (UTC):               " + XTimeToString(db.lifeCycleLastBinExport));
             }
             
-            report.AppendLine("Configuration Tool Version:             " + TOOL_VERSION.ToString());
+            report.AppendLine("Configuration Tool Version:             " + TOOL_VERSION);
             report.AppendLine("Binary file version:                    " + 0u.ToString());
             report.AppendLine();
             report.AppendLine(H_BAR);
@@ -795,9 +795,7 @@ namespace IoConfigurationUtil
                 foreach (var item in db.EIPitems)
                 {
                     {
-                        // The cast assumes every entry in this list is of this item type. Any
-                        // other type throws.
-                        report.Append(BuildEIPitemString((EIPitem)item));
+                        report.Append(BuildEIPitemString(item));
                         report.AppendLine();
                     }
                 }
@@ -811,7 +809,7 @@ namespace IoConfigurationUtil
                 foreach (var item in db.MBitems)
                 {
                     {
-                        report.Append(BuildMBitemString((MBitem)item));
+                        report.Append(BuildMBitemString(item));
                         report.AppendLine();
                     }
                 }
@@ -825,7 +823,7 @@ namespace IoConfigurationUtil
                 foreach (var item in db.ECATitems)
                 {
                     {
-                        report.Append(BuildECATitemString((ECATitem)item));
+                        report.Append(BuildECATitemString(item));
                         report.AppendLine();
                     }
                 }
@@ -839,7 +837,7 @@ namespace IoConfigurationUtil
                 foreach (var item in db.PLINKitems)
                 {
                     {
-                        report.Append(BuildPLINKitemString((PLINKitem)item));
+                        report.Append(BuildPLINKitemString(item));
                         report.AppendLine();
                     }
                 }
