@@ -609,7 +609,7 @@ namespace IoConfigurationUtil
             }
             
             report.AppendLine("Configuration Tool Version:             " + TOOL_VERSION);
-            report.AppendLine("Binary file version:                    " + 0u.ToString());
+            report.AppendLine("Binary file version:                    " + CONFIG_FILE_VERSION.ToString());
             report.AppendLine();
             report.AppendLine(H_BAR);
             report.AppendLine();
