@@ -1140,9 +1140,9 @@ namespace IoConfigurationUtil
                 writer.Write(curDev.port2EthLinkAdminState);
 
                 writer.Write(curDev.mcastStartAddr);
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.productName.PadRight(33, '\0')));              // Product Name
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.domainName.PadRight(49, '\0')));               // Domain Name
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.hostname.PadRight(65, '\0')));                  // Hostname
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.productName.PadRight(EIPdevice.MAX_PRODUCT_NAME_LEN, '\0')));              // Product Name
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.domainName.PadRight(EIPdevice.MAX_DOMAIN_NAME_LEN, '\0')));               // Domain Name
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.hostname.PadRight(EIPdevice.MAX_HOSTNAME_LEN, '\0')));                  // Hostname
                 writer.Write((byte)0);                                          // Padding
                 writer.Write(curDev.DLRenabled);
                 writer.Write((byte)0);                                          // Padding
@@ -1171,21 +1171,21 @@ namespace IoConfigurationUtil
                 writer.Write(curDev.deviceProfile);
                 writer.Write(ReverseBytes(curDev.vendorID));                                        // Use ReverseBytes to convert to Big Endian/network byte order
                 writer.Write(ReverseBytes(curDev.productCode));
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.deviceName.PadRight(64, '\0')));
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.vendorName.PadRight(64, '\0')));
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.hwVersion.PadRight(32, '\0')));
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.swVersion.PadRight(32, '\0')));
-                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.bootloaderVersion.PadRight(32, '\0')));
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.deviceName.PadRight(ECATdevice.MAX_DEVICE_NAME_STR_LEN, '\0')));
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.vendorName.PadRight(ECATdevice.MAX_VENDOR_NAME_STR_LEN, '\0')));
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.hwVersion.PadRight(ECATdevice.MAX_HW_VERSION_STR_LEN, '\0')));
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.swVersion.PadRight(ECATdevice.MAX_SW_VERSION_STR_LEN, '\0')));
+                writer.Write(System.Text.Encoding.ASCII.GetBytes(curDev.bootloaderVersion.PadRight(ECATdevice.MAX_BOOTLOADER_VERSION_STR_LEN, '\0')));
                 writer.Write(ReverseBytes(curDev.majRev));
                 writer.Write(ReverseBytes(curDev.minRev));
                 // Both loops are fixed at 32 modules, and the configuration holds 8 bytes per
                 // module. curDev.modules must have at least 32 entries, and devCfg.config at least 32
                 // rows of 8 bytes.
-                for (int j = 0; j < 32; j++)                                                        // Write modules
+                for (int j = 0; j < ECATdevice.MAX_NUMBER_OF_MODULES; j++)                                                        // Write modules
                     writer.Write(ReverseBytes(curDev.modules[j]));
-                for (int j = 0; j < 32; j++)                                                        // Write 8 octets of configuration data per module
+                for (int j = 0; j < ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES; j++)                                                        // Write 8 octets of configuration data per module
                 {
-                    for (int k = 0; k < 8; k++)
+                    for (int k = 0; k < ECATdeviceProfileCongfiguration.MAX_PROFILE_CONFIG_SIZE; k++)
                         writer.Write(devCfg.config[j][k]);
                 }
             }
