@@ -890,7 +890,7 @@ namespace IoConfigurationUtil
                         attribs.Add(new EipObjectExtension.EipAttribExtDesc(classID, instID, attribID, service));
                 }
             }
-            placeImported(db.EIPexts, findEIPdevExt(ext.extID, db.EIPexts), (EIPextensionData)ext);
+            placeImported(db.EIPexts, findEIPdevExt(ext.extID, db.EIPexts), ext);
             return true;
         }
         #endregion
