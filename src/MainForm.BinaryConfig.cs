@@ -820,8 +820,8 @@ namespace IoConfigurationUtil
                 // length plus one.
                 writer.Write(System.Text.Encoding.ASCII.GetBytes(curItem.objName + '\0'));
                 writer.Write(ReverseBytes(curItem.objSubindexLen));
-                uint tmpInt;
-                bool enableZeroCheck;
+                uint infoValue;
+                bool infoIsZero;
                 // A type of 2 or less is treated as a record or DOMAIN-style object whose subindex
                 // count is split into two bytes. Any other type uses objSubindexLen directly as
                 // the count.
@@ -838,12 +838,12 @@ namespace IoConfigurationUtil
                         writer.Write(ReverseBytes(curItem.subindex[i].dataType));
                         writer.Write(ReverseBytes(curItem.subindex[i].arrLen));
                         writer.Write(ReverseBytes(curItem.subindex[i].accessFlags));
-                        enableZeroCheck = false;
+                        infoIsZero = false;
                         // An itemInfo that parses as the number 0 is written the same way as a
                         // missing one.
-                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out tmpInt)) && (tmpInt == 0))
-                            enableZeroCheck = true;
-                        if ((curItem.subindex[i].itemInfo == null) | (enableZeroCheck == true))
+                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out infoValue)) && (infoValue == 0))
+                            infoIsZero = true;
+                        if ((curItem.subindex[i].itemInfo == null) | (infoIsZero == true))
                         {
                             // An absent string is written as a zero length byte followed by a
                             // single NUL byte. The '\0' + "" expression produces that one-byte
@@ -873,10 +873,10 @@ namespace IoConfigurationUtil
                         writer.Write(ReverseBytes(curItem.subindex[i].dataType));
                         writer.Write(ReverseBytes(curItem.subindex[i].arrLen));
                         writer.Write(ReverseBytes(curItem.subindex[i].accessFlags));
-                        enableZeroCheck = false;
-                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out tmpInt)) && (tmpInt == 0))
-                            enableZeroCheck = true;
-                        if ((curItem.subindex[i].itemInfo == null) | (enableZeroCheck == true))
+                        infoIsZero = false;
+                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out infoValue)) && (infoValue == 0))
+                            infoIsZero = true;
+                        if ((curItem.subindex[i].itemInfo == null) | (infoIsZero == true))
                         {
                             writer.Write((byte)0);
                             writer.Write(System.Text.Encoding.ASCII.GetBytes('\0' + ""));
@@ -907,10 +907,10 @@ namespace IoConfigurationUtil
                         writer.Write(ReverseBytes(curItem.subindex[i].dataType));
                         writer.Write(ReverseBytes(curItem.subindex[i].arrLen));
                         writer.Write(ReverseBytes(curItem.subindex[i].accessFlags));
-                        enableZeroCheck = false;
-                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out tmpInt)) && (tmpInt == 0))
-                            enableZeroCheck = true;
-                        if ((curItem.subindex[i].itemInfo == null) | (enableZeroCheck == true))
+                        infoIsZero = false;
+                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out infoValue)) && (infoValue == 0))
+                            infoIsZero = true;
+                        if ((curItem.subindex[i].itemInfo == null) | (infoIsZero == true))
                         {
                             writer.Write((byte)0);
                                 writer.Write(System.Text.Encoding.ASCII.GetBytes('\0' + ""));
@@ -943,8 +943,8 @@ namespace IoConfigurationUtil
                 writer.Write(ReverseBytes(curItem.objNameLen));
                 writer.Write(System.Text.Encoding.ASCII.GetBytes(curItem.objName + '\0'));
                 writer.Write(ReverseBytes(curItem.objSubindexLen));
-                uint tmpInt;
-                bool enableZeroCheck;
+                uint infoValue;
+                bool infoIsZero;
                 // The 0x8000 bit is masked off before the type test, so a generated item of type
                 // 0x8001 is treated like type 1. Selected items are compared without this mask.
                 if ((curItem.type & ~0x8000) <= 2)
@@ -956,10 +956,10 @@ namespace IoConfigurationUtil
                         writer.Write(ReverseBytes(curItem.subindex[i].dataType));
                         writer.Write(ReverseBytes(curItem.subindex[i].arrLen));
                         writer.Write(ReverseBytes(curItem.subindex[i].accessFlags));
-                        enableZeroCheck = false;
-                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out tmpInt)) && (tmpInt == 0))
-                            enableZeroCheck = true;
-                        if ((curItem.subindex[i].itemInfo == null) | (enableZeroCheck == true))
+                        infoIsZero = false;
+                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out infoValue)) && (infoValue == 0))
+                            infoIsZero = true;
+                        if ((curItem.subindex[i].itemInfo == null) | (infoIsZero == true))
                         {
                             writer.Write((byte)0);
                             writer.Write(System.Text.Encoding.ASCII.GetBytes('\0' + ""));
@@ -986,10 +986,10 @@ namespace IoConfigurationUtil
                         writer.Write(ReverseBytes(curItem.subindex[i].dataType));
                         writer.Write(ReverseBytes(curItem.subindex[i].arrLen));
                         writer.Write(ReverseBytes(curItem.subindex[i].accessFlags));
-                        enableZeroCheck = false;
-                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out tmpInt)) && (tmpInt == 0))
-                            enableZeroCheck = true;
-                        if ((curItem.subindex[i].itemInfo == null) | (enableZeroCheck == true))
+                        infoIsZero = false;
+                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out infoValue)) && (infoValue == 0))
+                            infoIsZero = true;
+                        if ((curItem.subindex[i].itemInfo == null) | (infoIsZero == true))
                         {
                             writer.Write((byte)0);
                             writer.Write(System.Text.Encoding.ASCII.GetBytes('\0' + ""));
@@ -1018,10 +1018,10 @@ namespace IoConfigurationUtil
                         writer.Write(ReverseBytes(curItem.subindex[i].dataType));
                         writer.Write(ReverseBytes(curItem.subindex[i].arrLen));
                         writer.Write(ReverseBytes(curItem.subindex[i].accessFlags));
-                        enableZeroCheck = false;
-                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out tmpInt)) && (tmpInt == 0))
-                            enableZeroCheck = true;
-                        if ((curItem.subindex[i].itemInfo == null) | (enableZeroCheck == true))
+                        infoIsZero = false;
+                        if ((uint.TryParse(curItem.subindex[i].itemInfo, out infoValue)) && (infoValue == 0))
+                            infoIsZero = true;
+                        if ((curItem.subindex[i].itemInfo == null) | (infoIsZero == true))
                         {
                             writer.Write((byte)0);
                             writer.Write(System.Text.Encoding.ASCII.GetBytes('\0' + ""));
