@@ -947,7 +947,7 @@ namespace IoConfigurationUtil
                 bool infoIsZero;
                 // The 0x8000 bit is masked off before the type test, so a generated item of type
                 // 0x8001 is treated like type 1. Selected items are compared without this mask.
-                if ((curItem.type & ~0x8000) <= 2)
+                if ((curItem.type & ~ETHERCAT_UNMAPPED_ITEM_MASK) <= 2)
                 {
                     ushort subindexLen = (ushort)(curItem.objSubindexLen & 0x00FF);                         // The high-order byte of objSubindexLen
                     ushort vsSubindexLen = (ushort)((curItem.objSubindexLen & 0xFF00) >> 8);                // contains the vendor-specific subindex count for records and DOMAIN objects.
