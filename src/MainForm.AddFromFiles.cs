@@ -195,7 +195,7 @@ namespace IoConfigurationUtil
             // These builders are reused across loop iterations, and each result is stored through
             // a copy constructor. The list builders are cleared at the start of every profile for
             // the same reason.
-            ECATsemiProfileWrapper returnSemiProfleItem = new ECATsemiProfileWrapper();
+            ECATsemiProfileWrapper profileWrapper = new ECATsemiProfileWrapper();
 
             ControlMappings controlMap = new ControlMappings();
             List<ControlMappings> controlMaps = new List<ControlMappings>();
@@ -219,7 +219,7 @@ namespace IoConfigurationUtil
                 root = XElement.Parse(semiProfileTemplate);
 
                 // Get the root device ProfileName element
-                returnSemiProfleItem.profileName = root.Element("ProfileName").Value;
+                profileWrapper.profileName = root.Element("ProfileName").Value;
 
                 // Populate local control maps
                 if (root.Elements("DeviceConfiguration").Any())
@@ -399,20 +399,20 @@ namespace IoConfigurationUtil
                 }
 
                 // Populate deviceProp object
-                returnSemiProfleItem.profileName = root.Element("ProfileName").Value;
-                returnSemiProfleItem.profileNumber = Convert.ToUInt16(root.Element("ProfileNumber").Value);
-                returnSemiProfleItem.profileAltString = root.Element("ProfileAlternateString").Value;
-                returnSemiProfleItem.profileSDPnumber = root.Element("ProfileSDPNumber").Value;
-                returnSemiProfleItem.profileCDPnumber = root.Element("ProfileCDPNumber").Value;
+                profileWrapper.profileName = root.Element("ProfileName").Value;
+                profileWrapper.profileNumber = Convert.ToUInt16(root.Element("ProfileNumber").Value);
+                profileWrapper.profileAltString = root.Element("ProfileAlternateString").Value;
+                profileWrapper.profileSDPnumber = root.Element("ProfileSDPNumber").Value;
+                profileWrapper.profileCDPnumber = root.Element("ProfileCDPNumber").Value;
                 // Subprofiles must exist even if it is empty. Only its Member children are listed.
-                returnSemiProfleItem.hasSubprofiles = root.Element("Subprofiles").Elements().Any() ? true : false;
-                returnSemiProfleItem.subProfiles = root.Element("Subprofiles").Elements("Member").Select(member => member.Value).ToList();
-                returnSemiProfleItem.controlMappings = controlMaps;
-                returnSemiProfleItem.itemMappings = itemMaps;
-                returnSemiProfleItem.controlRules = controlRules;
+                profileWrapper.hasSubprofiles = root.Element("Subprofiles").Elements().Any() ? true : false;
+                profileWrapper.subProfiles = root.Element("Subprofiles").Elements("Member").Select(member => member.Value).ToList();
+                profileWrapper.controlMappings = controlMaps;
+                profileWrapper.itemMappings = itemMaps;
+                profileWrapper.controlRules = controlRules;
 
                 // Add new semiprofile properties
-                profileMapping.Add(new ECATsemiProfileWrapper(returnSemiProfleItem));
+                profileMapping.Add(new ECATsemiProfileWrapper(profileWrapper));
             }
         }
     }
