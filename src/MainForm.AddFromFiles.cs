@@ -166,13 +166,12 @@ namespace IoConfigurationUtil
             }
             else
             {
-                var local_itemInfoLoc = templateSiDesc.itemInfoLoc;
                 // If no control has this name, FirstOrDefault returns 0 and the first control is
                 // used.
-                int itemParamLoc = profileMapping[profileIndex].controlMappings.Where(ctrl => ctrl.controlName == local_itemInfoLoc).Select(ctrl => profileMapping[profileIndex].controlMappings.IndexOf(ctrl)).FirstOrDefault();
+                int itemParamLoc = profileMapping[profileIndex].controlMappings.Where(ctrl => ctrl.controlName == templateSiDesc.itemInfoLoc).Select(ctrl => profileMapping[profileIndex].controlMappings.IndexOf(ctrl)).FirstOrDefault();
                 // This looks up the option the device picked for this module and control. The
                 // stored config value is used as an index into that control's entries.
-                string alternateStr = profileMapping[profileIndex].controlMappings[itemParamLoc].entryMaps[(int)db.ECATdeviceConfig[devIndex].config[moduleNum][itemParamLoc]].alternateStr;
+                string alternateStr = profileMapping[profileIndex].controlMappings[itemParamLoc].entryMaps[db.ECATdeviceConfig[devIndex].config[moduleNum][itemParamLoc]].alternateStr;
                 SiDesc.itemInfo = alternateStr;
             }
             // The length is cast to a byte, so itemInfo values longer than 255 characters wrap.
