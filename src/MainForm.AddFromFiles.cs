@@ -324,10 +324,10 @@ namespace IoConfigurationUtil
                     itemMap.objectAccessLevel = item.Element("Access").Value;
 
                     // Determines whether the object is Cip Device Profiled
-                    itemMap.isCDPobject = item.Elements("IsCDPObject").Any() ? true : false;
+                    itemMap.isCDPobject = item.Elements("IsCDPObject").Any();
 
                     // Determines whether an object has a size dependent on the number modules configured
-                    itemMap.sizeDependentOnNumModules = item.Elements("SizeDependentOnNumModules").Any() ? true : false;
+                    itemMap.sizeDependentOnNumModules = item.Elements("SizeDependentOnNumModules").Any();
 
                     // A missing Mandatory element means the object is optional.
                     itemMap.isMandatory = (item.Elements("Mandatory").Any() ? Convert.ToBoolean(item.Element("Mandatory").Value) : false);
@@ -388,7 +388,7 @@ namespace IoConfigurationUtil
                                 }
                             }
                         }
-                        itemMapSubMap.dependentOnModules = subindex.Elements("SizeDependentOnNumModules").Any() ? true : false;
+                        itemMapSubMap.dependentOnModules = subindex.Elements("SizeDependentOnNumModules").Any();
 
                         // Finish by adding the subindex config to the list
                         itemMap.subindices.Add(new ItemMappings.SubindexDesc(itemMapSubMap));
@@ -404,7 +404,7 @@ namespace IoConfigurationUtil
                 profileWrapper.profileSDPnumber = root.Element("ProfileSDPNumber").Value;
                 profileWrapper.profileCDPnumber = root.Element("ProfileCDPNumber").Value;
                 // Subprofiles must exist even if it is empty. Only its Member children are listed.
-                profileWrapper.hasSubprofiles = root.Element("Subprofiles").Elements().Any() ? true : false;
+                profileWrapper.hasSubprofiles = root.Element("Subprofiles").Elements().Any();
                 profileWrapper.subProfiles = root.Element("Subprofiles").Elements("Member").Select(member => member.Value).ToList();
                 profileWrapper.controlMappings = controlMaps;
                 profileWrapper.itemMappings = itemMaps;
