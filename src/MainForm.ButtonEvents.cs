@@ -13,23 +13,23 @@ namespace IoConfigurationUtil
             //clause to break if there is no node selected, or the selected node is at the wrong depth for a device
             if (DeviceTreeView.SelectedNode == null) { return; } else if (DeviceTreeView.SelectedNode.Level != 1) { return; }
 
-            ProtocolType f;
+            ProtocolType protocol;
             // identify device protocol
-            if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[0]) { f = ProtocolType.Profibus; }
-            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[1]) { f = ProtocolType.Profinet; }
-            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[2]) { f = ProtocolType.EtherNetIP; }
-            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[3]) { f = ProtocolType.ModbusTCP; }
-            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[4]) { f = ProtocolType.EtherCAT; }
-            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[5]) { f = ProtocolType.POWERLINK; }
+            if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[0]) { protocol = ProtocolType.Profibus; }
+            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[1]) { protocol = ProtocolType.Profinet; }
+            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[2]) { protocol = ProtocolType.EtherNetIP; }
+            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[3]) { protocol = ProtocolType.ModbusTCP; }
+            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[4]) { protocol = ProtocolType.EtherCAT; }
+            else if (DeviceTreeView.SelectedNode.Parent == DeviceTreeView.Nodes[5]) { protocol = ProtocolType.POWERLINK; }
             else { return; /* Failed to identify protocol */ }
 
             // The protocol is taken from which root node is the parent, so the six root nodes must
             // stay in the order of the checks above. int.Parse throws on non-numeric text, and a
             // negative value wraps when cast, for example -1 becomes 4294967295.
-            uint d = (uint)int.Parse(DeviceTreeView.SelectedNode.Text);
+            uint deviceID = (uint)int.Parse(DeviceTreeView.SelectedNode.Text);
             // Only the protocol and the ID from the node text reach deleteDevice, not the node
             // itself, so the node text must equal the device ID.
-            deleteDevice(f, d);
+            deleteDevice(protocol, deviceID);
         }
 
         private void EditDevBut_Click(object sender, EventArgs e)
@@ -101,20 +101,20 @@ namespace IoConfigurationUtil
             //clause to break if there is no node selected, or the selected node is at the wrong depth for a item
             if (ItemTreeView.SelectedNode == null) { return; } else if (ItemTreeView.SelectedNode.Level != 1) { return; }
 
-            ProtocolType f;
+            ProtocolType protocol;
             // identify item protocol
-            if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[0]) { f = ProtocolType.Profibus; }
-            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[1]) { f = ProtocolType.Profinet; }
-            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[2]) { f = ProtocolType.EtherNetIP; }
-            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[3]) { f = ProtocolType.ModbusTCP; }
-            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[4]) { f = ProtocolType.EtherCAT; }
-            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[5]) { f = ProtocolType.POWERLINK; }
+            if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[0]) { protocol = ProtocolType.Profibus; }
+            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[1]) { protocol = ProtocolType.Profinet; }
+            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[2]) { protocol = ProtocolType.EtherNetIP; }
+            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[3]) { protocol = ProtocolType.ModbusTCP; }
+            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[4]) { protocol = ProtocolType.EtherCAT; }
+            else if (ItemTreeView.SelectedNode.Parent == ItemTreeView.Nodes[5]) { protocol = ProtocolType.POWERLINK; }
             else { return; /* Failed to identify protocol  */ }
 
             // This throws on non-numeric text, where the edit handler returns instead. The item
             // text must begin with the ID followed by a space.
             uint ID = (uint)int.Parse(ItemTreeView.SelectedNode.Text.Split(' ').First());
-            deleteItem(f, ID);
+            deleteItem(protocol, ID);
         }
 
         private void saveAsToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -133,12 +133,12 @@ namespace IoConfigurationUtil
         /// </summary>
         private void AddBasketBut_Click(object sender, EventArgs e)
         {
-            ProtocolType f;
-            if (!AskForProtocol(ObjectType.Basket, out f))
+            ProtocolType protocol;
+            if (!AskForProtocol(ObjectType.Basket, out protocol))
             {
                 return;//failed to ask for protocol
             }
-            addBasket(f);
+            addBasket(protocol);
         }
 
         private void DeleteBasketBut_Click(object sender, EventArgs e)
@@ -146,20 +146,20 @@ namespace IoConfigurationUtil
             //clause to break if there is no node selected, or the selected node is at the wrong depth for a basket
             if (BasketTreeView.SelectedNode == null) { return; } else if (BasketTreeView.SelectedNode.Level != 1) { return; }
 
-            ProtocolType f;
+            ProtocolType protocol;
             // identify basket protocol
-            if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[0]) { f = ProtocolType.Profibus; }
-            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[1]) { f = ProtocolType.Profinet; }
-            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[2]) { f = ProtocolType.EtherNetIP; }
-            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[3]) { f = ProtocolType.ModbusTCP; }
-            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[4]) { f = ProtocolType.EtherCAT; }
-            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[5]) { f = ProtocolType.POWERLINK; }
+            if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[0]) { protocol = ProtocolType.Profibus; }
+            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[1]) { protocol = ProtocolType.Profinet; }
+            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[2]) { protocol = ProtocolType.EtherNetIP; }
+            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[3]) { protocol = ProtocolType.ModbusTCP; }
+            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[4]) { protocol = ProtocolType.EtherCAT; }
+            else if (BasketTreeView.SelectedNode.Parent == BasketTreeView.Nodes[5]) { protocol = ProtocolType.POWERLINK; }
             else { return; /* Failed to identify protocol  */ }
 
             // Basket node text is parsed whole, with no split, so basket nodes must show only the
             // ID.
-            uint d = (uint)int.Parse(BasketTreeView.SelectedNode.Text);
-            deleteBasket(f, d);
+            uint basketID = (uint)int.Parse(BasketTreeView.SelectedNode.Text);
+            deleteBasket(protocol, basketID);
         }
 
         private void EditBasketBut_Click(object sender, EventArgs e)
@@ -183,22 +183,22 @@ namespace IoConfigurationUtil
 
         private void AddDevBut_Click(object sender, EventArgs e)
         {
-            ProtocolType f;
-            if (!AskForProtocol(ObjectType.Device, out f))
+            ProtocolType protocol;
+            if (!AskForProtocol(ObjectType.Device, out protocol))
             {
                 return;//failed to ask for protocol
             }
-            addDevice(f);
+            addDevice(protocol);
         }
 
         private void AddItemBut_Click(object sender, EventArgs e)
         {
-            ProtocolType f;
-            if (!AskForProtocol(ObjectType.Item, out f))
+            ProtocolType protocol;
+            if (!AskForProtocol(ObjectType.Item, out protocol))
             {
                 return; /* failed to ask for protocol */
             }
-            addItem(f);
+            addItem(protocol);
         }
         #endregion Administrator methods
 
