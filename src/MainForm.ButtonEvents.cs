@@ -383,11 +383,11 @@ namespace IoConfigurationUtil
                     }
                 }
             }
-            // abort ExportValiater if binary file was not fully exported and the form really closes
+            // abort ExportValidator if binary file was not fully exported and the form really closes
             // (askToSaveChanges asks through here with CloseReason.None and keeps the form open)
-            if (!e.Cancel && e.CloseReason != CloseReason.None && ExportValidater != null && ExportValidater.IsAlive)
+            if (!e.Cancel && e.CloseReason != CloseReason.None && ExportValidator != null && ExportValidator.IsAlive)
             {
-                ExportValidater.Abort();
+                ExportValidator.Abort();
             }
             // update lifecycle Id
             toolStripStatusGuid.Text = db.lifeCycleId.ToString();

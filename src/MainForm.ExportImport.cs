@@ -797,8 +797,8 @@ namespace IoConfigurationUtil
             selectObjectsToExportToolStripMenuItem.Text = "Stop Selecting Objects";
 
             //Start thread to check for selected objects
-            ExportValidater = new Thread(new ThreadStart(CheckForCheckedObjects));
-            ExportValidater.Start();
+            ExportValidator = new Thread(new ThreadStart(CheckForCheckedObjects));
+            ExportValidator.Start();
         }
         /// <summary>
         /// Checks for selected objects to export

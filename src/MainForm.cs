@@ -149,7 +149,7 @@ namespace IoConfigurationUtil
 
         #region PRIVATE FIELDS
 
-        private Thread ExportValidater;
+        private Thread ExportValidator;
 
         #endregion PRIVATE FIELDS
 
