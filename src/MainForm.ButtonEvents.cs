@@ -454,7 +454,7 @@ namespace IoConfigurationUtil
                 {
                     // contextMenuTree is the tree that was right-clicked;
                     // the MouseUp handlers set it, since Mono leaves SourceControl null for Show(control, point).
-                    treeview = (TreeView)contextMenuTree;
+                    treeview = contextMenuTree;
                     if (treeview == null) { e.Cancel = true; return; /* not a treeview */ }
                 }
                 else { e.Cancel = true; return; /* not a control */ }
@@ -530,7 +530,7 @@ namespace IoConfigurationUtil
                 {
                     // contextMenuTree is the tree that was right-clicked, since the
                     // single menu is shared by all three trees.
-                    treeview = (TreeView)contextMenuTree;
+                    treeview = contextMenuTree;
                     if (treeview == null) { return; /* not a treeview */ }
                 }
                 else { return; /* not a ContextMenuStrip */ }
@@ -567,7 +567,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip strip = item.Owner as ContextMenuStrip;
                 if (strip != null)
                 {
-                    treeview = (TreeView)contextMenuTree;
+                    treeview = contextMenuTree;
                     if (treeview == null) { return; /* not a treeview */ }
                 }
                 else { return; /* not a ContextMenuStrip */ }

@@ -24,7 +24,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = (TreeView)contextMenuTree;
+                    cntrl = contextMenuTree;
                     if (cntrl == null)
                     {
                         return;
@@ -106,7 +106,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = (TreeView)contextMenuTree;
+                    cntrl = contextMenuTree;
                     if (cntrl == null)
                     {
                         return;
@@ -164,17 +164,17 @@ namespace IoConfigurationUtil
 
             if (cntrl.Equals(DeviceTreeView))
             {
-                deleteDevice(protocol, (uint)deviceID);
+                deleteDevice(protocol, deviceID);
                 return;
             }
             if (cntrl.Equals(ItemTreeView))
             {
-                deleteItem(protocol, (uint)deviceID);
+                deleteItem(protocol, deviceID);
                 return;
             }
             if (cntrl.Equals(BasketTreeView))
             {
-                deleteBasket(protocol, (uint)deviceID);
+                deleteBasket(protocol, deviceID);
                 return;
             }
         }
@@ -193,7 +193,7 @@ namespace IoConfigurationUtil
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = (TreeView)contextMenuTree;
+                    cntrl = contextMenuTree;
                     if (cntrl == null)
                     {
                         return;
