@@ -18,14 +18,14 @@ namespace IoConfigurationUtil
         private void addContextMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripDropDownItem item = sender as ToolStripDropDownItem;
-            TreeView cntrl = new TreeView();
+            TreeView treeview = new TreeView();
             if (item != null)
             {
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = contextMenuTree;
-                    if (cntrl == null)
+                    treeview = contextMenuTree;
+                    if (treeview == null)
                     {
                         return;
                     }
@@ -43,27 +43,27 @@ namespace IoConfigurationUtil
             // Only a root node selects a protocol. If a child node or nothing is selected, the
             // handler returns without adding anything.
             ProtocolType protocol;
-            if (cntrl.SelectedNode == cntrl.Nodes[0])
+            if (treeview.SelectedNode == treeview.Nodes[0])
             {
                 protocol = ProtocolType.Profibus;
             }
-            else if (cntrl.SelectedNode == cntrl.Nodes[1])
+            else if (treeview.SelectedNode == treeview.Nodes[1])
             {
                 protocol = ProtocolType.Profinet;
             }
-            else if (cntrl.SelectedNode == cntrl.Nodes[2])
+            else if (treeview.SelectedNode == treeview.Nodes[2])
             {
                 protocol = ProtocolType.EtherNetIP;
             }
-            else if (cntrl.SelectedNode == cntrl.Nodes[3])
+            else if (treeview.SelectedNode == treeview.Nodes[3])
             {
                 protocol = ProtocolType.ModbusTCP;
             }
-            else if (cntrl.SelectedNode == cntrl.Nodes[4])
+            else if (treeview.SelectedNode == treeview.Nodes[4])
             {
                 protocol = ProtocolType.EtherCAT;
             }
-            else if (cntrl.SelectedNode == cntrl.Nodes[5])
+            else if (treeview.SelectedNode == treeview.Nodes[5])
             {
                 protocol = ProtocolType.POWERLINK;
             }
@@ -74,17 +74,17 @@ namespace IoConfigurationUtil
 
             // Equals on a TreeView is reference equality, so this dispatch depends on the menu
             // being shown from one of the three form-level tree views.
-            if (cntrl.Equals(DeviceTreeView))
+            if (treeview.Equals(DeviceTreeView))
             {
                 addDevice(protocol);
                 return;
             }
-            if (cntrl.Equals(ItemTreeView))
+            if (treeview.Equals(ItemTreeView))
             {
                 addItem(protocol);
                 return;
             }
-            if (cntrl.Equals(BasketTreeView))
+            if (treeview.Equals(BasketTreeView))
             {
                 addBasket(protocol);
                 return;
@@ -99,15 +99,15 @@ namespace IoConfigurationUtil
         private void deleteContextMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripDropDownItem item = sender as ToolStripDropDownItem;
-            TreeView cntrl = new TreeView();
-            uint deviceID;
+            TreeView treeview = new TreeView();
+            uint objectID;
             if (item != null)
             {
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = contextMenuTree;
-                    if (cntrl == null)
+                    treeview = contextMenuTree;
+                    if (treeview == null)
                     {
                         return;
                     }
@@ -124,7 +124,7 @@ namespace IoConfigurationUtil
 
             // This dereferences SelectedNode without a null check, so a selection must exist when
             // the menu is used.
-            if (!uint.TryParse(cntrl.SelectedNode.Text.Split(' ').First(), out deviceID))
+            if (!uint.TryParse(treeview.SelectedNode.Text.Split(' ').First(), out objectID))
             {
                 return;
             }
@@ -133,27 +133,27 @@ namespace IoConfigurationUtil
             // The selected node's parent decides the protocol, so only first-level children under
             // a protocol root are deleted.
             ProtocolType protocol;
-            if (cntrl.SelectedNode.Parent == cntrl.Nodes[0])
+            if (treeview.SelectedNode.Parent == treeview.Nodes[0])
             {
                 protocol = ProtocolType.Profibus;
             }
-            else if (cntrl.SelectedNode.Parent == cntrl.Nodes[1])
+            else if (treeview.SelectedNode.Parent == treeview.Nodes[1])
             {
                 protocol = ProtocolType.Profinet;
             }
-            else if (cntrl.SelectedNode.Parent == cntrl.Nodes[2])
+            else if (treeview.SelectedNode.Parent == treeview.Nodes[2])
             {
                 protocol = ProtocolType.EtherNetIP;
             }
-            else if (cntrl.SelectedNode.Parent == cntrl.Nodes[3])
+            else if (treeview.SelectedNode.Parent == treeview.Nodes[3])
             {
                 protocol = ProtocolType.ModbusTCP;
             }
-            else if (cntrl.SelectedNode.Parent == cntrl.Nodes[4])
+            else if (treeview.SelectedNode.Parent == treeview.Nodes[4])
             {
                 protocol = ProtocolType.EtherCAT;
             }
-            else if (cntrl.SelectedNode.Parent == cntrl.Nodes[5])
+            else if (treeview.SelectedNode.Parent == treeview.Nodes[5])
             {
                 protocol = ProtocolType.POWERLINK;
             }
@@ -162,19 +162,19 @@ namespace IoConfigurationUtil
                 return;
             }
 
-            if (cntrl.Equals(DeviceTreeView))
+            if (treeview.Equals(DeviceTreeView))
             {
-                deleteDevice(protocol, deviceID);
+                deleteDevice(protocol, objectID);
                 return;
             }
-            if (cntrl.Equals(ItemTreeView))
+            if (treeview.Equals(ItemTreeView))
             {
-                deleteItem(protocol, deviceID);
+                deleteItem(protocol, objectID);
                 return;
             }
-            if (cntrl.Equals(BasketTreeView))
+            if (treeview.Equals(BasketTreeView))
             {
-                deleteBasket(protocol, deviceID);
+                deleteBasket(protocol, objectID);
                 return;
             }
         }
@@ -186,15 +186,15 @@ namespace IoConfigurationUtil
         private void extensionsContextMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripDropDownItem item = sender as ToolStripDropDownItem;
-            TreeView cntrl;
-            int itemIndex;
+            TreeView treeview;
+            int deviceIndex;
             if (item != null)
             {
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
                 if (owner != null)
                 {
-                    cntrl = contextMenuTree;
-                    if (cntrl == null)
+                    treeview = contextMenuTree;
+                    if (treeview == null)
                     {
                         return;
                     }
@@ -211,17 +211,17 @@ namespace IoConfigurationUtil
 
             // The device must be a direct child of a protocol root (level 1). Deeper or root
             // selections are ignored.
-            if (!cntrl.Equals(DeviceTreeView) || cntrl.SelectedNode.Level != 1)
+            if (!treeview.Equals(DeviceTreeView) || treeview.SelectedNode.Level != 1)
             {
                 return;
             }
 
-            int protocolIndex = cntrl.SelectedNode.Parent.Index;
+            int protocolIndex = treeview.SelectedNode.Parent.Index;
             // This cast relies on the ProtocolType enum values matching the root node order, from
             // Profibus at 0 to POWERLINK at 5.
             ProtocolType protocol = (ProtocolType)protocolIndex;
 
-            itemIndex = cntrl.SelectedNode.Index;
+            deviceIndex = treeview.SelectedNode.Index;
             switch (protocol)
             {
                 case ProtocolType.Profibus:
@@ -232,7 +232,7 @@ namespace IoConfigurationUtil
                     // The node's index under the EtherNet/IP root is used as the index into
                     // db.EIPdevices, so the tree children must be kept in the same order as that
                     // list.
-                    setEIPdeviceExtension(db.EIPdevices[itemIndex].deviceID);
+                    setEIPdeviceExtension(db.EIPdevices[deviceIndex].deviceID);
                     // The tree is rebuilt after editing so the node text reflects the changed
                     // extension.
                     updateEIPdeviceTreeView();
