@@ -443,7 +443,7 @@ namespace IoConfigurationUtil
             string protocol = "", type = "";
 
             // get sender as treeview
-            TreeView treeview = new TreeView();
+            TreeView treeview;
             ContextMenuStrip cms = sender as ContextMenuStrip;
             // The context menu is blocked entirely during export selection, so the trees cannot be
             // edited then.

@@ -18,7 +18,7 @@ namespace IoConfigurationUtil
         private void addContextMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripDropDownItem item = sender as ToolStripDropDownItem;
-            TreeView treeview = new TreeView();
+            TreeView treeview;
             if (item != null)
             {
                 ContextMenuStrip owner = item.Owner as ContextMenuStrip;
@@ -99,7 +99,7 @@ namespace IoConfigurationUtil
         private void deleteContextMenuItem_Click(object sender, EventArgs e)
         {
             ToolStripDropDownItem item = sender as ToolStripDropDownItem;
-            TreeView treeview = new TreeView();
+            TreeView treeview;
             uint objectID;
             if (item != null)
             {
