@@ -24,7 +24,7 @@ namespace IoConfigurationUtil {
             switch (type) {
                 #region Profibus
                 case ProtocolType.Profibus:
-                    index = findPBdevice((UInt32)id);
+                    index = findPBdevice(id);
                     if (index == -1) {
                         MessageBox.Show("Could not find selected Profibus device in database!", "Database Error");
                         return;
@@ -56,8 +56,8 @@ namespace IoConfigurationUtil {
                         return;
                     }
                     PNdeviceForm pnForm = new PNdeviceForm(DialogMode.Edit, this.db.PNdevices[index], this);
-                    DialogResult pnResult = pnForm.ShowDialog();
-                    if (pnResult != DialogResult.Cancel) {
+                    result = pnForm.ShowDialog();
+                    if (result != DialogResult.Cancel) {
                         for (i = 0; i < this.db.PNbaskets.Count; i++) {
                             if (this.db.PNbaskets[i].deviceID == id)
                                 this.db.PNbaskets[i].deviceID = pnForm.dev.deviceID;
