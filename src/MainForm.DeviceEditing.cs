@@ -458,14 +458,14 @@ namespace IoConfigurationUtil {
                 extForm = new EIPobjExtForm(DialogMode.Add, ext, device.DLRenabled, this);
             } else {
                 Int32 extIndex = findEIPdevExt(device.extID, this.db.EIPexts);
-                EIPextensionData eedtemp;
+                EIPextensionData extData;
                 if (extIndex >= 0) {
-                    eedtemp = this.db.EIPexts[extIndex];
+                    extData = this.db.EIPexts[extIndex];
                     // The exact runtime type must be EipObjectExtension; any other
                     // EIPextensionData in the list, including a subclass, is refused rather than
                     // cast.
-                    if (eedtemp.GetType() == typeof(EipObjectExtension)) {
-                        ext = (EipObjectExtension)eedtemp;
+                    if (extData.GetType() == typeof(EipObjectExtension)) {
+                        ext = (EipObjectExtension)extData;
                         extForm = new EIPobjExtForm(DialogMode.Edit, ext, device.DLRenabled, this);
                     } else {
                         MessageBox.Show("There was a device extension type mismatch problem.\nThe extension cannot be opened for editing.",
