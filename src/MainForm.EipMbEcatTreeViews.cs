@@ -27,42 +27,42 @@ namespace IoConfigurationUtil
             {
                 // add device itself
                 this.DeviceTreeView.Nodes[2].Nodes.Add(this.db.EIPdevices[i].deviceID.ToString());
-                string temp;
+                string valueText;
 
                 // add device vendor ID
                 if (this.db.EIPdevices[i].vendorIdDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.EIPdevices[i].vendorID);
+                    valueText = string.Format("0x{0:X2}", this.db.EIPdevices[i].vendorID);
                 else
-                    temp = this.db.EIPdevices[i].vendorID.ToString();
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Vendor ID: " + temp);
+                    valueText = this.db.EIPdevices[i].vendorID.ToString();
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Vendor ID: " + valueText);
 
                 // add device type
                 if (this.db.EIPdevices[i].deviceTypeDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.EIPdevices[i].deviceType);
+                    valueText = string.Format("0x{0:X2}", this.db.EIPdevices[i].deviceType);
                 else
-                    temp = this.db.EIPdevices[i].deviceType.ToString();
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Device Type: " + temp);
+                    valueText = this.db.EIPdevices[i].deviceType.ToString();
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Device Type: " + valueText);
 
                 // add product code
                 if (this.db.EIPdevices[i].productCodeDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.EIPdevices[i].productCode);
+                    valueText = string.Format("0x{0:X2}", this.db.EIPdevices[i].productCode);
                 else
-                    temp = this.db.EIPdevices[i].productCode.ToString();
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Product Code: " + temp);
+                    valueText = this.db.EIPdevices[i].productCode.ToString();
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Product Code: " + valueText);
 
                 // add major revision
                 if (this.db.EIPdevices[i].majRevDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.EIPdevices[i].majRev);
+                    valueText = string.Format("0x{0:X2}", this.db.EIPdevices[i].majRev);
                 else
-                    temp = this.db.EIPdevices[i].majRev.ToString();
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Major Revision: " + temp);
+                    valueText = this.db.EIPdevices[i].majRev.ToString();
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Major Revision: " + valueText);
 
                 // add minor revision
                 if (this.db.EIPdevices[i].minRevDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.EIPdevices[i].minRev);
+                    valueText = string.Format("0x{0:X2}", this.db.EIPdevices[i].minRev);
                 else
-                    temp = this.db.EIPdevices[i].minRev.ToString();
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Minor Revision: " + temp);
+                    valueText = this.db.EIPdevices[i].minRev.ToString();
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Minor Revision: " + valueText);
 
                 // add product name
                 this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Product Name: " + this.db.EIPdevices[i].productName);
@@ -73,16 +73,16 @@ namespace IoConfigurationUtil
                     // Any stored value outside the enum shows as "Unknown" instead of throwing,
                     // and the same holds for every switch below.
                     case DHCP.Disabled:
-                        temp = "Disabled";
+                        valueText = "Disabled";
                         break;
                     case DHCP.Enabled:
-                        temp = "Enabled";
+                        valueText = "Enabled";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DHCP: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DHCP: " + valueText);
 
                 // add IP address
                 this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("IP Address: " + new IPAddress(this.db.EIPdevices[i].IPaddr).ToString());
@@ -112,23 +112,23 @@ namespace IoConfigurationUtil
                 switch ((Enable)this.db.EIPdevices[i].mcastAllocControl)
                 {
                     case Enable.False:
-                        temp = "Disabled";
+                        valueText = "Disabled";
                         break;
                     case Enable.True:
-                        temp = "Enabled";
+                        valueText = "Enabled";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Multicast Allocation Control: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Multicast Allocation Control: " + valueText);
 
                 // add max mcast addrs
                 if (this.db.EIPdevices[i].maxMcastAddrsDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.EIPdevices[i].maxMcastAddrs);
+                    valueText = string.Format("0x{0:X2}", this.db.EIPdevices[i].maxMcastAddrs);
                 else
-                    temp = this.db.EIPdevices[i].maxMcastAddrs.ToString();
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Maximum Multicast Addresses: " + temp);
+                    valueText = this.db.EIPdevices[i].maxMcastAddrs.ToString();
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Maximum Multicast Addresses: " + valueText);
 
                 // The multicast start address is parsed the same way as the other addresses.
                 this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Multicast Start Address: " + new IPAddress(this.db.EIPdevices[i].mcastStartAddr).ToString());
@@ -137,16 +137,16 @@ namespace IoConfigurationUtil
                 switch ((Enable)this.db.EIPdevices[i].ACDenabled)
                 {
                     case Enable.False:
-                        temp = "Disabled";
+                        valueText = "Disabled";
                         break;
                     case Enable.True:
-                        temp = "Enabled";
+                        valueText = "Enabled";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("ACD: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("ACD: " + valueText);
 
                 // add port 1 speed
                 switch ((PortSpeed)this.db.EIPdevices[i].port1Speed)
@@ -154,91 +154,91 @@ namespace IoConfigurationUtil
                     // Only the 10 and 100 Mbps speeds are named, and any other stored speed shows
                     // as "Unknown".
                     case PortSpeed.Mbps10:
-                        temp = "10 Mbps";
+                        valueText = "10 Mbps";
                         break;
                     case PortSpeed.Mbps100:
-                        temp = "100 Mbps";
+                        valueText = "100 Mbps";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Speed: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Speed: " + valueText);
 
                 // add port 2 speed
                 switch ((PortSpeed)this.db.EIPdevices[i].port2Speed)
                 {
                     case PortSpeed.Mbps10:
-                        temp = "10 Mbps";
+                        valueText = "10 Mbps";
                         break;
                     case PortSpeed.Mbps100:
-                        temp = "100 Mbps";
+                        valueText = "100 Mbps";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Speed: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Speed: " + valueText);
 
                 // add port 1 duplex
                 switch ((PortDuplex)this.db.EIPdevices[i].port1Duplex)
                 {
                     case PortDuplex.Half:
-                        temp = "Half";
+                        valueText = "Half";
                         break;
                     case PortDuplex.Full:
-                        temp = "Full";
+                        valueText = "Full";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Duplex: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Duplex: " + valueText);
 
                 // add port 2 duplex
                 switch ((PortDuplex)this.db.EIPdevices[i].port2Duplex)
                 {
                     case PortDuplex.Half:
-                        temp = "Half";
+                        valueText = "Half";
                         break;
                     case PortDuplex.Full:
-                        temp = "Full";
+                        valueText = "Full";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Duplex: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Duplex: " + valueText);
 
                 // add port 1 auto neg
                 switch ((AutoNegotiation)this.db.EIPdevices[i].port1AutoNeg)
                 {
                     case AutoNegotiation.Force:
-                        temp = "Force";
+                        valueText = "Force";
                         break;
                     case AutoNegotiation.Auto:
-                        temp = "Auto";
+                        valueText = "Auto";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Auto Negotiation: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Auto Negotiation: " + valueText);
 
                 // add port 2 auto neg
                 switch ((AutoNegotiation)this.db.EIPdevices[i].port2AutoNeg)
                 {
                     case AutoNegotiation.Force:
-                        temp = "Force";
+                        valueText = "Force";
                         break;
                     case AutoNegotiation.Auto:
-                        temp = "Auto";
+                        valueText = "Auto";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Auto Negotiation: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Auto Negotiation: " + valueText);
 
 
                 // The Eth link admin state is decoded with the same Enable mapping, once for each
@@ -246,46 +246,46 @@ namespace IoConfigurationUtil
                 switch ((Enable)this.db.EIPdevices[i].port1EthLinkAdminState)
                 {
                     case Enable.False:
-                        temp = "Disabled";
+                        valueText = "Disabled";
                         break;
                     case Enable.True:
-                        temp = "Enabled";
+                        valueText = "Enabled";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Eth Link Admin State: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 1 Eth Link Admin State: " + valueText);
 
                 switch ((Enable)this.db.EIPdevices[i].port2EthLinkAdminState)
                 {
                     case Enable.False:
-                        temp = "Disabled";
+                        valueText = "Disabled";
                         break;
                     case Enable.True:
-                        temp = "Enabled";
+                        valueText = "Enabled";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Eth Link Admin State: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("Port 2 Eth Link Admin State: " + valueText);
                 
                 // add DLR enabled
                 switch ((Enable)this.db.EIPdevices[i].DLRenabled)
                 {
                     // DLR uses the same Enable mapping.
                     case Enable.False:
-                        temp = "Disabled";
+                        valueText = "Disabled";
                         break;
                     case Enable.True:
-                        temp = "Enabled";
+                        valueText = "Enabled";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DLR: " + temp);
+                this.DeviceTreeView.Nodes[2].Nodes[i].Nodes.Add("DLR: " + valueText);
 
                 // Object Extension, if applicable
                 if (this.db.EIPdevices[i].extID != EIPdevice.NO_EXT_LINKED)
@@ -302,11 +302,11 @@ namespace IoConfigurationUtil
                     if (extRef != null)
                     {
                         if (extRef.paramObjEnabled)
-                            temp = "Enabled";
+                            valueText = "Enabled";
                         else
-                            temp = "Disabled";
+                            valueText = "Disabled";
 
-                        extNode.Nodes.Add("Parameter Object: " + temp);
+                        extNode.Nodes.Add("Parameter Object: " + valueText);
                         // A group node is added only when its list has entries, so empty groups
                         // never show as headers.
                         if (extRef.VSobjs.Count > 0)
@@ -393,32 +393,32 @@ namespace IoConfigurationUtil
             for (int i = 0; i < this.db.EIPitems.Count; ++i)
             {
                 this.ItemTreeView.Nodes[2].Nodes.Add(this.db.EIPitems[i].itemID.ToString());
-                string temp;
+                string valueText;
 
                 // The type byte is cast to the enum for the label, and values outside the enum
                 // show as "Unknown".
                 switch ((EIPitem.ItemType)this.db.EIPitems[i].type)
                 {
                     case EIPitem.ItemType.Accumulating:
-                        temp = "Accumulating";
+                        valueText = "Accumulating";
                         break;
                     case EIPitem.ItemType.Incrementing:
-                        temp = "Incrementing";
+                        valueText = "Incrementing";
                         break;
                     case EIPitem.ItemType.Unique:
-                        temp = "Unique";
+                        valueText = "Unique";
                         break;
                     case EIPitem.ItemType.Configuration:
-                        temp = "Configuration";
+                        valueText = "Configuration";
                         break;
                     case EIPitem.ItemType.Diagnostic:
-                        temp = "Diagnostic";
+                        valueText = "Diagnostic";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.ItemTreeView.Nodes[2].Nodes[i].Nodes.Add("Type: " + temp);
+                this.ItemTreeView.Nodes[2].Nodes[i].Nodes.Add("Type: " + valueText);
 
                 // Consumption fields show for every known type except Diagnostic. Configuration
                 // items show only consumption, Diagnostic items show only production, and unknown
@@ -501,20 +501,20 @@ namespace IoConfigurationUtil
 
                 this.DeviceTreeView.Nodes[3].Nodes[i].Nodes.Add("Slave ID Add'l Data: " + this.db.MBdevices[i].addtnlData);
 
-                string temp;
+                string valueText;
                 if (this.db.MBdevices[i].keepalivePeriodDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.MBdevices[i].keepalivePeriod);
+                    valueText = string.Format("0x{0:X2}", this.db.MBdevices[i].keepalivePeriod);
                 else
-                    temp = this.db.MBdevices[i].keepalivePeriod.ToString();
+                    valueText = this.db.MBdevices[i].keepalivePeriod.ToString();
                 // The "s" suffix is added in both formats, so a hex period reads like "0x0A"
                 // followed by "s".
-                this.DeviceTreeView.Nodes[3].Nodes[i].Nodes.Add("Keepalive period: " + temp + "s");
+                this.DeviceTreeView.Nodes[3].Nodes[i].Nodes.Add("Keepalive period: " + valueText + "s");
 
                 if (this.db.MBdevices[i].watchdogPeriodDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.MBdevices[i].watchdogPeriod);
+                    valueText = string.Format("0x{0:X2}", this.db.MBdevices[i].watchdogPeriod);
                 else
-                    temp = this.db.MBdevices[i].watchdogPeriod.ToString();
-                this.DeviceTreeView.Nodes[3].Nodes[i].Nodes.Add("Watchdog period: " + temp + "s");
+                    valueText = this.db.MBdevices[i].watchdogPeriod.ToString();
+                this.DeviceTreeView.Nodes[3].Nodes[i].Nodes.Add("Watchdog period: " + valueText + "s");
             }
 
             this.DeviceTreeView.Nodes[3].Expand();
@@ -533,84 +533,84 @@ namespace IoConfigurationUtil
             {
                 this.ItemTreeView.Nodes[3].Nodes.Add(this.db.MBitems[i].itemID.ToString());
 
-                string temp;
+                string valueText;
 
                 // The swap mode byte is mapped through the enum, and values outside it show as
                 // "Unknown".
                 switch ((MBitem.SwapMode)this.db.MBitems[i].swapMode)
                 {
                     case MBitem.SwapMode.Bits16:
-                        temp = "16-bit";
+                        valueText = "16-bit";
                         break;
                     case MBitem.SwapMode.Bits32:
-                        temp = "32-bit";
+                        valueText = "32-bit";
                         break;
                     case MBitem.SwapMode.Bits64:
-                        temp = "64-bit";
+                        valueText = "64-bit";
                         break;
                     case MBitem.SwapMode.None:
-                        temp = "None";
+                        valueText = "None";
                         break;
                     default:
-                        temp = "Unknown";
+                        valueText = "Unknown";
                         break;
                 }
-                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Swap Mode: " + temp);
+                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Swap Mode: " + valueText);
 
                 // Only the Enabled value counts as mirroring, and any other byte shows as
                 // "Disabled".
                 if (this.db.MBitems[i].regMirroring == (byte)ToggleState.Enabled)
-                    temp = "Enabled";
+                    valueText = "Enabled";
                 else
-                    temp = "Disabled";
-                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Register Mirroring: " + temp);
+                    valueText = "Disabled";
+                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Register Mirroring: " + valueText);
 
                 // The sentinels are checked before the display format, so 0xFFFF (mapping
                 // disabled) and 0xFFFE (auto addressing) never show as numbers.
                 if (this.db.MBitems[i].regOffset == 0xFFFF)
-                    temp = "*Register space mapping disabled*";
+                    valueText = "*Register space mapping disabled*";
                 else if (this.db.MBitems[i].regOffset == 0xFFFE)
-                    temp = "*Auto addressing mode enabled*";
+                    valueText = "*Auto addressing mode enabled*";
                 else if (this.db.MBitems[i].regOffsetDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.MBitems[i].regOffset);
+                    valueText = string.Format("0x{0:X2}", this.db.MBitems[i].regOffset);
                 else
-                    temp = this.db.MBitems[i].regOffset.ToString();
-                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Register Offset: " + temp);
+                    valueText = this.db.MBitems[i].regOffset.ToString();
+                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Register Offset: " + valueText);
 
                 // The bit offset uses the same two sentinels as the register offset.
                 if (this.db.MBitems[i].bitOffset == 0xFFFF)
-                    temp = "*Bit space mapping disabled*";
+                    valueText = "*Bit space mapping disabled*";
                 else if (this.db.MBitems[i].bitOffset == 0xFFFE)
-                    temp = "*Auto addressing mode enabled*";
+                    valueText = "*Auto addressing mode enabled*";
                 else if (this.db.MBitems[i].bitOffsetDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.MBitems[i].bitOffset);
+                    valueText = string.Format("0x{0:X2}", this.db.MBitems[i].bitOffset);
                 else
-                    temp = this.db.MBitems[i].bitOffset.ToString();
-                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Bit Offset: " + temp);
+                    valueText = this.db.MBitems[i].bitOffset.ToString();
+                this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Bit Offset: " + valueText);
 
                 // With mirroring on, input and output share one size, so only inputSize is shown
                 // and outputSize is not displayed.
                 if (this.db.MBitems[i].regMirroring == (byte)ToggleState.Enabled)
                 {
                     if (this.db.MBitems[i].inputSizeDF == DisplayFormat.Hex)
-                        temp = string.Format("0x{0:X2}", this.db.MBitems[i].inputSize);
+                        valueText = string.Format("0x{0:X2}", this.db.MBitems[i].inputSize);
                     else
-                        temp = this.db.MBitems[i].inputSize.ToString();
-                    this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Input/Output Size: " + temp + " byte(s)");
+                        valueText = this.db.MBitems[i].inputSize.ToString();
+                    this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Input/Output Size: " + valueText + " byte(s)");
                 }
                 else
                 {
                     if (this.db.MBitems[i].inputSizeDF == DisplayFormat.Hex)
-                        temp = string.Format("0x{0:X2}", this.db.MBitems[i].inputSize);
+                        valueText = string.Format("0x{0:X2}", this.db.MBitems[i].inputSize);
                     else
-                        temp = this.db.MBitems[i].inputSize.ToString();
-                    this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Input size: " + temp + " byte(s)");
+                        valueText = this.db.MBitems[i].inputSize.ToString();
+                    this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Input size: " + valueText + " byte(s)");
                     
                     if (this.db.MBitems[i].outputSizeDF == DisplayFormat.Hex)
-                        temp = string.Format("0x{0:X2}", this.db.MBitems[i].outputSize);
+                        valueText = string.Format("0x{0:X2}", this.db.MBitems[i].outputSize);
                     else
-                        temp = this.db.MBitems[i].outputSize.ToString();
-                    this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Output size: " + temp + " byte(s)");
+                        valueText = this.db.MBitems[i].outputSize.ToString();
+                    this.ItemTreeView.Nodes[3].Nodes[i].Nodes.Add("Output size: " + valueText + " byte(s)");
                 }
             }
 
@@ -667,7 +667,7 @@ namespace IoConfigurationUtil
             {
                 // add device itself to the tree view
                 this.DeviceTreeView.Nodes[4].Nodes.Add(this.db.ECATdevices[deviceIndex].deviceID.ToString());
-                string temp, valueString;
+                string valueText, valueString;
                 TreeNodeCollection moduleNodes;
 
                 // add device profile type
@@ -682,17 +682,17 @@ namespace IoConfigurationUtil
 
                 // add vendor ID
                 if (this.db.ECATdevices[deviceIndex].vendorIdDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].vendorID);
+                    valueText = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].vendorID);
                 else
-                    temp = this.db.ECATdevices[deviceIndex].vendorID.ToString();
-                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Vendor ID: " + temp);
+                    valueText = this.db.ECATdevices[deviceIndex].vendorID.ToString();
+                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Vendor ID: " + valueText);
 
                 // add product code
                 if (this.db.ECATdevices[deviceIndex].productCodeDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].productCode);
+                    valueText = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].productCode);
                 else
-                    temp = this.db.ECATdevices[deviceIndex].productCode.ToString();
-                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Product Code: " + temp);
+                    valueText = this.db.ECATdevices[deviceIndex].productCode.ToString();
+                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Product Code: " + valueText);
 
                 // add device name
                 this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Device Name: " + this.db.ECATdevices[deviceIndex].deviceName);
@@ -711,17 +711,17 @@ namespace IoConfigurationUtil
 
                 // add major revision
                 if (this.db.ECATdevices[deviceIndex].majRevDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].majRev);
+                    valueText = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].majRev);
                 else
-                    temp = this.db.ECATdevices[deviceIndex].majRev.ToString();
-                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Major Revision: " + temp);
+                    valueText = this.db.ECATdevices[deviceIndex].majRev.ToString();
+                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Major Revision: " + valueText);
 
                 // add minor revision
                 if (this.db.ECATdevices[deviceIndex].minRevDF == DisplayFormat.Hex)
-                    temp = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].minRev);
+                    valueText = string.Format("0x{0:X2}", this.db.ECATdevices[deviceIndex].minRev);
                 else
-                    temp = this.db.ECATdevices[deviceIndex].minRev.ToString();
-                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Minor Revision: " + temp);
+                    valueText = this.db.ECATdevices[deviceIndex].minRev.ToString();
+                this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes.Add("Minor Revision: " + valueText);
 
                 // Every profile lookup below can throw, and any exception is handled the same way
                 // by the catch.
