@@ -732,7 +732,7 @@ namespace IoConfigurationUtil
                     if (this.db.ECATdevices[deviceIndex].deviceProfile != (byte)(ECATdevice.ProfileType.ModularProfile))
                     {
                         // add the top level 'Module Configurations' node and save the parent node pointer
-                        TreeNodeCollection deviceNodes = (TreeNodeCollection)this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes;
+                        TreeNodeCollection deviceNodes = this.DeviceTreeView.Nodes[4].Nodes[deviceIndex].Nodes;
                         deviceNodes.Add("Module Configurations");
                         // Add appends, so the last child is the "Module Configurations" node just
                         // created, and its children take the modules.
