@@ -742,7 +742,7 @@ namespace IoConfigurationUtil
                         for (int moduleIndex = 0; moduleIndex < getNumberOfModules(this.db.ECATdevices[deviceIndex]); moduleIndex++)
                         {
                             // retrieve the profile from the profileMapping variable that is using user selected values from the tool
-                            var profileList = profileMapping.Where(profile => profile.profileNumber == db.ECATdevices[deviceIndex].modules[moduleIndex]).Select(profile => new { profileName = profile.profileName, controlDesc = profile.controlMappings }).FirstOrDefault();
+                            var moduleProfile = profileMapping.Where(profile => profile.profileNumber == db.ECATdevices[deviceIndex].modules[moduleIndex]).Select(profile => new { profileName = profile.profileName, controlDesc = profile.controlMappings }).FirstOrDefault();
 
                             // add the module/channel count node
                             moduleNodes.Add("Module : " + (moduleIndex + 1));
@@ -751,23 +751,23 @@ namespace IoConfigurationUtil
                             TreeNodeCollection settingsNodes = moduleNodes[moduleNodes.Count - 1].Nodes;
 
                             // add the profile name
-                            settingsNodes.Add("Profile : " + profileList.profileName);
+                            settingsNodes.Add("Profile : " + moduleProfile.profileName);
                             
                             // iterate over the number of configurations for a given profile and display all values in a treeview
-                            for (int settingIndex = 0; settingIndex < profileList.controlDesc.Count(); settingIndex++) {
+                            for (int settingIndex = 0; settingIndex < moduleProfile.controlDesc.Count(); settingIndex++) {
                                 // For comboboxes perform a reverse lookup with the value and pick the description string for display
-                                if (profileList.controlDesc[settingIndex].controlType == "ComboBox")
+                                if (moduleProfile.controlDesc[settingIndex].controlType == "ComboBox")
                                 {
                                     // Perform a reverse lookup these values and display the selected configuration
-                                    valueString = profileList.controlDesc[settingIndex].entryMaps[db.ECATdeviceConfig[deviceIndex].config[moduleIndex][settingIndex]].entryName;
+                                    valueString = moduleProfile.controlDesc[settingIndex].entryMaps[db.ECATdeviceConfig[deviceIndex].config[moduleIndex][settingIndex]].entryName;
                                     // Setting index settingIndex in the stored config is taken to
                                     // match control settingIndex in the profile.
-                                    settingsNodes.Add(profileList.controlDesc[settingIndex].controlName + " : " + valueString);
+                                    settingsNodes.Add(moduleProfile.controlDesc[settingIndex].controlName + " : " + valueString);
                                 }
                                 else
                                 {
                                     // Display the bit values as is
-                                    settingsNodes.Add(profileList.controlDesc[settingIndex].controlName + " : " + Convert.ToBoolean(db.ECATdeviceConfig[deviceIndex].config[moduleIndex][settingIndex]).ToString());
+                                    settingsNodes.Add(moduleProfile.controlDesc[settingIndex].controlName + " : " + Convert.ToBoolean(db.ECATdeviceConfig[deviceIndex].config[moduleIndex][settingIndex]).ToString());
                                 }
                             }
                             
