@@ -13,7 +13,6 @@ namespace IoConfigurationUtil
         /// </summary>
         private void updateECATitemTreeView()
         {
-            string item = string.Empty;
             int iter, j;
             string id;
             string itemType = string.Empty;
@@ -225,7 +224,6 @@ namespace IoConfigurationUtil
             int iter;      //different counters and array placeholders
 
             string tempSubindex = string.Empty;     //temp string variable
-            string tempDatatype = string.Empty;     //temp string variable that holds datatype info
             string category = string.Empty;           // temp string variable, to add item types into the tree
             sortPLINKitems();
             
