@@ -223,8 +223,8 @@ namespace IoConfigurationUtil
         {
             int iter;      //different counters and array placeholders
 
-            string tempSubindex = string.Empty;     //temp string variable
-            string category = string.Empty;           // temp string variable, to add item types into the tree
+            string sizeText = string.Empty;
+            string itemType = string.Empty;
             sortPLINKitems();
             
             
@@ -238,8 +238,8 @@ namespace IoConfigurationUtil
                 //Add to tree
                 TreeNodeCollection idSubNodes = PLitemNodes[iter].Nodes;
                 // The stored type is cast through int to the item type enum to get its name.
-                category = PLINKitem.GetItemTypeString((PLINKitem.ItemType)(int)db.PLINKitems[iter].type);
-                idSubNodes.Add("Type: " + category);
+                itemType = PLINKitem.GetItemTypeString((PLINKitem.ItemType)(int)db.PLINKitems[iter].type);
+                idSubNodes.Add("Type: " + itemType);
 
                 // "Data Size" is always shown in bytes; the extra "Size" line appears only when
                 // the size display format is hex.
@@ -247,8 +247,8 @@ namespace IoConfigurationUtil
 
                 if (db.PLINKitems[iter].sizeDF == DisplayFormat.Hex)
                 {
-                    tempSubindex = string.Format("0x{0:X2}", db.PLINKitems[iter].itemSize);
-                    idSubNodes.Add("Size: " + tempSubindex);
+                    sizeText = string.Format("0x{0:X2}", db.PLINKitems[iter].itemSize);
+                    idSubNodes.Add("Size: " + sizeText);
                 }
 
                 ItemTreeView.Nodes[(int)ProtocolType.POWERLINK].Nodes[iter].Nodes.Add("Number of Inputs: " + db.PLINKitems[iter].InQuantity);
