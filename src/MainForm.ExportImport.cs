@@ -237,8 +237,8 @@ namespace IoConfigurationUtil
 
                 //Add to tree
                 TreeNodeCollection idSubNodes = PLitemNodes[iter].Nodes;
-                // The stored type is cast through int to the item type enum to get its name.
-                itemType = PLINKitem.GetItemTypeString((PLINKitem.ItemType)(int)db.PLINKitems[iter].type);
+                // The stored type is cast to the item type enum to get its name.
+                itemType = PLINKitem.GetItemTypeString((PLINKitem.ItemType)db.PLINKitems[iter].type);
                 idSubNodes.Add("Type: " + itemType);
 
                 // "Data Size" is always shown in bytes; the extra "Size" line appears only when
