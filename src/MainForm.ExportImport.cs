@@ -482,8 +482,8 @@ namespace IoConfigurationUtil
         /// </summary>
         /// <param name="Use_Command_Line">if program is called via command line parameters</param>
         /// <param name="myDB">the database to be used to create the configuration file</param>
-        /// <param name="myDBs">to obtain the name of the database string for command line operation purposes</param>
-        public void ExportLoadFile(bool Use_Command_Line, Database myDB, string myDBs)
+        /// <param name="dbFilePath">to obtain the name of the database string for command line operation purposes</param>
+        public void ExportLoadFile(bool Use_Command_Line, Database myDB, string dbFilePath)
         {
             string tempFile = null;
 
@@ -497,7 +497,7 @@ namespace IoConfigurationUtil
             {
                 // In command-line mode the output is written to the current directory, named after
                 // the database file with its extension replaced. Exceptions here are not caught.
-                string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(myDBs), MainForm.LOAD_FILE_EXTENSION));
+                string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(dbFilePath), MainForm.LOAD_FILE_EXTENSION));
                 tempFile = GenerateLoadFile(Use_Command_Line, myDB);
                 if (tempFile == null) return;
                 if (File.Exists(fileName)) File.Delete(fileName);
@@ -533,8 +533,8 @@ namespace IoConfigurationUtil
         /// </summary>
         /// <param name="Use_Command_Line">if program is called via command line parameters</param>
         /// <param name="myDB">the database to be used to create the ELF file</param>
-        /// <param name="myDBs">the database name to be employed if the program is called via command line parameters</param>
-        public void ExportElfFile(bool Use_Command_Line, Database myDB, string myDBs)
+        /// <param name="dbFilePath">the database name to be employed if the program is called via command line parameters</param>
+        public void ExportElfFile(bool Use_Command_Line, Database myDB, string dbFilePath)
         {
             string tempFile;
             SaveFileDialog saveDialog = new SaveFileDialog();
@@ -546,7 +546,7 @@ namespace IoConfigurationUtil
             //if program is called via command line ignore all dialogs and just save it
             if (Use_Command_Line)
             {
-                string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(myDBs), MainForm.ELF_FILE_EXTENSION));
+                string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(dbFilePath), MainForm.ELF_FILE_EXTENSION));
                 tempFile = GenerateElfFile(Use_Command_Line, myDB);
                 if (tempFile == null) return;
                 if (File.Exists(fileName)) File.Delete(fileName);
@@ -896,8 +896,8 @@ namespace IoConfigurationUtil
         /// </summary>
         /// <param name="Use_Command_Line">if program is called via command line parameters</param>
         /// <param name="myDB">the database to be used to create the SREC file</param>
-        /// <param name="myDBs">the database name to be employed if the program is called via command line parameters</param>
-        public void ExportSRECfile(bool Use_Command_Line, Database myDB, string myDBs)
+        /// <param name="dbFilePath">the database name to be employed if the program is called via command line parameters</param>
+        public void ExportSRECfile(bool Use_Command_Line, Database myDB, string dbFilePath)
         {
             //temporary file to manipulate, ultimately copied onto desired directory/file
             string tempFile;
@@ -913,7 +913,7 @@ namespace IoConfigurationUtil
             {
                 // Unlike the load and ELF paths, the extension here is a literal rather than a
                 // constant.
-                string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(myDBs), ".srec"));
+                string fileName = (Path.ChangeExtension(Path.GetFileNameWithoutExtension(dbFilePath), ".srec"));
                 tempFile = GenerateSRECfile(Use_Command_Line, myDB);
                 if (tempFile == null) return;
                 if (File.Exists(fileName)) File.Delete(fileName);
