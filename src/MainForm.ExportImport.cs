@@ -647,7 +647,7 @@ namespace IoConfigurationUtil
         {
             OpenFileDialog openDialog = new OpenFileDialog();
             string tempFile = null;
-            string extension_type = null;
+            string extension = null;
             bool ImportSuccess = false;
 
             //Open file dialog
@@ -660,15 +660,15 @@ namespace IoConfigurationUtil
             if (openDialog.ShowDialog() == DialogResult.OK)
             {
                 //convert load or ELF file to binary configuration if necessary
-                extension_type = Path.GetExtension(openDialog.FileName);
+                extension = Path.GetExtension(openDialog.FileName);
                 // The extension is compared lower-cased, so the LOAD_FILE_EXTENSION and
                 // ELF_FILE_EXTENSION constants must be lower-case and include the leading dot for
                 // a match.
-                if (extension_type.ToLower() == MainForm.LOAD_FILE_EXTENSION)
+                if (extension.ToLower() == MainForm.LOAD_FILE_EXTENSION)
                 {
                     tempFile = ConvertLoadFileToBinaryConfig(openDialog.FileName);
                 }
-                else if (extension_type.ToLower() == MainForm.ELF_FILE_EXTENSION)
+                else if (extension.ToLower() == MainForm.ELF_FILE_EXTENSION)
                 {
                     tempFile = ConvertElfFileToBinaryConfig(openDialog.FileName);
                 }
