@@ -25,37 +25,37 @@ namespace IoConfigurationUtil
 						break; //Should never get here
 					}
 
-					PBitemForm itemCycAcycForm; //This is the object created for the popup form
+					PBitemForm pbItemForm; //This is the object created for the popup form
 					// The exact runtime type picks the form mode. A subclass of one of these types
 					// would not match and would fall through to the error branch. The three slots
 					// not being edited get new empty items so the form can switch type.
 					if( db.PBitems[itemIndex].GetType() == typeof( PBitemCyclic ) )
 					{
-                        itemCycAcycForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Cyclic, (PBitemCyclic)db.PBitems[itemIndex], new PBitemAcyclic(), new PBitemSerial(), new PBitemAlarm(), this);
+                        pbItemForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Cyclic, (PBitemCyclic)db.PBitems[itemIndex], new PBitemAcyclic(), new PBitemSerial(), new PBitemAlarm(), this);
 					}
 					else if( db.PBitems[itemIndex].GetType() == typeof( PBitemAcyclic ) )
 					{
-                        itemCycAcycForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Acyclic, new PBitemCyclic(), (PBitemAcyclic)db.PBitems[itemIndex], new PBitemSerial(), new PBitemAlarm(), this);
+                        pbItemForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Acyclic, new PBitemCyclic(), (PBitemAcyclic)db.PBitems[itemIndex], new PBitemSerial(), new PBitemAlarm(), this);
 					}
                     else if( db.PBitems[itemIndex].GetType() == typeof( PBitemSerial ) )
                     {
-                        itemCycAcycForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Serial, new PBitemCyclic(), new PBitemAcyclic(), (PBitemSerial)db.PBitems[itemIndex], new PBitemAlarm(), this);
+                        pbItemForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Serial, new PBitemCyclic(), new PBitemAcyclic(), (PBitemSerial)db.PBitems[itemIndex], new PBitemAlarm(), this);
                     }
                     else if(db.PBitems[itemIndex].GetType() == typeof( PBitemAlarm ) )
                     {
-                        itemCycAcycForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Alarm, new PBitemCyclic(), new PBitemAcyclic(), new PBitemSerial(), (PBitemAlarm)db.PBitems[itemIndex], this);
+                        pbItemForm = new PBitemForm(DialogMode.Edit, PBitem.ItemType.Alarm, new PBitemCyclic(), new PBitemAcyclic(), new PBitemSerial(), (PBitemAlarm)db.PBitems[itemIndex], this);
                     }
 					else
 					{
                         // Setting the form to null only satisfies definite assignment. The break
                         // that follows leaves the case before the form is used.
-                        itemCycAcycForm = null;
+                        pbItemForm = null;
 						MessageBox.Show( "Unrecognized Profibus item type. Cannot edit.", "Database Error" );
 						break; //Should never get here
 					}
 
 					//picks up item when OK is pressed, but if you hit SAVE, it's already done at that point so stuff doesn't change later
-					if( itemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					if( pbItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 					{
 						//Update any Baskets that contain the item
 						for( int x = 0; x < db.PBbaskets.Count; x++ )
@@ -69,19 +69,19 @@ namespace IoConfigurationUtil
 								if( db.PBbaskets[x].items[y].itemID == id )
 								{
 									//Item in basket is out of date, update
-									switch( (PBitem.ItemType)itemCycAcycForm.ItemTypeCB.SelectedIndex )
+									switch( (PBitem.ItemType)pbItemForm.ItemTypeCB.SelectedIndex )
 									{
 										case PBitem.ItemType.Cyclic:
-											db.PBbaskets[x].items[y].itemID = itemCycAcycForm.CyclicItem.itemID;
+											db.PBbaskets[x].items[y].itemID = pbItemForm.CyclicItem.itemID;
 											break;
 										case PBitem.ItemType.Acyclic:
-											db.PBbaskets[x].items[y].itemID = itemCycAcycForm.AcyclicItem.itemID;
+											db.PBbaskets[x].items[y].itemID = pbItemForm.AcyclicItem.itemID;
 											break;
 										case PBitem.ItemType.Serial:
-											db.PBbaskets[x].items[y].itemID = itemCycAcycForm.SerialItem.itemID;
+											db.PBbaskets[x].items[y].itemID = pbItemForm.SerialItem.itemID;
 											break;
                                         case PBitem.ItemType.Alarm:
-                                            db.PBbaskets[x].items[y].itemID = itemCycAcycForm.AlarmItem.itemID;
+                                            db.PBbaskets[x].items[y].itemID = pbItemForm.AlarmItem.itemID;
                                             break;
 										default:
 											//Error
@@ -95,21 +95,21 @@ namespace IoConfigurationUtil
 						updatePBbasketTreeView();
 
 						//Replace item in MainForm database with current item
-						switch( (PBitem.ItemType)itemCycAcycForm.ItemTypeCB.SelectedIndex )
+						switch( (PBitem.ItemType)pbItemForm.ItemTypeCB.SelectedIndex )
 						{
 							case PBitem.ItemType.Cyclic:
 								// The item is replaced at the same index, so the list order and
 								// the tree view positions stay the same.
-								db.PBitems[itemIndex] = itemCycAcycForm.CyclicItem;
+								db.PBitems[itemIndex] = pbItemForm.CyclicItem;
 								break;
 							case PBitem.ItemType.Acyclic:
-								db.PBitems[itemIndex] = itemCycAcycForm.AcyclicItem;
+								db.PBitems[itemIndex] = pbItemForm.AcyclicItem;
 								break;
 							case PBitem.ItemType.Serial:
-								db.PBitems[itemIndex] = itemCycAcycForm.SerialItem;
+								db.PBitems[itemIndex] = pbItemForm.SerialItem;
 								break;
                             case PBitem.ItemType.Alarm:
-                                db.PBitems[itemIndex] = itemCycAcycForm.AlarmItem;
+                                db.PBitems[itemIndex] = pbItemForm.AlarmItem;
                                 break;
 							default:
 								//Error
@@ -121,7 +121,7 @@ namespace IoConfigurationUtil
 
 					// The form is disposed on both the accept and cancel paths. The not-found and
 					// unknown-type paths break out earlier and never create or dispose a form.
-					itemCycAcycForm.Dispose();
+					pbItemForm.Dispose();
 
 					break;
 				#endregion
@@ -136,26 +136,26 @@ namespace IoConfigurationUtil
 						break; //Should never get here
 					}
 
-					PNitemForm pitemCycAcycForm; //This is the object created for the popup form
+					PNitemForm pnItemForm; //This is the object created for the popup form
 					if( db.PNitems[itemIndex].GetType() == typeof( PNitemCyclic ) )
 					{
 						// Profinet has only cyclic and acyclic items. The slot not being edited
 						// gets a new empty item.
-						pitemCycAcycForm = new PNitemForm( DialogMode.Edit, PNitem.ItemType.Cyclic, (PNitemCyclic)db.PNitems[itemIndex], new PNitemAcyclic(), this );
+						pnItemForm = new PNitemForm( DialogMode.Edit, PNitem.ItemType.Cyclic, (PNitemCyclic)db.PNitems[itemIndex], new PNitemAcyclic(), this );
 					}
 					else if( db.PNitems[itemIndex].GetType() == typeof( PNitemAcyclic ) )
 					{
-						pitemCycAcycForm = new PNitemForm( DialogMode.Edit, PNitem.ItemType.Acyclic, new PNitemCyclic(), (PNitemAcyclic)db.PNitems[itemIndex], this );
+						pnItemForm = new PNitemForm( DialogMode.Edit, PNitem.ItemType.Acyclic, new PNitemCyclic(), (PNitemAcyclic)db.PNitems[itemIndex], this );
 					}
 					else
 					{
-						pitemCycAcycForm = null;
+						pnItemForm = null;
 						MessageBox.Show( "Unrecognized Profinet item type. Cannot edit.", "Database Error" );
 						break; //Should never get here
 					}
 
 					//picks up item when OK is pressed, but if you hit SAVE, it's already done at that point so stuff doesn't change later
-					if( pitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					if( pnItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 					{
 						//Update any Baskets that contain the item
 						for( int x = 0; x < db.PNbaskets.Count; x++ )
@@ -165,13 +165,13 @@ namespace IoConfigurationUtil
 								if( db.PNbaskets[x].items[y].itemID == id )
 								{
 									//Item in basket is out of date, update
-									switch( (PNitem.ItemType)pitemCycAcycForm.ItemTypeCB.SelectedIndex )
+									switch( (PNitem.ItemType)pnItemForm.ItemTypeCB.SelectedIndex )
 									{
 										case PNitem.ItemType.Cyclic:
-											db.PNbaskets[x].items[y].itemID = pitemCycAcycForm.CyclicItem.itemID;
+											db.PNbaskets[x].items[y].itemID = pnItemForm.CyclicItem.itemID;
 											break;
 										case PNitem.ItemType.Acyclic:
-											db.PNbaskets[x].items[y].itemID = pitemCycAcycForm.AcyclicItem.itemID;
+											db.PNbaskets[x].items[y].itemID = pnItemForm.AcyclicItem.itemID;
 											break;
 										default:
 											//Error
@@ -183,13 +183,13 @@ namespace IoConfigurationUtil
 						updatePNbasketTreeView();
 
 						//Replace item in MainForm database with current item
-						switch( (PNitem.ItemType)pitemCycAcycForm.ItemTypeCB.SelectedIndex )
+						switch( (PNitem.ItemType)pnItemForm.ItemTypeCB.SelectedIndex )
 						{
 							case PNitem.ItemType.Cyclic:
-								db.PNitems[itemIndex] = pitemCycAcycForm.CyclicItem;
+								db.PNitems[itemIndex] = pnItemForm.CyclicItem;
 								break;
 							case PNitem.ItemType.Acyclic:
-								db.PNitems[itemIndex] = pitemCycAcycForm.AcyclicItem;
+								db.PNitems[itemIndex] = pnItemForm.AcyclicItem;
 								break;
 							default:
 								//Error
@@ -199,7 +199,7 @@ namespace IoConfigurationUtil
 						updatePNitemTreeView();
 					}
 
-					pitemCycAcycForm.Dispose();
+					pnItemForm.Dispose();
 					break;
 				#endregion
 
@@ -216,10 +216,10 @@ namespace IoConfigurationUtil
 
 					// EtherNet/IP, Modbus/TCP and POWERLINK have a single item type, so the form
 					// edits the stored item directly with no type switch.
-					EIPitemForm eipitemCycAcycForm = new EIPitemForm( DialogMode.Edit, db.EIPitems[itemIndex], this ); //This is the object created for the popup form
+					EIPitemForm eipItemForm = new EIPitemForm( DialogMode.Edit, db.EIPitems[itemIndex], this ); //This is the object created for the popup form
 
 					//picks up item when OK is pressed, but if you hit SAVE, it's already done at that point so stuff doesn't change later
-					if( eipitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					if( eipItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 					{
 						//Update any Baskets that contain the item
 						for( int x = 0; x < db.EIPbaskets.Count; x++ )
@@ -229,19 +229,19 @@ namespace IoConfigurationUtil
 								if( db.EIPbaskets[x].items[y].itemID == id )
 								{
 									//Item in basket is out of date, update
-									db.EIPbaskets[x].items[y].itemID = eipitemCycAcycForm.item.itemID;
+									db.EIPbaskets[x].items[y].itemID = eipItemForm.item.itemID;
 								}
 							}
 						}
 						updateEIPbasketTreeView();
 
 						//Replace item in MainForm database with current item
-						db.EIPitems[itemIndex] = eipitemCycAcycForm.item;
+						db.EIPitems[itemIndex] = eipItemForm.item;
 						//Update items list
 						updateEIPitemTreeView();
 					}
 
-					eipitemCycAcycForm.Dispose();
+					eipItemForm.Dispose();
 					break;
 				#endregion
 
@@ -256,10 +256,10 @@ namespace IoConfigurationUtil
 					}
 
 
-					MBitemForm mbitemCycAcycForm = new MBitemForm( DialogMode.Edit, db.MBitems[itemIndex], this ); //This is the object created for the popup form
+					MBitemForm mbItemForm = new MBitemForm( DialogMode.Edit, db.MBitems[itemIndex], this ); //This is the object created for the popup form
 
 					//picks up item when OK is pressed, but if you hit SAVE, it's already done at that point so stuff doesn't change later
-					if( mbitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					if( mbItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 					{
 						//Update any Baskets that contain the item
 						for( int x = 0; x < db.MBbaskets.Count; x++ )
@@ -269,19 +269,19 @@ namespace IoConfigurationUtil
 								if( db.MBbaskets[x].items[y].itemID == id )
 								{
 									//Item in basket is out of date, update
-									db.MBbaskets[x].items[y].itemID = mbitemCycAcycForm.item.itemID;
+									db.MBbaskets[x].items[y].itemID = mbItemForm.item.itemID;
 								}
 							}
 						}
 						updateMBbasketTreeView();
 
 						//Replace item in MainForm database with current item
-						db.MBitems[itemIndex] = mbitemCycAcycForm.item;
+						db.MBitems[itemIndex] = mbItemForm.item;
 						//Update items list
 						updateMBitemTreeView();
 					}
 
-					mbitemCycAcycForm.Dispose();
+					mbItemForm.Dispose();
 					break;
 				#endregion
 
@@ -295,34 +295,34 @@ namespace IoConfigurationUtil
 						break; //Should never get here
 					}
 
-					ECATitemForm ecatitemCycAcycForm; //This is the object created for the popup form
+					ECATitemForm ecatItemForm; //This is the object created for the popup form
                     // Types 0 to 2 open as a modular profile item and anything higher opens as a
                     // semi profile item. The unused slot gets a fresh empty item of the other
                     // profile so the form can switch between them.
                     if (db.ECATitems[itemIndex].type <= 2)
 					{
-                        ecatitemCycAcycForm = new ECATitemForm(DialogMode.Edit, ECATitem.ProfileType.ModularProfile, db.ECATitems[itemIndex], new ECATitem(ECATitem.ProfileType.SemiProfile), this);
+                        ecatItemForm = new ECATitemForm(DialogMode.Edit, ECATitem.ProfileType.ModularProfile, db.ECATitems[itemIndex], new ECATitem(ECATitem.ProfileType.SemiProfile), this);
 					}
 					else
 					{
-                        ecatitemCycAcycForm = new ECATitemForm(DialogMode.Edit, ECATitem.ProfileType.SemiProfile, new ECATitem(ECATitem.ProfileType.ModularProfile), db.ECATitems[itemIndex], this);
+                        ecatItemForm = new ECATitemForm(DialogMode.Edit, ECATitem.ProfileType.SemiProfile, new ECATitem(ECATitem.ProfileType.ModularProfile), db.ECATitems[itemIndex], this);
 					}
 
 					//picks up item when OK is pressed, but if you hit SAVE, it's already done at that point so stuff doesn't change later
-					if( ecatitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					if( ecatItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 					{
 
                         // Only when both the old and the edited item are enums are subindex data
                         // types moved to the new index. If either side is not an enum, the
                         // references are left unchanged.
-                        if (db.ECATitems[itemIndex].index.isEnum() && ecatitemCycAcycForm.sdpItem.index.isEnum())
+                        if (db.ECATitems[itemIndex].index.isEnum() && ecatItemForm.sdpItem.index.isEnum())
                         {
                             foreach (var ecatItem in db.ECATitems)
                             {
                                 // Every subindex entry with the old data type is retargeted.
                                 for (int foundIndex = 0; foundIndex < ecatItem.subindex.Length; foundIndex++)
                                     if (ecatItem.subindex[foundIndex].dataType == db.ECATitems[itemIndex].index)
-                                        ecatItem.subindex[foundIndex].dataType = ecatitemCycAcycForm.sdpItem.index;
+                                        ecatItem.subindex[foundIndex].dataType = ecatItemForm.sdpItem.index;
                             }
 
                         }
@@ -339,13 +339,13 @@ namespace IoConfigurationUtil
 								if( db.ECATbaskets[x].items[y].itemID == id )
 								{
 									//Item in basket is out of date, update
-                                    switch ((ECATitem.ProfileType)ecatitemCycAcycForm.ProfileTypeCB.SelectedIndex)
+                                    switch ((ECATitem.ProfileType)ecatItemForm.ProfileTypeCB.SelectedIndex)
 									{
                                         case ECATitem.ProfileType.ModularProfile:
-                                            db.ECATbaskets[x].items[y].itemID = ecatitemCycAcycForm.mdpItem.itemID;
+                                            db.ECATbaskets[x].items[y].itemID = ecatItemForm.mdpItem.itemID;
 											break;
                                         case ECATitem.ProfileType.SemiProfile:
-                                            db.ECATbaskets[x].items[y].itemID = ecatitemCycAcycForm.sdpItem.itemID;
+                                            db.ECATbaskets[x].items[y].itemID = ecatItemForm.sdpItem.itemID;
 											break;
 										default:
 											//Error
@@ -357,13 +357,13 @@ namespace IoConfigurationUtil
 						updateECATbasketTreeView();
 
 						//Replace item in MainForm database with current item
-                        switch ((ECATitem.ProfileType)ecatitemCycAcycForm.ProfileTypeCB.SelectedIndex)
+                        switch ((ECATitem.ProfileType)ecatItemForm.ProfileTypeCB.SelectedIndex)
 						{
                             case ECATitem.ProfileType.ModularProfile:
-                                db.ECATitems[itemIndex] = ecatitemCycAcycForm.mdpItem;
+                                db.ECATitems[itemIndex] = ecatItemForm.mdpItem;
 								break;
                             case ECATitem.ProfileType.SemiProfile:
-                                db.ECATitems[itemIndex] = ecatitemCycAcycForm.sdpItem;
+                                db.ECATitems[itemIndex] = ecatItemForm.sdpItem;
 								break;
 							default:
 								//Error
@@ -378,7 +378,7 @@ namespace IoConfigurationUtil
 						updateECATitemTreeView();
 					}
 
-					ecatitemCycAcycForm.Dispose();
+					ecatItemForm.Dispose();
 					break;
 				#endregion
 
@@ -392,10 +392,10 @@ namespace IoConfigurationUtil
 					}
 
 
-					PLINKitemForm powerlinkitemCycAcycForm = new PLINKitemForm( DialogMode.Edit, db.PLINKitems[itemIndex], this ); //This is the object created for the popup form
+					PLINKitemForm plinkItemForm = new PLINKitemForm( DialogMode.Edit, db.PLINKitems[itemIndex], this ); //This is the object created for the popup form
 
 					//picks up item when OK is pressed, but if you hit SAVE, it's already done at that point so stuff doesn't change later
-					if( powerlinkitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					if( plinkItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 					{
 						//Update any Baskets that contain the item
 						for( int x = 0; x < db.PLINKbaskets.Count; x++ )
@@ -405,19 +405,19 @@ namespace IoConfigurationUtil
 								if( db.PLINKbaskets[x].items[y].itemID == id )
 								{
 									//Item in basket is out of date, update
-									db.PLINKbaskets[x].items[y].itemID = powerlinkitemCycAcycForm.item.itemID;
+									db.PLINKbaskets[x].items[y].itemID = plinkItemForm.item.itemID;
 								}
 							}
 						}
 						updatePLINKbasketTreeView();
 
 						//Replace item in MainForm database with current item
-						db.PLINKitems[itemIndex] = powerlinkitemCycAcycForm.item;
+						db.PLINKitems[itemIndex] = plinkItemForm.item;
 						//Update items list
 						updatePLINKitemTreeView();
 					}
 
-					powerlinkitemCycAcycForm.Dispose();
+					plinkItemForm.Dispose();
 					break;
 					#endregion
 			}
@@ -448,73 +448,73 @@ namespace IoConfigurationUtil
 				#region Profinet
 				case ProtocolType.Profinet:
 					//Brings up a form that allows user to set the default item
-					PNitemForm itemCycAcycForm = new PNitemForm( DialogMode.SetDefault, PNitem.ItemType.Cyclic, db.defCycPNitem, db.defAcycPNitem, this );
-					if( itemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+					PNitemForm pnItemForm = new PNitemForm( DialogMode.SetDefault, PNitem.ItemType.Cyclic, db.defCycPNitem, db.defAcycPNitem, this );
+					if( pnItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
 					{
 						//Replace items in database
-						db.defCycPNitem = itemCycAcycForm.CyclicItem;
-						db.defAcycPNitem = itemCycAcycForm.AcyclicItem;
+						db.defCycPNitem = pnItemForm.CyclicItem;
+						db.defAcycPNitem = pnItemForm.AcyclicItem;
 					}
 
-					itemCycAcycForm.Dispose();
+					pnItemForm.Dispose();
 					break;
                 #endregion
 
                 #region EtherNetIP
                 case ProtocolType.EtherNetIP:
-                    EIPitemForm eipitemCycAcycForm = new EIPitemForm( DialogMode.SetDefault, db.defEIPitem, this);
-                    if( eipitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+                    EIPitemForm eipItemForm = new EIPitemForm( DialogMode.SetDefault, db.defEIPitem, this);
+                    if( eipItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
                         //Replace items in database
-                        db.defEIPitem = eipitemCycAcycForm.item;
+                        db.defEIPitem = eipItemForm.item;
                     }
 
-                    eipitemCycAcycForm.Dispose();
+                    eipItemForm.Dispose();
                     break;
                 #endregion
 
                 #region ModbusTCP
                 case ProtocolType.ModbusTCP:
-                    MBitemForm mbitemCycAcycForm = new MBitemForm( DialogMode.SetDefault, db.defMBitem, this);
-                    if( mbitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+                    MBitemForm mbItemForm = new MBitemForm( DialogMode.SetDefault, db.defMBitem, this);
+                    if( mbItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
                         //Replace items in database
-                        db.defMBitem = mbitemCycAcycForm.item;
+                        db.defMBitem = mbItemForm.item;
                     }
 
-                    mbitemCycAcycForm.Dispose();
+                    mbItemForm.Dispose();
                     break;
                 #endregion
 
                 #region EtherCAT
                 case ProtocolType.EtherCAT:
-                    ECATitemForm ecatitemCycAcycForm;
+                    ECATitemForm ecatItemForm;
 
                     // The form opens on the profile of the current default. The other profile gets
                     // an empty item of that kind.
                     if (db.defECATitem.isModularProfileItem())
                     {
-                        ecatitemCycAcycForm = new ECATitemForm(DialogMode.SetDefault, ECATitem.ProfileType.ModularProfile, db.defECATitem, new ECATitem(ECATitem.ProfileType.SemiProfile), this);
+                        ecatItemForm = new ECATitemForm(DialogMode.SetDefault, ECATitem.ProfileType.ModularProfile, db.defECATitem, new ECATitem(ECATitem.ProfileType.SemiProfile), this);
                     }
                     else
                     {
-                        ecatitemCycAcycForm = new ECATitemForm(DialogMode.SetDefault, ECATitem.ProfileType.SemiProfile, new ECATitem(ECATitem.ProfileType.ModularProfile), db.defECATitem, this);
+                        ecatItemForm = new ECATitemForm(DialogMode.SetDefault, ECATitem.ProfileType.SemiProfile, new ECATitem(ECATitem.ProfileType.ModularProfile), db.defECATitem, this);
                     }
 
-                    if (ecatitemCycAcycForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+                    if (ecatItemForm.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
                         //Replace items in database
-                        if (ecatitemCycAcycForm.ProfileTypeCB.SelectedIndex == 0)
+                        if (ecatItemForm.ProfileTypeCB.SelectedIndex == 0)
                         {
-                            db.defECATitem = ecatitemCycAcycForm.mdpItem;
+                            db.defECATitem = ecatItemForm.mdpItem;
                         }
                         else
                         {
-                            db.defECATitem = ecatitemCycAcycForm.sdpItem;
+                            db.defECATitem = ecatItemForm.sdpItem;
                         }
                     }
 
-                    ecatitemCycAcycForm.Dispose();
+                    ecatItemForm.Dispose();
 
                     break;
                 #endregion
