@@ -541,17 +541,17 @@ namespace IoConfigurationUtil
 			int itemIndex;
 
 			//Make sure the user actually wants to delete
-			string machine;
+			string protocol;
 			// A null protocol string means the type is not one that can be deleted, so the method
 			// returns before the confirmation dialog is shown.
-			machine = GetProtocolString(type);
-            if (machine == null)
+			protocol = GetProtocolString(type);
+            if (protocol == null)
             {
                 return;
             }
 
 			// Only an explicit No cancels the delete. Any other result carries on.
-			if( MessageBox.Show( "Are you sure you want to delete " + machine + " item " + id + "?", "Warning", MessageBoxButtons.YesNo )
+			if( MessageBox.Show( "Are you sure you want to delete " + protocol + " item " + id + "?", "Warning", MessageBoxButtons.YesNo )
 				 == DialogResult.No )
 				return;
 
@@ -617,24 +617,24 @@ namespace IoConfigurationUtil
 					}
 
 					//Indices of all the baskets we're in
-					List<int> pbaskNums = new List<int>();
-					if( findPNitemInBaskets( id, out pbaskNums ))
+					List<int> pnbaskNums = new List<int>();
+					if( findPNitemInBaskets( id, out pnbaskNums ))
 					{
 						//Item is in one or more baskets, list them in error message
-						if( pbaskNums.Count == 1 )
+						if( pnbaskNums.Count == 1 )
 						{
-							errorMsg = "Item " + id + " must be removed from basket " + db.PNbaskets[pbaskNums[0]].basketID + " before it can be deleted.";
+							errorMsg = "Item " + id + " must be removed from basket " + db.PNbaskets[pnbaskNums[0]].basketID + " before it can be deleted.";
 						}
 						else
 						{
-							errorMsg = "Item " + id + " must be removed from baskets " + db.PNbaskets[pbaskNums[0]].basketID;
+							errorMsg = "Item " + id + " must be removed from baskets " + db.PNbaskets[pnbaskNums[0]].basketID;
 						
-							for( int i = 1; i < pbaskNums.Count - 1; i++ )
+							for( int i = 1; i < pnbaskNums.Count - 1; i++ )
 							{
-								errorMsg += ", " + db.PNbaskets[pbaskNums[i]].basketID;
+								errorMsg += ", " + db.PNbaskets[pnbaskNums[i]].basketID;
 							}
 
-							errorMsg += " and " + db.PNbaskets[pbaskNums[pbaskNums.Count - 1]].basketID + " before it can be deleted.";
+							errorMsg += " and " + db.PNbaskets[pnbaskNums[pnbaskNums.Count - 1]].basketID + " before it can be deleted.";
 						}
 
 						MessageBox.Show( errorMsg, "Warning" );
