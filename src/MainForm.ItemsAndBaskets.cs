@@ -1048,15 +1048,14 @@ namespace IoConfigurationUtil
 
         private void editBasket(ProtocolType type, uint ID)
         {
-            // Here itemIndex holds a position in the basket list, not in an item list.
-            int itemIndex;
+            int basketIndex;
             switch (type)
             {
                 #region Profibus
 
                 case ProtocolType.Profibus:
-                    itemIndex = findPBbasket(ID);
-                    if (itemIndex == -1)
+                    basketIndex = findPBbasket(ID);
+                    if (basketIndex == -1)
                     {
                         MessageBox.Show("Could not find selected basket in database!", "Database error");
                         break; //Should never get here
@@ -1065,12 +1064,12 @@ namespace IoConfigurationUtil
                     // The popup variable declared here is reused by the later cases. A C# switch
                     // section shares one scope, so it stays in scope even though each case assigns
                     // it before use.
-                    BasketForm popup = new BasketForm(DialogMode.Edit, db.PBbaskets[itemIndex], this, type);
+                    BasketForm popup = new BasketForm(DialogMode.Edit, db.PBbaskets[basketIndex], this, type);
                     if (popup.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
                         // The accepted basket replaces the old one at the same position, so the
                         // basket order does not change.
-                        db.PBbaskets[itemIndex] = popup.basket;
+                        db.PBbaskets[basketIndex] = popup.basket;
                         updatePBbasketTreeView();
                     }
                     popup.Dispose();
@@ -1081,18 +1080,18 @@ namespace IoConfigurationUtil
                 #region Profinet
                 case ProtocolType.Profinet:
 
-                    itemIndex = findPNbasket(ID);
-                    if (itemIndex == -1)
+                    basketIndex = findPNbasket(ID);
+                    if (basketIndex == -1)
                     {
                         MessageBox.Show("Could not find selected basket in database!", "Database error");
                         break; //Should never get here
                     }
 
                     // A second variable is used here, but it behaves the same as popup.
-                    BasketForm popup2 = new BasketForm(DialogMode.Edit, db.PNbaskets[itemIndex], this, type);
+                    BasketForm popup2 = new BasketForm(DialogMode.Edit, db.PNbaskets[basketIndex], this, type);
                     if (popup2.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
-                        db.PNbaskets[itemIndex] = popup2.basket;
+                        db.PNbaskets[basketIndex] = popup2.basket;
                         updatePNbasketTreeView();
                     }
                     popup2.Dispose();
@@ -1102,17 +1101,17 @@ namespace IoConfigurationUtil
 
                 #region EtherNetIP
                 case ProtocolType.EtherNetIP:
-                    itemIndex = findEIPbasket(ID);
-                    if (itemIndex == -1)
+                    basketIndex = findEIPbasket(ID);
+                    if (basketIndex == -1)
                     {
                         MessageBox.Show("Could not find selected basket in database!", "Database error");
                         break; //Should never get here
                     }
 
-                    popup = new BasketForm(DialogMode.Edit, db.EIPbaskets[itemIndex], this, type);
+                    popup = new BasketForm(DialogMode.Edit, db.EIPbaskets[basketIndex], this, type);
                     if (popup.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
-                        db.EIPbaskets[itemIndex] = popup.basket;
+                        db.EIPbaskets[basketIndex] = popup.basket;
                         updateEIPbasketTreeView();
                     }
                     popup.Dispose();
@@ -1122,17 +1121,17 @@ namespace IoConfigurationUtil
 
                 #region ModbusTCP
                 case ProtocolType.ModbusTCP:
-                    itemIndex = findMBbasket(ID);
-                    if (itemIndex == -1)
+                    basketIndex = findMBbasket(ID);
+                    if (basketIndex == -1)
                     {
                         MessageBox.Show("Could not find selected basket in database!", "Database error");
                         break; //Should never get here
                     }
 
-                    popup = new BasketForm(DialogMode.Edit, db.MBbaskets[itemIndex], this, type);
+                    popup = new BasketForm(DialogMode.Edit, db.MBbaskets[basketIndex], this, type);
                     if (popup.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
-                        db.MBbaskets[itemIndex] = popup.basket;
+                        db.MBbaskets[basketIndex] = popup.basket;
                         updateMBbasketTreeView();
                     }
                     popup.Dispose();
@@ -1142,17 +1141,17 @@ namespace IoConfigurationUtil
 
                 #region EtherCAT
                 case ProtocolType.EtherCAT:
-                    itemIndex = findECATbasket(ID);
-                    if (itemIndex == -1)
+                    basketIndex = findECATbasket(ID);
+                    if (basketIndex == -1)
                     {
                         MessageBox.Show("Could not find selected basket in database!", "Database error");
                         break; //Should never get here
                     }
 
-                    popup = new BasketForm(DialogMode.Edit, db.ECATbaskets[itemIndex], this, type);
+                    popup = new BasketForm(DialogMode.Edit, db.ECATbaskets[basketIndex], this, type);
                     if (popup.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
-                        db.ECATbaskets[itemIndex] = popup.basket;
+                        db.ECATbaskets[basketIndex] = popup.basket;
                         updateECATbasketTreeView();
                     }
                     popup.Dispose();
@@ -1162,17 +1161,17 @@ namespace IoConfigurationUtil
 
                 #region POWERLINK
                 case ProtocolType.POWERLINK:
-                    itemIndex = findPLINKbasket(ID);
-                    if (itemIndex == -1)
+                    basketIndex = findPLINKbasket(ID);
+                    if (basketIndex == -1)
                     {
                         MessageBox.Show("Could not find selected basket in database!", "Database error");
                         break; //Should never get here
                     }
 
-                    popup = new BasketForm(DialogMode.Edit, db.PLINKbaskets[itemIndex], this, type);
+                    popup = new BasketForm(DialogMode.Edit, db.PLINKbaskets[basketIndex], this, type);
                     if (popup.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
-                        db.PLINKbaskets[itemIndex] = popup.basket;
+                        db.PLINKbaskets[basketIndex] = popup.basket;
                         updatePLINKbasketTreeView();
                     }
                     popup.Dispose();
