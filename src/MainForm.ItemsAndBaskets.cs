@@ -1087,14 +1087,13 @@ namespace IoConfigurationUtil
                         break; //Should never get here
                     }
 
-                    // A second variable is used here, but it behaves the same as popup.
-                    BasketForm popup2 = new BasketForm(DialogMode.Edit, db.PNbaskets[basketIndex], this, type);
-                    if (popup2.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
+                    popup = new BasketForm(DialogMode.Edit, db.PNbaskets[basketIndex], this, type);
+                    if (popup.ShowDialog() != System.Windows.Forms.DialogResult.Cancel)
                     {
-                        db.PNbaskets[basketIndex] = popup2.basket;
+                        db.PNbaskets[basketIndex] = popup.basket;
                         updatePNbasketTreeView();
                     }
-                    popup2.Dispose();
+                    popup.Dispose();
 
                     break;
                 #endregion
