@@ -183,8 +183,8 @@ namespace IoConfigurationUtil
             byte[] fileHash, hashedData;
             uint[] descLen;
             uint descCount;
-            string tempString, tempString2;
-            List<string> modPacofileDescList = new List<string>();
+            string base64Text, descText;
+            List<string> profileDescList = new List<string>();
 
             if (filePath == null || filePath == String.Empty)
             {
@@ -241,9 +241,9 @@ namespace IoConfigurationUtil
                 foreach (uint len in descLen)
                 {
                     int tempLen = (int)len;
-                    tempString = System.Text.Encoding.UTF8.GetString(br_Template.ReadBytes(tempLen));
-                    tempString2 = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(tempString));
-                    modPacofileDescList.Add(tempString2);
+                    base64Text = System.Text.Encoding.UTF8.GetString(br_Template.ReadBytes(tempLen));
+                    descText = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(base64Text));
+                    profileDescList.Add(descText);
                 }
 
                 //jump to after hash
@@ -272,7 +272,7 @@ namespace IoConfigurationUtil
             // A failed check leaves the current profile configuration untouched.
             br_Template.Close();
             fs_Template.Close();
-            updateProfileConfigurationDictionary(modPacofileDescList);
+            updateProfileConfigurationDictionary(profileDescList);
             return true;
         }
 
