@@ -240,8 +240,7 @@ namespace IoConfigurationUtil
                 // decoded bytes are read as UTF-8.
                 foreach (uint len in descLen)
                 {
-                    int tempLen = (int)len;
-                    base64Text = System.Text.Encoding.UTF8.GetString(br_Template.ReadBytes(tempLen));
+                    base64Text = System.Text.Encoding.UTF8.GetString(br_Template.ReadBytes((int)len));
                     descText = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(base64Text));
                     profileDescList.Add(descText);
                 }
