@@ -209,14 +209,14 @@ namespace IoConfigurationUtil
             {
                 // The version byte must be 0, and the hash field must be 256. Any other value closes
                 // the file and rejects it.
-                if (br_Template.ReadByte() != 0)
+                if (br_Template.ReadByte() != TEMPLATE_FILE_VERSION)
                 {
                     MessageBox.Show("Template file versions don't match.", "Version Error");
                     br_Template.Close();
                     fs_Template.Close();
                     return false;
                 }
-                if (br_Template.ReadUInt32() != 256)
+                if (br_Template.ReadUInt32() != TEMPLATE_FILE_HASH_BIT_LENGTH)
                 {
                     MessageBox.Show("Hash algorithm not supported.", "Hash Error");
                     br_Template.Close();
@@ -225,7 +225,7 @@ namespace IoConfigurationUtil
                 }
                 // The stored hash sits at offsets 5 to 36, right after the version byte and the 4-byte
                 // hash field. This is why the seek below goes to offset 37.
-                fileHash = br_Template.ReadBytes(32);
+                fileHash = br_Template.ReadBytes(TEMPLATE_FILE_HASH_SIZE);
                 descCount = br_Template.ReadUInt32();
                 descLen = new uint[descCount];
                 for (int i = 0; i < descCount; i++)
@@ -250,7 +250,7 @@ namespace IoConfigurationUtil
                 // The hashed region is everything after the stored hash: the 4-byte count, 10 bytes
                 // per descriptor header (2 + 4 + 4), and all descriptor bodies. For example, two
                 // descriptors of 100 and 60 bytes give 4 + 20 + 160 = 184 bytes.
-                hashedData = br_Template.ReadBytes((int)descLen.Sum(ele => (int)ele) + (int)descCount * 10 + 4);
+                hashedData = br_Template.ReadBytes((int)descLen.Sum(ele => (int)ele) + (int)descCount * TEMPLATE_FILE_PROFILE_CONFIG_SIZE + TEMPLATE_FILE_NUMBER_OF_PROFILES_SIZE);
                 if (!hashAlgo.ComputeHash(hashedData).SequenceEqual(fileHash))
                 {
                     MessageBox.Show("File hash doesn't match.", "Hash Error");
