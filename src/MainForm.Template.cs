@@ -12,7 +12,7 @@ namespace IoConfigurationUtil
             int x, listIndex = 0, gotCount = 0;
             // Modules are read from slot 0 up to the count of nonzero slots, so this assumes the
             // used slots come first. A device with no modules is still treated as having one.
-            int numModules = (int)getNumberOfModules(db.ECATdevices[devIndex]);
+            int numModules = getNumberOfModules(db.ECATdevices[devIndex]);
             HashSet<ushort> devProfileSet = new HashSet<ushort>(db.ECATdevices[devIndex].modules);
 
             for (int moduleIndex = 0; moduleIndex < numModules; moduleIndex++)
@@ -250,7 +250,7 @@ namespace IoConfigurationUtil
                 // The hashed region is everything after the stored hash: the 4-byte count, 10 bytes
                 // per descriptor header (2 + 4 + 4), and all descriptor bodies. For example, two
                 // descriptors of 100 and 60 bytes give 4 + 20 + 160 = 184 bytes.
-                hashedData = br_Template.ReadBytes((int)descLen.Sum(ele => (int)ele) + (int)descCount * TEMPLATE_FILE_PROFILE_CONFIG_SIZE + TEMPLATE_FILE_NUMBER_OF_PROFILES_SIZE);
+                hashedData = br_Template.ReadBytes(descLen.Sum(ele => (int)ele) + (int)descCount * TEMPLATE_FILE_PROFILE_CONFIG_SIZE + TEMPLATE_FILE_NUMBER_OF_PROFILES_SIZE);
                 if (!hashAlgo.ComputeHash(hashedData).SequenceEqual(fileHash))
                 {
                     MessageBox.Show("File hash doesn't match.", "Hash Error");
