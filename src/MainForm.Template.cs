@@ -353,17 +353,17 @@ namespace IoConfigurationUtil
             // Every object must have exactly 64 subindexes and every device 32 modules. Each
             // device config must be 32 rows of 8 bytes. Devices and configs are matched by
             // position, so their counts must be equal.
-            if (db.defECATitem.subindex.Length != 64)
+            if (db.defECATitem.subindex.Length != ECATitem.MAX_DATA_SUBINDICES)
                 return false;
 
-            if (db.ECATdevices.Count != db.ECATdeviceConfig.Count || db.defECATdev.modules.Length != 32 || db.defECATdevProfConf.config.GetLength(0) != 32 || db.defECATdevProfConf.config.Any(confArr => confArr.Length != 8))
+            if (db.ECATdevices.Count != db.ECATdeviceConfig.Count || db.defECATdev.modules.Length != ECATdevice.MAX_NUMBER_OF_MODULES || db.defECATdevProfConf.config.GetLength(0) != ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES || db.defECATdevProfConf.config.Any(confArr => confArr.Length != ECATdeviceProfileCongfiguration.MAX_PROFILE_CONFIG_SIZE))
                 return false;
 
             for (int i = 0; i < db.ECATitems.Count; i++)
             {
                 int x = db.ECATitems[i].objNameLen;
                 // The low and high bytes of objNameLen added together must equal the name length.
-                if (((x & 0xFF) + ((x & 0xFF00) >> 8) != db.ECATitems[i].objName.Length) || (db.ECATitems[i].subindex.Length != 64))
+                if (((x & 0xFF) + ((x & 0xFF00) >> 8) != db.ECATitems[i].objName.Length) || (db.ECATitems[i].subindex.Length != ECATitem.MAX_DATA_SUBINDICES))
                     return false;
 
                 if (db.ECATitems[i].subindex.Any(subindex => (subindex.itemInfoLen != subindex.itemInfo.Length) || (subindex.nameLen != subindex.name.Length)))
@@ -372,10 +372,10 @@ namespace IoConfigurationUtil
 
             for (int i = 0; i < db.ECATdevices.Count; i++)
             {
-                if ((db.ECATdevices[i].modules.Length != 32) || (db.ECATdeviceConfig[i].config.GetLength(0) != 32))
+                if ((db.ECATdevices[i].modules.Length != ECATdevice.MAX_NUMBER_OF_MODULES) || (db.ECATdeviceConfig[i].config.GetLength(0) != ECATdeviceProfileCongfiguration.MAX_NUMBER_OF_MODULES))
                     return false;
 
-                if (db.ECATdeviceConfig[i].config.Any(confArr => confArr.Length != 8))
+                if (db.ECATdeviceConfig[i].config.Any(confArr => confArr.Length != ECATdeviceProfileCongfiguration.MAX_PROFILE_CONFIG_SIZE))
                     return false;
             }
 
