@@ -9,7 +9,7 @@ namespace IoConfigurationUtil
     {
         void createProfileObjectsFromTemplate(int devIndex, AddTo addTo)
         {
-            int x, listIndex = 0, gotCount = 0;
+            int foundIndex, listIndex = 0, gotCount = 0;
             // Modules are read from slot 0 up to the count of nonzero slots, so this assumes the
             // used slots come first. A device with no modules is still treated as having one.
             int numModules = getNumberOfModules(db.ECATdevices[devIndex]);
@@ -33,19 +33,19 @@ namespace IoConfigurationUtil
                         // The internal item list is searched first, then the public one. A match
                         // must belong to one of this device's module profiles. If neither list
                         // holds the object, this module adds nothing to it.
-                        x = db.internalECATitems.FindIndex(ele => ele.index == item.objectIndex && devProfileSet.Contains(getProfileNumberFromIndex(ele.getProfileIndex())));
-                        if (x != -1)
+                        foundIndex = db.internalECATitems.FindIndex(ele => ele.index == item.objectIndex && devProfileSet.Contains(getProfileNumberFromIndex(ele.getProfileIndex())));
+                        if (foundIndex != -1)
                         {
-                            db.internalECATitems[x].objSubindexLen = (ushort)numModules;
-                            populateSubindexData(ref db.internalECATitems[x].subindex[moduleIndex], item.subindices[0], profileIndex, moduleIndex, devIndex, db.internalECATitems[x].index);
+                            db.internalECATitems[foundIndex].objSubindexLen = (ushort)numModules;
+                            populateSubindexData(ref db.internalECATitems[foundIndex].subindex[moduleIndex], item.subindices[0], profileIndex, moduleIndex, devIndex, db.internalECATitems[foundIndex].index);
                         }
                         else
                         {
-                            x = db.ECATitems.FindIndex(ele => ele.index == item.objectIndex && devProfileSet.Contains(getProfileNumberFromIndex(ele.getProfileIndex())));
-                            if (x != -1)
+                            foundIndex = db.ECATitems.FindIndex(ele => ele.index == item.objectIndex && devProfileSet.Contains(getProfileNumberFromIndex(ele.getProfileIndex())));
+                            if (foundIndex != -1)
                             {
-                                db.ECATitems[x].objSubindexLen = (ushort)numModules;
-                                populateSubindexData(ref db.ECATitems[x].subindex[moduleIndex], item.subindices[0], profileIndex, moduleIndex, devIndex, db.ECATitems[x].index);
+                                db.ECATitems[foundIndex].objSubindexLen = (ushort)numModules;
+                                populateSubindexData(ref db.ECATitems[foundIndex].subindex[moduleIndex], item.subindices[0], profileIndex, moduleIndex, devIndex, db.ECATitems[foundIndex].index);
                             }
                         }
                     }
@@ -361,9 +361,9 @@ namespace IoConfigurationUtil
 
             for (int i = 0; i < db.ECATitems.Count; i++)
             {
-                int x = db.ECATitems[i].objNameLen;
+                int nameLen = db.ECATitems[i].objNameLen;
                 // The low and high bytes of objNameLen added together must equal the name length.
-                if (((x & 0xFF) + ((x & 0xFF00) >> 8) != db.ECATitems[i].objName.Length) || (db.ECATitems[i].subindex.Length != ECATitem.MAX_DATA_SUBINDICES))
+                if (((nameLen & 0xFF) + ((nameLen & 0xFF00) >> 8) != db.ECATitems[i].objName.Length) || (db.ECATitems[i].subindex.Length != ECATitem.MAX_DATA_SUBINDICES))
                     return false;
 
                 if (db.ECATitems[i].subindex.Any(subindex => (subindex.itemInfoLen != subindex.itemInfo.Length) || (subindex.nameLen != subindex.name.Length)))
