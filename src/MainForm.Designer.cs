@@ -39,7 +39,7 @@ namespace IoConfigurationUtil
             this.saveAsToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.closeToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.importFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.templateFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -139,7 +139,7 @@ namespace IoConfigurationUtil
             this.saveAsToolStripMenuItem1,
             this.closeToolStripMenuItem1,
             this.importFileToolStripMenuItem,
-            this.toolStripMenuItem1,
+            this.templateFileToolStripMenuItem,
             this.toolStripSeparator1,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
@@ -188,12 +188,12 @@ namespace IoConfigurationUtil
             this.importFileToolStripMenuItem.Text = "&Import File...";
             this.importFileToolStripMenuItem.Click += new System.EventHandler(this.importFileToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem1
+            // templateFileToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(190, 22);
-            this.toolStripMenuItem1.Text = "&Template File...";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.templateFileToolStripMenuItem.Name = "templateFileToolStripMenuItem";
+            this.templateFileToolStripMenuItem.Size = new System.Drawing.Size(190, 22);
+            this.templateFileToolStripMenuItem.Text = "&Template File...";
+            this.templateFileToolStripMenuItem.Click += new System.EventHandler(this.templateFileToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 

@@ -149,7 +149,7 @@ namespace IoConfigurationUtil
             templateFileSelector();
         }
 
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        private void templateFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             templateFileSelector();
         }

@@ -232,7 +232,7 @@ namespace IoConfigurationUtil
         private ToolStripStatusLabel toolStripStatusExportTag;
         private ToolStripStatusLabel toolStripStatusLabel3;
         private ToolStripButton DatabasePathSPBut;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem templateFileToolStripMenuItem;
 
         #endregion CONTROLS
 
