@@ -97,9 +97,9 @@ namespace IoConfigurationUtil
             this.EditBasketBut = new System.Windows.Forms.Button();
             this.DeleteBasketBut = new System.Windows.Forms.Button();
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
-            this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusGuidLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusGuid = new System.Windows.Forms.ToolStripStatusLabel();
-            this.toolStripStatusLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
+            this.toolStripStatusExportTagLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripStatusExportTag = new System.Windows.Forms.ToolStripStatusLabel();
             this.ObjectTreeViewContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.addContextMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -786,9 +786,9 @@ namespace IoConfigurationUtil
             // statusStrip1
             // 
             this.statusStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripStatusLabel1,
+            this.toolStripStatusGuidLabel,
             this.toolStripStatusGuid,
-            this.toolStripStatusLabel3,
+            this.toolStripStatusExportTagLabel,
             this.toolStripStatusExportTag});
             this.statusStrip1.Location = new System.Drawing.Point(0, 539);
             this.statusStrip1.Name = "statusStrip1";
@@ -796,22 +796,22 @@ namespace IoConfigurationUtil
             this.statusStrip1.TabIndex = 3;
             this.statusStrip1.Text = "statusStrip1";
             // 
-            // toolStripStatusLabel1
+            // toolStripStatusGuidLabel
             // 
-            this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
-            this.toolStripStatusLabel1.Size = new System.Drawing.Size(82, 17);
-            this.toolStripStatusLabel1.Text = "Life Cycle ID:";
+            this.toolStripStatusGuidLabel.Name = "toolStripStatusGuidLabel";
+            this.toolStripStatusGuidLabel.Size = new System.Drawing.Size(82, 17);
+            this.toolStripStatusGuidLabel.Text = "Life Cycle ID:";
             // 
             // toolStripStatusGuid
             // 
             this.toolStripStatusGuid.Name = "toolStripStatusGuid";
             this.toolStripStatusGuid.Size = new System.Drawing.Size(0, 17);
             // 
-            // toolStripStatusLabel3
+            // toolStripStatusExportTagLabel
             // 
-            this.toolStripStatusLabel3.Name = "toolStripStatusLabel3";
-            this.toolStripStatusLabel3.Size = new System.Drawing.Size(148, 17);
-            this.toolStripStatusLabel3.Text = "Last Binary Export (UTC):";
+            this.toolStripStatusExportTagLabel.Name = "toolStripStatusExportTagLabel";
+            this.toolStripStatusExportTagLabel.Size = new System.Drawing.Size(148, 17);
+            this.toolStripStatusExportTagLabel.Text = "Last Binary Export (UTC):";
             // 
             // toolStripStatusExportTag
             // 

@@ -228,9 +228,9 @@ namespace IoConfigurationUtil
         private Button DevExtBut;
         private ToolStripMenuItem extensionsContextMenuItem;
         private ToolStripStatusLabel toolStripStatusGuid;
-        private ToolStripStatusLabel toolStripStatusLabel1;
+        private ToolStripStatusLabel toolStripStatusGuidLabel;
         private ToolStripStatusLabel toolStripStatusExportTag;
-        private ToolStripStatusLabel toolStripStatusLabel3;
+        private ToolStripStatusLabel toolStripStatusExportTagLabel;
         private ToolStripButton DatabasePathSPBut;
         private ToolStripMenuItem templateFileToolStripMenuItem;
 
