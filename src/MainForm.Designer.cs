@@ -78,7 +78,7 @@ namespace IoConfigurationUtil
             this.exportELFFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportSRECFileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
-            this.DatabasePathSPBut = new System.Windows.Forms.ToolStripButton();
+            this.TemplateFileBut = new System.Windows.Forms.ToolStripButton();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.DeviceTabPage = new System.Windows.Forms.TabPage();
             this.DeviceTreeView = new System.Windows.Forms.TreeView();
@@ -334,7 +334,7 @@ namespace IoConfigurationUtil
             this.toolStripSeparator6,
             this.ExportBut,
             this.toolStripSeparator4,
-            this.DatabasePathSPBut});
+            this.TemplateFileBut});
             this.toolStrip1.Location = new System.Drawing.Point(0, 24);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(760, 25);
@@ -505,14 +505,14 @@ namespace IoConfigurationUtil
             this.toolStripSeparator4.Name = "toolStripSeparator4";
             this.toolStripSeparator4.Size = new System.Drawing.Size(6, 25);
             // 
-            // DatabasePathSPBut
+            // TemplateFileBut
             // 
-            this.DatabasePathSPBut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.DatabasePathSPBut.Name = "DatabasePathSPBut";
-            this.DatabasePathSPBut.Size = new System.Drawing.Size(83, 22);
-            this.DatabasePathSPBut.Text = "Template File";
-            this.DatabasePathSPBut.ToolTipText = "Select the EtherCAT template file";
-            this.DatabasePathSPBut.Click += new System.EventHandler(this.DatabasePathSPBut_Click);
+            this.TemplateFileBut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.TemplateFileBut.Name = "TemplateFileBut";
+            this.TemplateFileBut.Size = new System.Drawing.Size(83, 22);
+            this.TemplateFileBut.Text = "Template File";
+            this.TemplateFileBut.ToolTipText = "Select the EtherCAT template file";
+            this.TemplateFileBut.Click += new System.EventHandler(this.TemplateFileBut_Click);
             // 
             // tabControl1
             // 

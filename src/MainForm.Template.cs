@@ -144,7 +144,7 @@ namespace IoConfigurationUtil
             }
         }
 
-        private void DatabasePathSPBut_Click(object sender, EventArgs e)
+        private void TemplateFileBut_Click(object sender, EventArgs e)
         {
             templateFileSelector();
         }

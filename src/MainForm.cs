@@ -231,7 +231,7 @@ namespace IoConfigurationUtil
         private ToolStripStatusLabel toolStripStatusGuidLabel;
         private ToolStripStatusLabel toolStripStatusExportTag;
         private ToolStripStatusLabel toolStripStatusExportTagLabel;
-        private ToolStripButton DatabasePathSPBut;
+        private ToolStripButton TemplateFileBut;
         private ToolStripMenuItem templateFileToolStripMenuItem;
 
         #endregion CONTROLS
