@@ -109,7 +109,7 @@ namespace IoConfigurationUtil
 		//-----------------------------------------------------
         private void updatePBdeviceTreeView()
         {
-            string readString;
+            string valueText;
             // The list is sorted before the tree is cleared and rebuilt, so the child order in the
             // tree matches the list order and Nodes[i] refers to PBdevices[i].
             this.sortPBdevices();
@@ -128,24 +128,24 @@ namespace IoConfigurationUtil
                 {
                     // X2 pads to at least two hex digits but does not truncate: 5 shows as 0x05
                     // and 0x1A2B shows as 0x1A2B.
-                    readString = String.Format("0x{0:X2}", db.PBdevices[i].identNumber);
+                    valueText = String.Format("0x{0:X2}", db.PBdevices[i].identNumber);
                 }
                 else
                 {
-                    readString = db.PBdevices[i].identNumber.ToString();
+                    valueText = db.PBdevices[i].identNumber.ToString();
                 }
-                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Identity Number: " + readString);
+                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Identity Number: " + valueText);
 
                 // manufacturerID
                 if (db.PBdevices[i].manufacturerIdDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PBdevices[i].manufacturerID);
+                    valueText = String.Format("0x{0:X2}", db.PBdevices[i].manufacturerID);
                 }
                 else
                 {
-                    readString = db.PBdevices[i].manufacturerID.ToString();
+                    valueText = db.PBdevices[i].manufacturerID.ToString();
                 }
-                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Manufacturer ID: " + readString);
+                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Manufacturer ID: " + valueText);
 
                 // orderID
                 this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Order ID: " + db.PBdevices[i].orderID);
@@ -156,24 +156,24 @@ namespace IoConfigurationUtil
                 // revCounter
                 if (db.PBdevices[i].revCounterDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PBdevices[i].revCounter);
+                    valueText = String.Format("0x{0:X2}", db.PBdevices[i].revCounter);
                 }
                 else
                 {
-                    readString = db.PBdevices[i].revCounter.ToString();
+                    valueText = db.PBdevices[i].revCounter.ToString();
                 }
-                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Revision Counter: " + readString);
+                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Revision Counter: " + valueText);
 
                 // profileID
                 if (db.PBdevices[i].profileIdDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PBdevices[i].profileID);
+                    valueText = String.Format("0x{0:X2}", db.PBdevices[i].profileID);
                 }
                 else
                 {
-                    readString = db.PBdevices[i].profileID.ToString();
+                    valueText = db.PBdevices[i].profileID.ToString();
                 }
-                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Profile ID: " + readString);
+                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Profile ID: " + valueText);
 
                 // profileSpecificType
                 this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Profile-Specific Type: " + db.PBdevices[i].profileSpecificType);
@@ -181,24 +181,24 @@ namespace IoConfigurationUtil
                 // minSendTimeout
                 if (db.PBdevices[i].minSendTimeoutDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PBdevices[i].minSendTimeout);
+                    valueText = String.Format("0x{0:X2}", db.PBdevices[i].minSendTimeout);
                 }
                 else
                 {
-                    readString = db.PBdevices[i].minSendTimeout.ToString();
+                    valueText = db.PBdevices[i].minSendTimeout.ToString();
                 }
-                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Minimum Send Timeout: " + readString);
+                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Minimum Send Timeout: " + valueText);
 
                 // maxDataUnitLen
                 if (db.PBdevices[i].maxDataUnitLenDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PBdevices[i].maxDataUnitLen);
+                    valueText = String.Format("0x{0:X2}", db.PBdevices[i].maxDataUnitLen);
                 }
                 else
                 {
-                    readString = db.PBdevices[i].maxDataUnitLen.ToString();
+                    valueText = db.PBdevices[i].maxDataUnitLen.ToString();
                 }
-                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Maximum Data Unit Length: " + readString);
+                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Maximum Data Unit Length: " + valueText);
 
                 // vendorName
                 this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Vendor Name: " + db.PBdevices[i].vendorName);
@@ -212,13 +212,13 @@ namespace IoConfigurationUtil
                 // defaultAddr
                 if (db.PBdevices[i].defaultAddrDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PBdevices[i].defaultAddr);
+                    valueText = String.Format("0x{0:X2}", db.PBdevices[i].defaultAddr);
                 }
                 else
                 {
-                    readString = db.PBdevices[i].defaultAddr.ToString();
+                    valueText = db.PBdevices[i].defaultAddr.ToString();
                 }
-                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Default Profibus Address: " + readString);
+                this.DeviceTreeView.Nodes[0].Nodes[i].Nodes.Add("Default Profibus Address: " + valueText);
             }
             // The root is expanded after the rebuild so the refreshed devices are visible without
             // a click.
@@ -230,7 +230,7 @@ namespace IoConfigurationUtil
 		//-----------------------------------------------------
         private void updatePBitemTreeView()
         {
-            String readString;
+            String valueText;
             // Holds up to 12 formatted bytes; configSize must not exceed 12, or the fill loop
             // below throws an IndexOutOfRangeException.
             String[] configBytesStringArray = new String[12];
@@ -256,24 +256,24 @@ namespace IoConfigurationUtil
                     // inputSize
                     if (currItem.inputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.inputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.inputSize);
                     }
                     else
                     {
-                        readString = currItem.inputSize.ToString();
+                        valueText = currItem.inputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Input Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Input Size: " + valueText + " byte(s)");
 
                     // outputSize
                     if (currItem.outputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.outputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.outputSize);
                     }
                     else
                     {
-                        readString = currItem.outputSize.ToString();
+                        valueText = currItem.outputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Output Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Output Size: " + valueText + " byte(s)");
 
                     // configBytes
                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Configuration Data Size: " + currItem.configSize.ToString() + " byte(s)");
@@ -285,8 +285,8 @@ namespace IoConfigurationUtil
                     }
                     // The Join is limited to configSize entries, so a size of zero gives an empty
                     // string.
-                    readString = String.Join(" ", configBytesStringArray, 0, (int)currItem.configSize);
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Configuration Data: " + readString);
+                    valueText = String.Join(" ", configBytesStringArray, 0, (int)currItem.configSize);
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Configuration Data: " + valueText);
                 }
 
                 // acyclic
@@ -300,50 +300,50 @@ namespace IoConfigurationUtil
                     // index
                     if (currItem.indexDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.index);
+                        valueText = String.Format("0x{0:X2}", currItem.index);
                     }
                     else
                     {
-                        readString = currItem.index.ToString();
+                        valueText = currItem.index.ToString();
                     }
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Index: " + readString);
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Index: " + valueText);
 
                     // acyclicType
                     switch ((PBitemAcyclic.AcyclicType)currItem.acyclicType)
                     {
                         case PBitemAcyclic.AcyclicType.ReadWrite:
-                            readString = "Read/Write";
+                            valueText = "Read/Write";
                             break;
                         case PBitemAcyclic.AcyclicType.Parameter:
-                            readString = "Parameter";
+                            valueText = "Parameter";
                             break;
                         default:
-                            readString = "Unknown";
+                            valueText = "Unknown";
                             break;
                     }
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Acyclic Type: " + readString);
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Acyclic Type: " + valueText);
 
                     // inputSize
                     if (currItem.inputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.inputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.inputSize);
                     }
                     else
                     {
-                        readString = currItem.inputSize.ToString();
+                        valueText = currItem.inputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Input Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Input Size: " + valueText + " byte(s)");
 
                     // outputSize
                     if (currItem.outputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.outputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.outputSize);
                     }
                     else
                     {
-                        readString = currItem.outputSize.ToString();
+                        valueText = currItem.outputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Output Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Output Size: " + valueText + " byte(s)");
                 }
                 //Serial type
                 else if (db.PBitems[i].GetType() == typeof(PBitemSerial))
@@ -365,19 +365,19 @@ namespace IoConfigurationUtil
                     switch ((PBitemAlarm.Type)currItem.status)
                     {
                         case PBitemAlarm.Type.Alarm:
-                            readString = "Alarm";
+                            valueText = "Alarm";
                             break;
                         case PBitemAlarm.Type.Status:
-                            readString = "Status";
+                            valueText = "Status";
                             break;
                         case PBitemAlarm.Type.ExtendedDiagnostics:
-                            readString = "Extended Diagnostics";
+                            valueText = "Extended Diagnostics";
                             break;
                         default:
-                            readString = "Unknown";
+                            valueText = "Unknown";
                             break;
                     }
-                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Status: " + readString);
+                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Status: " + valueText);
 
                     //AlarmType for alarm status (status=0)
                     if (currItem.status == 0)
@@ -385,22 +385,22 @@ namespace IoConfigurationUtil
                         switch ((PBitemAlarm.CI_AlarmType)currItem.alarmType)
                         {
                             case PBitemAlarm.CI_AlarmType.Diagnostic:
-                                readString = "Diagnostic";
+                                valueText = "Diagnostic";
                                 break;
                             case PBitemAlarm.CI_AlarmType.ManufacturerSpecific:
-                                readString = "Manufacturer-Specific";
+                                valueText = "Manufacturer-Specific";
                                 break;
                             case PBitemAlarm.CI_AlarmType.Process:
-                                readString = "Process";
+                                valueText = "Process";
                                 break;
                             case PBitemAlarm.CI_AlarmType.Status:
-                                readString = "Status";
+                                valueText = "Status";
                                 break;
                             case PBitemAlarm.CI_AlarmType.Update:
-                                readString = "Update";
+                                valueText = "Update";
                                 break;
                             default:
-                                readString = "Unknown";
+                                valueText = "Unknown";
                                 break;
                         }
                     }
@@ -411,16 +411,16 @@ namespace IoConfigurationUtil
                         switch ((PBitemAlarm.CI_AlarmType)currItem.alarmType)
                         {
                              case PBitemAlarm.CI_AlarmType.Update:
-                                readString = "Status Message";
+                                valueText = "Status Message";
                                 break;
                              case PBitemAlarm.CI_AlarmType.Status:
-                                readString = "Module Status";
+                                valueText = "Module Status";
                                 break;
                             case PBitemAlarm.CI_AlarmType.ManufacturerSpecific:
-                                readString = "Manufacturer-Specific";
+                                valueText = "Manufacturer-Specific";
                                 break;
                             default:
-                                readString = "Unknown";
+                                valueText = "Unknown";
                                 break;
                         }
                     }
@@ -430,29 +430,29 @@ namespace IoConfigurationUtil
                         // every other value is "Unknown".
                         if (currItem.alarmType == 3)
                         {
-                            readString = "N/A";
+                            valueText = "N/A";
                         }
                         else
                         {
-                            readString = "Unknown";
+                            valueText = "Unknown";
                         }
                     }
-                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Alarm Item Type: " + readString);
+                    this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Alarm Item Type: " + valueText);
 
                     //AdditionalAck
                      switch ((PBitemAlarm.AdditionalAck)currItem.additionalAck)
                     {
                         case PBitemAlarm.AdditionalAck.No:
-                            readString = "No";
+                            valueText = "No";
                             break;
                         case PBitemAlarm.AdditionalAck.Yes:
-                            readString = "Yes";
+                            valueText = "Yes";
                             break;
                         default:
-                            readString = "Unknown";
+                            valueText = "Unknown";
                             break;
                     }
-                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Additional Acknowledge: " + readString);
+                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Additional Acknowledge: " + valueText);
 
                      //Diagnostic User Data Size
                      this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Diagnostic User Data Size: " + currItem.diagnosticUserDataSize.ToString() + " byte(s)");
@@ -503,7 +503,7 @@ namespace IoConfigurationUtil
 		//-----------------------------------------------------
         private void updatePNdeviceTreeView()
         {
-            string readString;
+            string valueText;
             // Sorting first keeps device node i matched with PNdevices[i].
             this.sortPNdevices();
             // Root node 1 holds the Profinet devices; root node 0 holds the Profibus devices.
@@ -518,46 +518,46 @@ namespace IoConfigurationUtil
                 {
                     // X2 sets a minimum of two digits, so wide IDs keep all their digits, for
                     // example 0x2A and 0x1234.
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].vendorID);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].vendorID);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].vendorID.ToString();
+                    valueText = db.PNdevices[i].vendorID.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Vendor ID: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Vendor ID: " + valueText);
 
                 // devID
                 if (db.PNdevices[i].devIdDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].devID);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].devID);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].devID.ToString();
+                    valueText = db.PNdevices[i].devID.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Device ID: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Device ID: " + valueText);
 
                 // profileID
                 if (db.PNdevices[i].profileIdDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].profileID);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].profileID);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].profileID.ToString();
+                    valueText = db.PNdevices[i].profileID.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Profile ID: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Profile ID: " + valueText);
 
                 // profileType
                 if (db.PNdevices[i].profileTypeDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].profileType);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].profileType);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].profileType.ToString();
+                    valueText = db.PNdevices[i].profileType.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Profile Type: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Profile Type: " + valueText);
 
                 // deviceType
                 this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Device Type: " + db.PNdevices[i].deviceType);
@@ -568,68 +568,68 @@ namespace IoConfigurationUtil
                 // moduleID
                 if (db.PNdevices[i].moduleIdDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].moduleID);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].moduleID);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].moduleID.ToString();
+                    valueText = db.PNdevices[i].moduleID.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Module ID: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Module ID: " + valueText);
 
                 // submoduleID
                 if (db.PNdevices[i].submoduleIdDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].submoduleID);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].submoduleID);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].submoduleID.ToString();
+                    valueText = db.PNdevices[i].submoduleID.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Submodule ID: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Submodule ID: " + valueText);
 
                 // majRev
                 if (db.PNdevices[i].majRevDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].majRev);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].majRev);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].majRev.ToString();
+                    valueText = db.PNdevices[i].majRev.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Major Revision: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Major Revision: " + valueText);
 
                 // minRev
                 if (db.PNdevices[i].minRevDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].minRev);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].minRev);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].minRev.ToString();
+                    valueText = db.PNdevices[i].minRev.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Minor Revision: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Minor Revision: " + valueText);
 
                 // internalRev
                 if (db.PNdevices[i].internalRevDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].internalRev);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].internalRev);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].internalRev.ToString();
+                    valueText = db.PNdevices[i].internalRev.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Internal Revision: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Internal Revision: " + valueText);
 
                 // revCounter
                 if (db.PNdevices[i].revCounterDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].revCounter);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].revCounter);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].revCounter.ToString();
+                    valueText = db.PNdevices[i].revCounter.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Revision Counter: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Revision Counter: " + valueText);
 
                 // sysDesc
                 this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("System Description: " + db.PNdevices[i].sysDesc);
@@ -637,13 +637,13 @@ namespace IoConfigurationUtil
                 // enterpriseID
                 if (db.PNdevices[i].enterpriseIdDF == DisplayFormat.Hex)
                 {
-                    readString = String.Format("0x{0:X2}", db.PNdevices[i].enterpriseID);
+                    valueText = String.Format("0x{0:X2}", db.PNdevices[i].enterpriseID);
                 }
                 else
                 {
-                    readString = db.PNdevices[i].enterpriseID.ToString();
+                    valueText = db.PNdevices[i].enterpriseID.ToString();
                 }
-                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Enterprise ID: " + readString);
+                this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Enterprise ID: " + valueText);
 
                 // internalInterfaceDesc
                 this.DeviceTreeView.Nodes[1].Nodes[i].Nodes.Add("Internal Interface: " + db.PNdevices[i].internalInterfaceDesc);
@@ -663,7 +663,7 @@ namespace IoConfigurationUtil
 		//-----------------------------------------------------
         private void updatePNitemTreeView()
         {
-            string readString;
+            string valueText;
             // Sorting first keeps item node i matched with PNitems[i].
             this.sortPNitems();
             this.ItemTreeView.Nodes[1].Nodes.Clear();
@@ -683,46 +683,46 @@ namespace IoConfigurationUtil
                     // moduleID
                     if (currItem.moduleIdDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.moduleID);
+                        valueText = String.Format("0x{0:X2}", currItem.moduleID);
                     }
                     else
                     {
-                        readString = currItem.moduleID.ToString();
+                        valueText = currItem.moduleID.ToString();
                     }
-                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Module ID: " + readString);
+                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Module ID: " + valueText);
 
                     // submoduleID
                     if (currItem.submoduleIdDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.submoduleID);
+                        valueText = String.Format("0x{0:X2}", currItem.submoduleID);
                     }
                     else
                     {
-                        readString = currItem.submoduleID.ToString();
+                        valueText = currItem.submoduleID.ToString();
                     }
-                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Submodule ID: " + readString);
+                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Submodule ID: " + valueText);
 
                     // inputSize
                     if (currItem.inputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.inputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.inputSize);
                     }
                     else
                     {
-                        readString = currItem.inputSize.ToString();
+                        valueText = currItem.inputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Input Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Input Size: " + valueText + " byte(s)");
 
                     // outputSize
                     if (currItem.outputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.outputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.outputSize);
                     }
                     else
                     {
-                        readString = currItem.outputSize.ToString();
+                        valueText = currItem.outputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Output Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Output Size: " + valueText + " byte(s)");
 
                     
                 }
@@ -738,35 +738,35 @@ namespace IoConfigurationUtil
                     // index
                     if (currItem.indexDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.index);
+                        valueText = String.Format("0x{0:X2}", currItem.index);
                     }
                     else
                     {
-                        readString = currItem.index.ToString();
+                        valueText = currItem.index.ToString();
                     }
-                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Index: " + readString);
+                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Index: " + valueText);
 
                     // inputSize
                     if (currItem.inputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.inputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.inputSize);
                     }
                     else
                     {
-                        readString = currItem.inputSize.ToString();
+                        valueText = currItem.inputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Input Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Input Size: " + valueText + " byte(s)");
 
                     // outputSize
                     if (currItem.outputSizeDF == DisplayFormat.Hex)
                     {
-                        readString = String.Format("0x{0:X2}", currItem.outputSize);
+                        valueText = String.Format("0x{0:X2}", currItem.outputSize);
                     }
                     else
                     {
-                        readString = currItem.outputSize.ToString();
+                        valueText = currItem.outputSize.ToString();
                     }
-                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Output Size: " + readString + " byte(s)");
+                    this.ItemTreeView.Nodes[1].Nodes[i].Nodes.Add("Output Size: " + valueText + " byte(s)");
                 }
             }
             this.ItemTreeView.Nodes[1].Expand();
