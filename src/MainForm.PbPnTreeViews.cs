@@ -279,13 +279,13 @@ namespace IoConfigurationUtil
                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Configuration Data Size: " + currItem.configSize.ToString() + " byte(s)");
                     // Only the first configSize entries are filled, and the items remaining in the
                     // array from an earlier item are ignored by the Join below.
-                    for (k = 0; k < (int)currItem.configSize; k++)
+                    for (k = 0; k < currItem.configSize; k++)
                     {
                          configBytesStringArray[k] = String.Format("{0:X2}", currItem.configBytes[k]);
                     }
                     // The Join is limited to configSize entries, so a size of zero gives an empty
                     // string.
-                    valueText = String.Join(" ", configBytesStringArray, 0, (int)currItem.configSize);
+                    valueText = String.Join(" ", configBytesStringArray, 0, currItem.configSize);
                     this.ItemTreeView.Nodes[0].Nodes[i].Nodes.Add("Configuration Data: " + valueText);
                 }
 
