@@ -27,12 +27,12 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPBdeviceString(PBdevice dev) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
             // Every builder starts a new StringBuilder and returns it, leaving the caller to join
             // the sections.
-            xml.AppendLine(" PROFIBUS DEVICE " + dev.deviceID.ToString());
+            report.AppendLine(" PROFIBUS DEVICE " + dev.deviceID.ToString());
 
             // Each numeric field carries its own DF setting, which chooses hex with a 0x prefix or
             // plain decimal. X2 gives at least two digits, so 5 prints as 0x05 and 4660 as 0x1234.
@@ -40,54 +40,54 @@ namespace IoConfigurationUtil {
                 displayFormatString = string.Format("0x{0:X2}", dev.identNumber);
             else
                 displayFormatString = dev.identNumber.ToString();
-            xml.AppendLine("   Identity Number:               " + displayFormatString);
+            report.AppendLine("   Identity Number:               " + displayFormatString);
 
             if (dev.manufacturerIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.manufacturerID);
             else
                 displayFormatString = dev.manufacturerID.ToString();
-            xml.AppendLine("   Manufacturer ID:               " + displayFormatString);
+            report.AppendLine("   Manufacturer ID:               " + displayFormatString);
 
-            xml.AppendLine("   Order ID:                      " + dev.orderID.ToString());
-            xml.AppendLine("   Software Revision:             " + dev.softwareRev.ToString());
+            report.AppendLine("   Order ID:                      " + dev.orderID.ToString());
+            report.AppendLine("   Software Revision:             " + dev.softwareRev.ToString());
 
             if (dev.revCounterDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.revCounter);
             else
                 displayFormatString = dev.revCounter.ToString();
-            xml.AppendLine("   Revision Counter:              " + displayFormatString);
+            report.AppendLine("   Revision Counter:              " + displayFormatString);
 
             if (dev.profileIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.profileID);
             else
                 displayFormatString = dev.profileID.ToString();
-            xml.AppendLine("   Profile ID:                    " + displayFormatString);
+            report.AppendLine("   Profile ID:                    " + displayFormatString);
 
-            xml.AppendLine("   Profile-Specific Type:         " + dev.profileSpecificType.ToString());
+            report.AppendLine("   Profile-Specific Type:         " + dev.profileSpecificType.ToString());
 
             if (dev.minSendTimeoutDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.minSendTimeout);
             else
                 displayFormatString = dev.minSendTimeout.ToString();
-            xml.AppendLine("   Minimum Send Timeout:          " + displayFormatString);
+            report.AppendLine("   Minimum Send Timeout:          " + displayFormatString);
 
             if (dev.maxDataUnitLenDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.maxDataUnitLen);
             else
                 displayFormatString = dev.maxDataUnitLen.ToString();
-            xml.AppendLine("   Maximum Data Unit Length:      " + displayFormatString);
+            report.AppendLine("   Maximum Data Unit Length:      " + displayFormatString);
 
-            xml.AppendLine("   Vendor Name:                   " + dev.vendorName);
-            xml.AppendLine("   Hardware Release:              " + dev.HwRelease);
-            xml.AppendLine("   Software Release:              " + dev.SwRelease);
+            report.AppendLine("   Vendor Name:                   " + dev.vendorName);
+            report.AppendLine("   Hardware Release:              " + dev.HwRelease);
+            report.AppendLine("   Software Release:              " + dev.SwRelease);
 
             if (dev.defaultAddrDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.defaultAddr);
             else
                 displayFormatString = dev.defaultAddr.ToString();
-            xml.AppendLine("   Default Profibus Address:      " + displayFormatString);
+            report.AppendLine("   Default Profibus Address:      " + displayFormatString);
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -96,26 +96,26 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPBitemCyclicString(PBitemCyclic item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
             string[] items = new string[12];
 
-            xml.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
-            xml.AppendLine("   Type:                          Cyclic");
+            report.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
+            report.AppendLine("   Type:                          Cyclic");
 
             if (item.inputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.inputSize);
             else
                 displayFormatString = item.inputSize.ToString();
-            xml.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
+            report.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
 
             if (item.outputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.outputSize);
             else
                 displayFormatString = item.outputSize.ToString();
-            xml.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
+            report.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
 
-            xml.AppendLine("   Configuration Data Size:       " + item.configSize.ToString() + " byte(s)");
+            report.AppendLine("   Configuration Data Size:       " + item.configSize.ToString() + " byte(s)");
             // configSize must not exceed 12, the length of items, or this loop throws
             // IndexOutOfRangeException. configBytes must also hold at least configSize entries. A
             // configSize of 0 skips the loop and leaves the Configuration Data line empty after
@@ -126,9 +126,9 @@ namespace IoConfigurationUtil {
             // are never read. For example, bytes 0x13 and 0x23 give "13 23", with no 0x prefix on
             // each byte.
             displayFormatString = string.Join(" ", items, 0, (int)item.configSize);
-            xml.AppendLine("   Configuration Data:            " + displayFormatString);
+            report.AppendLine("   Configuration Data:            " + displayFormatString);
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -137,17 +137,17 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPBitemAcyclicString(PBitemAcyclic item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
-            xml.AppendLine("   Type:                          Acyclic");
+            report.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
+            report.AppendLine("   Type:                          Acyclic");
 
             if (item.indexDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.index);
             else
                 displayFormatString = item.index.ToString();
-            xml.AppendLine("   Index:                         " + displayFormatString);
+            report.AppendLine("   Index:                         " + displayFormatString);
 
             switch ((PBitemAcyclic.AcyclicType)item.acyclicType) {
                 case PBitemAcyclic.AcyclicType.ReadWrite:
@@ -160,21 +160,21 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Acyclic Type:                  " + displayFormatString);
+            report.AppendLine("   Acyclic Type:                  " + displayFormatString);
 
             if (item.inputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.inputSize);
             else
                 displayFormatString = item.inputSize.ToString();
-            xml.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
+            report.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
 
             if (item.outputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.outputSize);
             else
                 displayFormatString = item.outputSize.ToString();
-            xml.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
+            report.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -183,14 +183,14 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPBitemSerialString(PBitemSerial item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
 
-            xml.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
-            xml.AppendLine("   Type:                          Serial");
+            report.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
+            report.AppendLine("   Type:                          Serial");
 
-            xml.AppendLine("   Baud rate:                     " + item.defaultBaudRate.ToString());
+            report.AppendLine("   Baud rate:                     " + item.defaultBaudRate.ToString());
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -198,11 +198,11 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPBitemAlarmString(PBitemAlarm item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
-            xml.AppendLine("   Type:                          Alarm");
+            report.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
+            report.AppendLine("   Type:                          Alarm");
 
             // Values outside PBitemAlarm.Type still cast without error and fall through to
             // "Unknown". Every switch over a cast enum in this file behaves the same way.
@@ -220,7 +220,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Status:                        " + displayFormatString);
+            report.AppendLine("   Status:                        " + displayFormatString);
 
             // status is compared here as a raw number, not through PBitemAlarm.Type. The same
             // alarmType value gets a different label depending on status: with status 1, Update
@@ -267,7 +267,7 @@ namespace IoConfigurationUtil {
             } else {
                 displayFormatString = "Unknown";
             }
-            xml.AppendLine("   Alarm Item Type:               " + displayFormatString);
+            report.AppendLine("   Alarm Item Type:               " + displayFormatString);
 
             switch ((PBitemAlarm.AdditionalAck)item.additionalAck) {
                 case PBitemAlarm.AdditionalAck.No:
@@ -280,11 +280,11 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Additional Acknowledge:        " + displayFormatString);
+            report.AppendLine("   Additional Acknowledge:        " + displayFormatString);
 
-            xml.AppendLine("   Diagnostic User Data Size:     " + item.diagnosticUserDataSize.ToString() + " byte(s)");
+            report.AppendLine("   Diagnostic User Data Size:     " + item.diagnosticUserDataSize.ToString() + " byte(s)");
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -293,38 +293,38 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildBasketString(Basket basket, ProtocolType protocol) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
 
             // A protocol not named here returns an empty builder, with no heading and no items.
             if (protocol == ProtocolType.Profibus)
-                xml.AppendLine(" PROFIBUS BASKET " + basket.basketID.ToString());
+                report.AppendLine(" PROFIBUS BASKET " + basket.basketID.ToString());
             else if (protocol == ProtocolType.Profinet)
-                xml.AppendLine(" PROFINET BASKET " + basket.basketID.ToString());
+                report.AppendLine(" PROFINET BASKET " + basket.basketID.ToString());
             else if (protocol == ProtocolType.EtherNetIP)
-                xml.AppendLine(" ETHERNET/IP BASKET " + basket.basketID.ToString());
+                report.AppendLine(" ETHERNET/IP BASKET " + basket.basketID.ToString());
             else if (protocol == ProtocolType.ModbusTCP)
-                xml.AppendLine(" MODBUS/TCP BASKET " + basket.basketID.ToString());
+                report.AppendLine(" MODBUS/TCP BASKET " + basket.basketID.ToString());
             else if (protocol == ProtocolType.EtherCAT)
-                xml.AppendLine(" ETHERCAT BASKET " + basket.basketID.ToString());
+                report.AppendLine(" ETHERCAT BASKET " + basket.basketID.ToString());
             else if (protocol == ProtocolType.POWERLINK)
-                xml.AppendLine(" POWERLINK BASKET " + basket.basketID.ToString());
+                report.AppendLine(" POWERLINK BASKET " + basket.basketID.ToString());
             else
-                return xml;
+                return report;
 
-            xml.AppendLine("   Device:                        " + basket.deviceID.ToString());
-            xml.AppendLine("   Items");
+            report.AppendLine("   Device:                        " + basket.deviceID.ToString());
+            report.AppendLine("   Items");
             // Each item prints its location and two info values, always in hex whatever the item's
             // display settings. An empty items list leaves just the "Items" heading.
             for (int i = 0; i < basket.items.Count; i++) {
-                xml.AppendLine("      Item " + basket.items[i].itemID.ToString());
-                xml.AppendLine("         Location:                " + basket.items[i].itemLocation.ToString());
+                report.AppendLine("      Item " + basket.items[i].itemID.ToString());
+                report.AppendLine("         Location:                " + basket.items[i].itemLocation.ToString());
                 // X2 pads to at least two hex digits but does not truncate, so 10 prints 0x0A and
                 // 300 prints 0x12C.
-                xml.AppendLine("         Info A:                  0x" + string.Format("{0:X2}", basket.items[i].infoA));
-                xml.AppendLine("         Info B:                  0x" + string.Format("{0:X2}", basket.items[i].infoB));
+                report.AppendLine("         Info A:                  0x" + string.Format("{0:X2}", basket.items[i].infoA));
+                report.AppendLine("         Info B:                  0x" + string.Format("{0:X2}", basket.items[i].infoB));
             }
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -332,87 +332,87 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPNdeviceString(PNdevice dev) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" PROFINET DEVICE " + dev.deviceID.ToString());
+            report.AppendLine(" PROFINET DEVICE " + dev.deviceID.ToString());
 
             if (dev.vendorIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.vendorID);
             else
                 displayFormatString = dev.vendorID.ToString();
-            xml.AppendLine("   Vendor ID:                     " + displayFormatString);
+            report.AppendLine("   Vendor ID:                     " + displayFormatString);
 
             if (dev.devIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.devID);
             else
                 displayFormatString = dev.devID.ToString();
-            xml.AppendLine("   Device ID:                     " + displayFormatString);
+            report.AppendLine("   Device ID:                     " + displayFormatString);
 
             if (dev.profileIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.profileID);
             else
                 displayFormatString = dev.profileID.ToString();
-            xml.AppendLine("   Profile ID:                    " + displayFormatString);
+            report.AppendLine("   Profile ID:                    " + displayFormatString);
 
             if (dev.profileTypeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.profileType);
             else
                 displayFormatString = dev.profileType.ToString();
-            xml.AppendLine("   Profile Type:                  " + displayFormatString);
+            report.AppendLine("   Profile Type:                  " + displayFormatString);
 
-            xml.AppendLine("   Device Type:                   " + dev.deviceType);
-            xml.AppendLine("   Order ID:                      " + dev.orderID);
+            report.AppendLine("   Device Type:                   " + dev.deviceType);
+            report.AppendLine("   Order ID:                      " + dev.orderID);
 
             if (dev.moduleIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.moduleID);
             else
                 displayFormatString = dev.moduleID.ToString();
-            xml.AppendLine("   Module ID:                     " + displayFormatString);
+            report.AppendLine("   Module ID:                     " + displayFormatString);
 
             if (dev.submoduleIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.submoduleID);
             else
                 displayFormatString = dev.submoduleID.ToString();
-            xml.AppendLine("   Submodule ID:                  " + displayFormatString);
+            report.AppendLine("   Submodule ID:                  " + displayFormatString);
 
             if (dev.majRevDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.majRev);
             else
                 displayFormatString = dev.majRev.ToString();
-            xml.AppendLine("   Major Revision:                " + displayFormatString);
+            report.AppendLine("   Major Revision:                " + displayFormatString);
 
             if (dev.minRevDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.minRev);
             else
                 displayFormatString = dev.minRev.ToString();
-            xml.AppendLine("   Minor Revision:                " + displayFormatString);
+            report.AppendLine("   Minor Revision:                " + displayFormatString);
 
             if (dev.internalRevDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.internalRev);
             else
                 displayFormatString = dev.internalRev.ToString();
-            xml.AppendLine("   Internal Revision:             " + displayFormatString);
+            report.AppendLine("   Internal Revision:             " + displayFormatString);
 
             if (dev.revCounterDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.revCounter);
             else
                 displayFormatString = dev.revCounter.ToString();
-            xml.AppendLine("   Revision Counter:              " + displayFormatString);
+            report.AppendLine("   Revision Counter:              " + displayFormatString);
 
-            xml.AppendLine("   System Description:            " + dev.sysDesc);
+            report.AppendLine("   System Description:            " + dev.sysDesc);
 
             if (dev.enterpriseIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.enterpriseID);
             else
                 displayFormatString = dev.enterpriseID.ToString();
-            xml.AppendLine("   Enterprise ID:                 " + displayFormatString);
+            report.AppendLine("   Enterprise ID:                 " + displayFormatString);
 
-            xml.AppendLine("   Internal Interface:            " + dev.internalInterfaceDesc);
-            xml.AppendLine("   Port 1 Description:            " + dev.port1InterfaceDesc);
-            xml.AppendLine("   Port 2 Description:            " + dev.port2InterfaceDesc);
+            report.AppendLine("   Internal Interface:            " + dev.internalInterfaceDesc);
+            report.AppendLine("   Port 1 Description:            " + dev.port1InterfaceDesc);
+            report.AppendLine("   Port 2 Description:            " + dev.port2InterfaceDesc);
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -420,37 +420,37 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPNitemCyclicString(PNitemCyclic item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" PROFINET ITEM " + item.itemID.ToString());
-            xml.AppendLine("   Type:                          Cyclic");
+            report.AppendLine(" PROFINET ITEM " + item.itemID.ToString());
+            report.AppendLine("   Type:                          Cyclic");
 
             if (item.moduleIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.moduleID);
             else
                 displayFormatString = item.moduleID.ToString();
-            xml.AppendLine("   Module ID:                     " + displayFormatString);
+            report.AppendLine("   Module ID:                     " + displayFormatString);
 
             if (item.submoduleIdDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.submoduleID);
             else
                 displayFormatString = item.submoduleID.ToString();
-            xml.AppendLine("   Submodule ID:                  " + displayFormatString);
+            report.AppendLine("   Submodule ID:                  " + displayFormatString);
 
             if (item.inputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.inputSize);
             else
                 displayFormatString = item.inputSize.ToString();
-            xml.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
+            report.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
 
             if (item.outputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.outputSize);
             else
                 displayFormatString = item.outputSize.ToString();
-            xml.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
+            report.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -458,31 +458,31 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildPNitemAcyclicString(PNitemAcyclic item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" PROFINET ITEM " + item.itemID.ToString());
-            xml.AppendLine("   Type:                          Acyclic");
+            report.AppendLine(" PROFINET ITEM " + item.itemID.ToString());
+            report.AppendLine("   Type:                          Acyclic");
 
             if (item.indexDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.index);
             else
                 displayFormatString = item.index.ToString();
-            xml.AppendLine("   Index:                         " + displayFormatString);
+            report.AppendLine("   Index:                         " + displayFormatString);
 
             if (item.inputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.inputSize);
             else
                 displayFormatString = item.inputSize.ToString();
-            xml.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
+            report.AppendLine("   Input Size:                    " + displayFormatString + " byte(s)");
 
             if (item.outputSizeDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", item.outputSize);
             else
                 displayFormatString = item.outputSize.ToString();
-            xml.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
+            report.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -491,18 +491,18 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildEIPdeviceString(EIPdevice dev) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" ETHERNET/IP DEVICE " + dev.deviceID.ToString());
+            report.AppendLine(" ETHERNET/IP DEVICE " + dev.deviceID.ToString());
 
-            xml.AppendLine("   Vendor ID:                     " + dev.vendorID.ToString());
-            xml.AppendLine("   Device Type:                   " + dev.deviceType.ToString());
-            xml.AppendLine("   Product Code:                  " + dev.productCode.ToString());
-            xml.AppendLine("   Major Revision:                " + dev.majRev.ToString());
-            xml.AppendLine("   Minor Revision:                " + dev.minRev.ToString());
+            report.AppendLine("   Vendor ID:                     " + dev.vendorID.ToString());
+            report.AppendLine("   Device Type:                   " + dev.deviceType.ToString());
+            report.AppendLine("   Product Code:                  " + dev.productCode.ToString());
+            report.AppendLine("   Major Revision:                " + dev.majRev.ToString());
+            report.AppendLine("   Minor Revision:                " + dev.minRev.ToString());
 
-            xml.AppendLine("   Product Name:                  " + dev.productName);
+            report.AppendLine("   Product Name:                  " + dev.productName);
 
             switch ((DHCP)dev.DHCPenabled) {
                 case DHCP.Disabled:
@@ -515,20 +515,20 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   DHCP:                          " + displayFormatString);
+            report.AppendLine("   DHCP:                          " + displayFormatString);
 
             // The first octet is the low byte, as the image holds the address. For example,
             // 1662363840 prints as 192.168.21.99.
-            xml.AppendLine("   IP Address:                    " + new IPAddress(dev.IPaddr).ToString());
-            xml.AppendLine("   Subnet Mask:                   " + new IPAddress(dev.subnetMask).ToString());
-            xml.AppendLine("   Gateway Address:               " + new IPAddress(dev.gatewayAddr).ToString());
+            report.AppendLine("   IP Address:                    " + new IPAddress(dev.IPaddr).ToString());
+            report.AppendLine("   Subnet Mask:                   " + new IPAddress(dev.subnetMask).ToString());
+            report.AppendLine("   Gateway Address:               " + new IPAddress(dev.gatewayAddr).ToString());
 
-            xml.AppendLine("   DNS1 Address:                  " + new IPAddress(dev.DNS1Addr).ToString());
-            xml.AppendLine("   DNS2 Address:                  " + new IPAddress(dev.DNS2Addr).ToString());
-            xml.AppendLine("   Domain Name:                   " + dev.domainName);
-            xml.AppendLine("   Hostname:                      " + dev.hostname);
+            report.AppendLine("   DNS1 Address:                  " + new IPAddress(dev.DNS1Addr).ToString());
+            report.AppendLine("   DNS2 Address:                  " + new IPAddress(dev.DNS2Addr).ToString());
+            report.AppendLine("   Domain Name:                   " + dev.domainName);
+            report.AppendLine("   Hostname:                      " + dev.hostname);
 
-            xml.AppendLine("   Multicast TTL:                 " + dev.mcastTTL.ToString());
+            report.AppendLine("   Multicast TTL:                 " + dev.mcastTTL.ToString());
 
             switch ((Enable)dev.mcastAllocControl) {
                 case Enable.False:
@@ -541,10 +541,10 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Multicast Allocation Control:  " + displayFormatString);
+            report.AppendLine("   Multicast Allocation Control:  " + displayFormatString);
 
-            xml.AppendLine("   Maximum Multicast Addresses:   " + dev.maxMcastAddrs.ToString());
-            xml.AppendLine("   Multicast Start Address:       " + new IPAddress(dev.mcastStartAddr).ToString());
+            report.AppendLine("   Maximum Multicast Addresses:   " + dev.maxMcastAddrs.ToString());
+            report.AppendLine("   Multicast Start Address:       " + new IPAddress(dev.mcastStartAddr).ToString());
 
             switch ((Enable)dev.ACDenabled) {
                 case Enable.False:
@@ -557,7 +557,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   ACD:                           " + displayFormatString);
+            report.AppendLine("   ACD:                           " + displayFormatString);
 
             switch ((PortSpeed)dev.port1Speed) {
                 case PortSpeed.Mbps10:
@@ -570,7 +570,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 1 Speed:                  " + displayFormatString);
+            report.AppendLine("   Port 1 Speed:                  " + displayFormatString);
 
             switch ((PortSpeed)dev.port2Speed) {
                 case PortSpeed.Mbps10:
@@ -583,7 +583,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 2 Speed:                  " + displayFormatString);
+            report.AppendLine("   Port 2 Speed:                  " + displayFormatString);
 
             switch ((PortDuplex)dev.port1Duplex) {
                 case PortDuplex.Half:
@@ -596,7 +596,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 1 Duplex:                 " + displayFormatString);
+            report.AppendLine("   Port 1 Duplex:                 " + displayFormatString);
 
             switch ((PortDuplex)dev.port2Duplex) {
                 case PortDuplex.Half:
@@ -609,7 +609,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 2 Duplex:                 " + displayFormatString);
+            report.AppendLine("   Port 2 Duplex:                 " + displayFormatString);
 
             switch ((AutoNegotiation)dev.port1AutoNeg) {
                 case AutoNegotiation.Force:
@@ -622,7 +622,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 1 Auto Negotiation:       " + displayFormatString);
+            report.AppendLine("   Port 1 Auto Negotiation:       " + displayFormatString);
 
             switch ((AutoNegotiation)dev.port2AutoNeg) {
                 case AutoNegotiation.Force:
@@ -635,7 +635,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 2 Auto Negotiation:       " + displayFormatString);
+            report.AppendLine("   Port 2 Auto Negotiation:       " + displayFormatString);
 
             switch ((Enable)dev.port1EthLinkAdminState) {
                 case Enable.False:
@@ -648,7 +648,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 1 Eth Link Admin State:   " + displayFormatString);
+            report.AppendLine("   Port 1 Eth Link Admin State:   " + displayFormatString);
 
             switch ((Enable)dev.port2EthLinkAdminState) {
                 case Enable.False:
@@ -661,7 +661,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Port 2 Eth Link Admin State:   " + displayFormatString);
+            report.AppendLine("   Port 2 Eth Link Admin State:   " + displayFormatString);
 
             switch ((Enable)dev.DLRenabled) {
                 case Enable.False:
@@ -674,7 +674,7 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   DLR:                           " + displayFormatString);
+            report.AppendLine("   DLR:                           " + displayFormatString);
 
             // An extID of 0xffff means the device has no extension data, so this block is skipped.
             if (dev.extID != EIPdevice.NO_EXT_LINKED) {
@@ -684,61 +684,61 @@ namespace IoConfigurationUtil {
                 // If the lookup finds nothing, a message is added with no indentation and the
                 // method returns at once. The extension section is then left out entirely.
                 if (ext == null) {
-                    xml.AppendLine("Failed to retrieve extension data from database!");
-                    return xml;
+                    report.AppendLine("Failed to retrieve extension data from database!");
+                    return report;
                 }
 
-                xml.AppendLine("   Extension Data");
+                report.AppendLine("   Extension Data");
 
                 if (ext.paramObjEnabled) {
                     displayFormatString = "Enabled";
                 } else {
                     displayFormatString = "Disabled";
                 }
-                xml.AppendLine("      Parameter Object:           " + displayFormatString);
+                report.AppendLine("      Parameter Object:           " + displayFormatString);
 
                 // Each extension list is printed only when it is non-empty, so an empty list adds
                 // no heading.
                 if (ext.VSobjs.Count > 0) {
-                    xml.AppendLine("      Vendor-Specific Objects");
+                    report.AppendLine("      Vendor-Specific Objects");
                     foreach (uint vsobj in ext.VSobjs) {
-                        xml.AppendLine("         " + string.Format("0x{0:X2}", vsobj));
+                        report.AppendLine("         " + string.Format("0x{0:X2}", vsobj));
                     }
                 }
 
                 if (ext.instExts.Count > 0) {
-                    xml.AppendLine("      New Instance Services");
+                    report.AppendLine("      New Instance Services");
                     foreach (EipObjectExtension.EipInstExtDesc inst in ext.instExts) {
                         // The class ID is shown in hex and the instance ID in decimal.
-                        xml.AppendLine("         " + string.Format("Class 0x{0:X2}, Inst. {1} Services", inst.classID, inst.instID));
+                        report.AppendLine("         " + string.Format("Class 0x{0:X2}, Inst. {1} Services", inst.classID, inst.instID));
                         foreach (byte serv in inst.services) {
-                            xml.AppendLine("            " + string.Format("0x{0:X2}", serv));
+                            report.AppendLine("            " + string.Format("0x{0:X2}", serv));
                         }
                     }
                 }
 
                 if (ext.attribExts.Count > 0) {
-                    xml.AppendLine("      New Attribute Services");
+                    report.AppendLine("      New Attribute Services");
                     foreach (EipObjectExtension.EipAttribExtDesc attrib in ext.attribExts) {
-                        xml.AppendLine("         " + string.Format("Class 0x{0:X2}, Inst. {1}, Attrib. {2} Services", attrib.classID, attrib.instID, attrib.attribID));
+                        report.AppendLine("         " + string.Format("Class 0x{0:X2}, Inst. {1}, Attrib. {2} Services", attrib.classID, attrib.instID, attrib.attribID));
                         foreach (byte serv in attrib.services) {
-                            xml.AppendLine("            " + string.Format("0x{0:X2}", serv));
+                            report.AppendLine("            " + string.Format("0x{0:X2}", serv));
                         }
                     }
                 }
 
                 if (ext.newAttribs.Count > 0) {
-                    xml.AppendLine("      New Attributes/Services");
+                    report.AppendLine("      New Attributes/Services");
                     foreach (EipObjectExtension.EipAttribExtDesc newAttrib in ext.newAttribs) {
-                        xml.AppendLine("         " + string.Format("Class 0x{0:X2}, Inst. {1}, Attrib. {2} Services", newAttrib.classID, newAttrib.instID, newAttrib.attribID));
+                        report.AppendLine("         " + string.Format("Class 0x{0:X2}, Inst. {1}, Attrib. {2} Services", newAttrib.classID, newAttrib.instID, newAttrib.attribID));
                         foreach (byte serv in newAttrib.services) {
-                            xml.AppendLine("            " + string.Format("0x{0:X2}", serv));
+                            report.AppendLine("            " + string.Format("0x{0:X2}", serv));
                         }
                     }
                 }
             }
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -747,10 +747,10 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildEIPitemString(EIPitem item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" ETHERNET/IP ITEM " + item.itemID.ToString());
+            report.AppendLine(" ETHERNET/IP ITEM " + item.itemID.ToString());
 
             switch ((EIPitem.ItemType)item.type) {
                 case EIPitem.ItemType.Accumulating:
@@ -772,22 +772,22 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Type:                          " + displayFormatString);
+            report.AppendLine("   Type:                          " + displayFormatString);
 
             // Consumer fields apply to Accumulating, Incrementing, Unique and Configuration items.
             // Producer fields, below, apply to Accumulating, Incrementing, Unique and Diagnostic
             // items. An unknown type prints neither, only the "Unknown" type line.
             if (item.type == (uint)EIPitem.ItemType.Accumulating || item.type == (uint)EIPitem.ItemType.Incrementing || item.type == (uint)EIPitem.ItemType.Unique || item.type == (uint)EIPitem.ItemType.Configuration) {
-                xml.AppendLine("   Consume Instance ID:           " + item.consInstID.ToString());
-                xml.AppendLine("   Consumption Data Size:         " + item.consSize.ToString() + " byte(s)");
+                report.AppendLine("   Consume Instance ID:           " + item.consInstID.ToString());
+                report.AppendLine("   Consumption Data Size:         " + item.consSize.ToString() + " byte(s)");
             }
 
             if (item.type == (uint)EIPitem.ItemType.Accumulating || item.type == (uint)EIPitem.ItemType.Incrementing || item.type == (uint)EIPitem.ItemType.Unique || item.type == (uint)EIPitem.ItemType.Diagnostic) {
-                xml.AppendLine("   Produce Instance ID:           " + item.prodInstID.ToString());
-                xml.AppendLine("   Production Data Size:          " + item.prodSize.ToString() + " byte(s)");
+                report.AppendLine("   Produce Instance ID:           " + item.prodInstID.ToString());
+                report.AppendLine("   Production Data Size:          " + item.prodSize.ToString() + " byte(s)");
             }
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -795,29 +795,29 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildMBdeviceString(MBdevice dev) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" MODBUS/TCP DEVICE " + dev.deviceID.ToString());
+            report.AppendLine(" MODBUS/TCP DEVICE " + dev.deviceID.ToString());
 
             // Slave ID always prints in hex, whatever display settings exist for other fields.
-            xml.AppendLine("   Slave ID:                      " + string.Format("0x{0:X2}", dev.slaveID));
-            xml.AppendLine("   Slave ID Add'l Data:           " + dev.addtnlData);
+            report.AppendLine("   Slave ID:                      " + string.Format("0x{0:X2}", dev.slaveID));
+            report.AppendLine("   Slave ID Add'l Data:           " + dev.addtnlData);
 
             if (dev.keepalivePeriodDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.keepalivePeriod);
             else
                 displayFormatString = dev.keepalivePeriod.ToString();
             // The "s" suffix is added after the number even in hex form, for example 0x0A.
-            xml.AppendLine("   Keepalive period:              " + displayFormatString + "s");
+            report.AppendLine("   Keepalive period:              " + displayFormatString + "s");
 
             if (dev.watchdogPeriodDF == DisplayFormat.Hex)
                 displayFormatString = string.Format("0x{0:X2}", dev.watchdogPeriod);
             else
                 displayFormatString = dev.watchdogPeriod.ToString();
-            xml.AppendLine("   Watchdog period:               " + displayFormatString + "s");
+            report.AppendLine("   Watchdog period:               " + displayFormatString + "s");
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -826,10 +826,10 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildMBitemString(MBitem item) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
             string displayFormatString;
 
-            xml.AppendLine(" MODBUS/TCP ITEM " + item.itemID.ToString());
+            report.AppendLine(" MODBUS/TCP ITEM " + item.itemID.ToString());
 
             switch ((MBitem.SwapMode)item.swapMode) {
                 case MBitem.SwapMode.Bits16:
@@ -848,14 +848,14 @@ namespace IoConfigurationUtil {
                     displayFormatString = "Unknown";
                     break;
             }
-            xml.AppendLine("   Swap Mode:                     " + displayFormatString);
+            report.AppendLine("   Swap Mode:                     " + displayFormatString);
 
             // Only the value 1 counts as enabled; any other value prints "Disabled".
             if (item.regMirroring == 1)
                 displayFormatString = "Enabled";
             else
                 displayFormatString = "Disabled";
-            xml.AppendLine("   Register Mirroring:            " + displayFormatString);
+            report.AppendLine("   Register Mirroring:            " + displayFormatString);
 
             // The sentinels 0xFFFF and 0xFFFE are tested before the display format, so they always
             // print as text and never as a number. A real offset of either value cannot be shown
@@ -868,7 +868,7 @@ namespace IoConfigurationUtil {
                 displayFormatString = string.Format("0x{0:X2}", item.regOffset);
             else
                 displayFormatString = item.regOffset.ToString();
-            xml.AppendLine("   Register Offset:               " + displayFormatString);
+            report.AppendLine("   Register Offset:               " + displayFormatString);
 
             if (item.bitOffset == 0xFFFF)
                 displayFormatString = "*Bit space mapping disabled*";
@@ -878,7 +878,7 @@ namespace IoConfigurationUtil {
                 displayFormatString = string.Format("0x{0:X2}", item.bitOffset);
             else
                 displayFormatString = item.bitOffset.ToString();
-            xml.AppendLine("   Bit Offset:                    " + displayFormatString);
+            report.AppendLine("   Bit Offset:                    " + displayFormatString);
 
             // With mirroring on, inputSize alone is reported as the shared input/output size and
             // outputSize is not shown. With mirroring off, both sizes are listed.
@@ -887,21 +887,21 @@ namespace IoConfigurationUtil {
                     displayFormatString = string.Format("0x{0:X2}", item.inputSize);
                 else
                     displayFormatString = item.inputSize.ToString();
-                xml.AppendLine("   Input/Output size:             " + displayFormatString + " byte(s)");
+                report.AppendLine("   Input/Output size:             " + displayFormatString + " byte(s)");
             } else {
                 if (item.inputSizeDF == DisplayFormat.Hex)
                     displayFormatString = string.Format("0x{0:X2}", item.inputSize);
                 else
                     displayFormatString = item.inputSize.ToString();
-                xml.AppendLine("   Input size:                    " + displayFormatString + " byte(s)");
+                report.AppendLine("   Input size:                    " + displayFormatString + " byte(s)");
                 if (item.outputSizeDF == DisplayFormat.Hex)
                     displayFormatString = string.Format("0x{0:X2}", item.outputSize);
                 else
                     displayFormatString = item.outputSize.ToString();
-                xml.AppendLine("   Output size:                   " + displayFormatString + " byte(s)");
+                report.AppendLine("   Output size:                   " + displayFormatString + " byte(s)");
             }
 
-            return xml;
+            return report;
         }
 
         /// <summary>
@@ -910,27 +910,27 @@ namespace IoConfigurationUtil {
         /// </summary>
         private StringBuilder BuildECATdeviceString(ECATdevice dev, ECATdeviceProfileCongfiguration devCfg) {
 
-            StringBuilder xml = new StringBuilder();
+            StringBuilder report = new StringBuilder();
 
             // This is the width of the label column for module profile controls, a run of 31
             // spaces. Changing the literal moves every padded value and also sets the longest
             // control name that can be printed.
             int maxProfileControlNameLength = "                               ".Length;
 
-            xml.AppendLine(" ETHERCAT DEVICE " + dev.deviceID.ToString());
+            report.AppendLine(" ETHERCAT DEVICE " + dev.deviceID.ToString());
 
-            xml.AppendLine("   Device Type:                   " + ECATdevice.GetDeviceProfileTypeString((ECATdevice.ProfileType)dev.deviceProfile));
+            report.AppendLine("   Device Type:                   " + ECATdevice.GetDeviceProfileTypeString((ECATdevice.ProfileType)dev.deviceProfile));
 
-            xml.AppendLine("   Vendor ID:                     " + dev.vendorID.ToString());
-            xml.AppendLine("   Product Code:                  " + dev.productCode.ToString());
+            report.AppendLine("   Vendor ID:                     " + dev.vendorID.ToString());
+            report.AppendLine("   Product Code:                  " + dev.productCode.ToString());
 
-            xml.AppendLine("   Device Name:                   " + dev.deviceName);
-            xml.AppendLine("   Vendor Name:                   " + dev.vendorName);
-            xml.AppendLine("   Hardware Version:              " + dev.hwVersion);
-            xml.AppendLine("   Software Version:              " + dev.swVersion);
-            xml.AppendLine("   Bootloader Version:            " + dev.bootloaderVersion);
-            xml.AppendLine("   Major Revision:                " + dev.majRev.ToString());
-            xml.AppendLine("   Minor Revision:                " + dev.minRev.ToString());
+            report.AppendLine("   Device Name:                   " + dev.deviceName);
+            report.AppendLine("   Vendor Name:                   " + dev.vendorName);
+            report.AppendLine("   Hardware Version:              " + dev.hwVersion);
+            report.AppendLine("   Software Version:              " + dev.swVersion);
+            report.AppendLine("   Bootloader Version:            " + dev.bootloaderVersion);
+            report.AppendLine("   Major Revision:                " + dev.majRev.ToString());
+            report.AppendLine("   Minor Revision:                " + dev.minRev.ToString());
 
             // Module profile settings are listed only when deviceProfile is 1. Any other profile
             // prints just the identity fields above.
@@ -944,8 +944,8 @@ namespace IoConfigurationUtil {
 
                     // Modules are numbered from 1 in the text, while m and devCfg.config stay
                     // 0-based.
-                    xml.AppendLine("      " + string.Format("Module: {0}", (m + 1)));
-                    xml.AppendLine("         Profile Name:                   " + profileMapping[profileIndex].profileName);
+                    report.AppendLine("      " + string.Format("Module: {0}", (m + 1)));
+                    report.AppendLine("         Profile Name:                   " + profileMapping[profileIndex].profileName);
 
                     for (int i = 0; i < profileMapping[profileIndex].controlMappings.Count; i++) {
                         string controlName = profileMapping[profileIndex].controlMappings[i].controlName;
@@ -958,17 +958,17 @@ namespace IoConfigurationUtil {
                             // maxProfileControlNameLength minus the name length. "Mode" gets 31 -
                             // 4 = 27 spaces. A control name longer than 31 characters gives new
                             // string a negative count, which throws ArgumentOutOfRangeException.
-                            xml.AppendLine("         " + string.Format("{0}:" + new string(' ', maxProfileControlNameLength - controlName.Length) + "{1}", controlName, entryName));
+                            report.AppendLine("         " + string.Format("{0}:" + new string(' ', maxProfileControlNameLength - controlName.Length) + "{1}", controlName, entryName));
                         } else {
                             // Any non-ComboBox control is printed as a boolean. Convert.ToBoolean
                             // gives True for any nonzero stored value and False for zero.
-                            xml.AppendLine("         " + string.Format("{0}:" + new string(' ', maxProfileControlNameLength - controlName.Length) + "{1}", controlName, Convert.ToBoolean(devCfg.config[m][i])));
+                            report.AppendLine("         " + string.Format("{0}:" + new string(' ', maxProfileControlNameLength - controlName.Length) + "{1}", controlName, Convert.ToBoolean(devCfg.config[m][i])));
                         }
                     }
                 }
             }
 
-            return xml;
+            return report;
         }
         #endregion
     }
