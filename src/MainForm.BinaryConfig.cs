@@ -337,7 +337,7 @@ namespace IoConfigurationUtil
                 // db.internalECATitems for that device. The list is copied into generatedECATitems right
                 // after each call, so that items from every profiled device are kept.
                 idx = findECATdevice(id);
-                if (db.ECATdevices[idx].deviceProfile != 0)
+                if (db.ECATdevices[idx].deviceProfile != (byte)ECATdevice.ProfileType.ModularProfile)
                 {
                     createECATinternalItems(idx, ECATitemIDs);
                     foreach (ECATitem itm in db.internalECATitems)

@@ -934,7 +934,7 @@ namespace IoConfigurationUtil {
 
             // Module profile settings are listed only when deviceProfile is 1. Any other profile
             // prints just the identity fields above.
-            if (dev.deviceProfile == 1) {
+            if (dev.deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile) {
                 for (int m = 0; m < getNumberOfModules(dev); m++) {
 
                     // The profile index picks the entry in profileMapping whose control list

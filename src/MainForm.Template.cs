@@ -310,7 +310,7 @@ namespace IoConfigurationUtil
                     // with profile 1.
                     if (templatePathSemiProfile == null)
                     {
-                        if (importedEcatItems.Any(item => !item.isModularProfileItem()) || importedEcatDevices.Any(dev => dev.deviceProfile == 1))
+                        if (importedEcatItems.Any(item => !item.isModularProfileItem()) || importedEcatDevices.Any(dev => dev.deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile))
                         {
                             if (templateFileSelector() != DialogResult.OK)
                             {
@@ -328,7 +328,7 @@ namespace IoConfigurationUtil
                 case ImportFileType.Profile:
                     if (templatePathSemiProfile == null)
                     {
-                        if (!db.defECATitem.isModularProfileItem() || (db.ECATitems.Any(item => !item.isModularProfileItem()) || db.defECATdev.deviceProfile == 1 || db.ECATdevices.Any(dev => dev.deviceProfile == 1)))
+                        if (!db.defECATitem.isModularProfileItem() || (db.ECATitems.Any(item => !item.isModularProfileItem()) || db.defECATdev.deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile || db.ECATdevices.Any(dev => dev.deviceProfile == (byte)ECATdevice.ProfileType.SemiProfile)))
                         {
                             if (templateFileSelector() != DialogResult.OK)
                             {
