@@ -125,7 +125,7 @@ namespace IoConfigurationUtil {
             // Only the first configSize slots are joined, so any unused slots at the end of items
             // are never read. For example, bytes 0x13 and 0x23 give "13 23", with no 0x prefix on
             // each byte.
-            displayFormatString = string.Join(" ", items, 0, (int)item.configSize);
+            displayFormatString = string.Join(" ", items, 0, item.configSize);
             report.AppendLine("   Configuration Data:            " + displayFormatString);
 
             return report;
@@ -953,7 +953,7 @@ namespace IoConfigurationUtil {
                             // For a ComboBox control, the stored value for module m and control i
                             // is used as an index into entryMaps. It must lie within that list, or
                             // the lookup throws.
-                            string entryName = profileMapping[profileIndex].controlMappings[i].entryMaps[(int)devCfg.config[m][i]].entryName;
+                            string entryName = profileMapping[profileIndex].controlMappings[i].entryMaps[devCfg.config[m][i]].entryName;
                             // The label is padded so values line up in one column, using
                             // maxProfileControlNameLength minus the name length. "Mode" gets 31 -
                             // 4 = 27 spaces. A control name longer than 31 characters gives new
