@@ -98,7 +98,7 @@ namespace IoConfigurationUtil {
 
             StringBuilder report = new StringBuilder();
             string displayFormatString;
-            string[] items = new string[12];
+            string[] configByteTexts = new string[12];
 
             report.AppendLine(" PROFIBUS ITEM " + item.itemID.ToString());
             report.AppendLine("   Type:                          Cyclic");
@@ -116,16 +116,16 @@ namespace IoConfigurationUtil {
             report.AppendLine("   Output Size:                   " + displayFormatString + " byte(s)");
 
             report.AppendLine("   Configuration Data Size:       " + item.configSize.ToString() + " byte(s)");
-            // configSize must not exceed 12, the length of items, or this loop throws
+            // configSize must not exceed 12, the length of configByteTexts, or this loop throws
             // IndexOutOfRangeException. configBytes must also hold at least configSize entries. A
             // configSize of 0 skips the loop and leaves the Configuration Data line empty after
             // its label.
             for (int i = 0; i < item.configSize; i++)
-                items[i] = string.Format("{0:X2}", item.configBytes[i]);
-            // Only the first configSize slots are joined, so any unused slots at the end of items
-            // are never read. For example, bytes 0x13 and 0x23 give "13 23", with no 0x prefix on
-            // each byte.
-            displayFormatString = string.Join(" ", items, 0, item.configSize);
+                configByteTexts[i] = string.Format("{0:X2}", item.configBytes[i]);
+            // Only the first configSize slots are joined, so any unused slots at the end of
+            // configByteTexts are never read. For example, bytes 0x13 and 0x23 give "13 23", with no
+            // 0x prefix on each byte.
+            displayFormatString = string.Join(" ", configByteTexts, 0, item.configSize);
             report.AppendLine("   Configuration Data:            " + displayFormatString);
 
             return report;
