@@ -22,14 +22,14 @@ namespace IoConfigurationUtil
             itemString.AppendLine(" ETHERCAT ITEM " + item.itemID.ToString());
             // Types 0 to 2 have a name in ItemType; other values skip this line and are reported
             // by the profile branch below.
-            if ((0 <= item.type) && (item.type <= 2))
+            if (((int)ECATitem.ItemType.Data <= item.type) && (item.type <= (int)ECATitem.ItemType.Diagnostic))
             {
                 String typeStr = ECATitem.GetItemTypeString((ECATitem.ItemType)item.type); ;
                 itemString.AppendLine("   Type:                          " + typeStr);
             }
             // Types 0 and 2 list inputs and types 0 and 1 list outputs, so type 0 prints both
             // sections.
-            if((item.type == 0) || (item.type == 2))
+            if((item.type == (int)ECATitem.ItemType.Data) || (item.type == (int)ECATitem.ItemType.Diagnostic))
             {
                 itemString.AppendLine("   Inputs (" + item.getInputName() + ")");
                 for (int n = 0; n < objSubinInCnt; n++)
@@ -43,7 +43,7 @@ namespace IoConfigurationUtil
                     itemString.AppendLine("         Size: " + item.GetSubindexSize(n, ECATitem.DataDirection.Input).ToString() + " bit(s)");
                 }
             }
-            if((item.type == 0) || (item.type == 1))
+            if((item.type == (int)ECATitem.ItemType.Data) || (item.type == (int)ECATitem.ItemType.Configuration))
             {
                 itemString.AppendLine("   Outputs (" + item.getOutputName() + ")");
                 // Output subindexes are stored right after the inputs in the same subindex array,
@@ -64,7 +64,7 @@ namespace IoConfigurationUtil
             }
             // Types above 2 are profile objects; getProfileIndex must be a valid position in
             // profileMapping or the indexer throws.
-            if (item.type > 2)
+            if (item.type > (int)ECATitem.ItemType.Diagnostic)
             {
                 itemString.AppendLine("   Type:                          " + profileMapping[item.getProfileIndex()].profileName);
                 itemString.AppendLine("   Name:                          " + item.objName);
