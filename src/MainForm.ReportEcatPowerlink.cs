@@ -24,7 +24,7 @@ namespace IoConfigurationUtil
             // by the profile branch below.
             if (((int)ECATitem.ItemType.Data <= item.type) && (item.type <= (int)ECATitem.ItemType.Diagnostic))
             {
-                String typeStr = ECATitem.GetItemTypeString((ECATitem.ItemType)item.type); ;
+                String typeStr = ECATitem.GetItemTypeString((ECATitem.ItemType)item.type);
                 itemString.AppendLine("   Type:                          " + typeStr);
             }
             // Types 0 and 2 list inputs and types 0 and 1 list outputs, so type 0 prints both
