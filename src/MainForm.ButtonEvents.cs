@@ -329,15 +329,15 @@ namespace IoConfigurationUtil
             // how the export behaves.
             ExportSRECfile(Program.Use_Command_Line, null, null);
         }
-        private void eLFFileToolStripMenuItem_Click(object sender, EventArgs e)
+        private void jTAGableConfigurationFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ExportElfFile(Program.Use_Command_Line, null, null);
         }
-        private void lOADFileToolStripMenuItem_Click(object sender, EventArgs e)
+        private void bootloadableConfigurationFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ExportLoadFile(Program.Use_Command_Line, null, null);
         }
-        private void binaryFileToolStripMenuItem_Click(object sender, EventArgs e)
+        private void binaryConfigurationFileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ExportBinaryConfigFile(Program.Use_Command_Line, null);
         }

@@ -279,21 +279,21 @@ namespace IoConfigurationUtil
             this.binaryConfigurationFileToolStripMenuItem.Name = "binaryConfigurationFileToolStripMenuItem";
             this.binaryConfigurationFileToolStripMenuItem.Size = new System.Drawing.Size(280, 22);
             this.binaryConfigurationFileToolStripMenuItem.Text = "Binary Configuration File...";
-            this.binaryConfigurationFileToolStripMenuItem.Click += new System.EventHandler(this.binaryFileToolStripMenuItem_Click);
+            this.binaryConfigurationFileToolStripMenuItem.Click += new System.EventHandler(this.binaryConfigurationFileToolStripMenuItem_Click);
             // 
             // jTAGableConfigurationFileToolStripMenuItem
             // 
             this.jTAGableConfigurationFileToolStripMenuItem.Name = "jTAGableConfigurationFileToolStripMenuItem";
             this.jTAGableConfigurationFileToolStripMenuItem.Size = new System.Drawing.Size(280, 22);
             this.jTAGableConfigurationFileToolStripMenuItem.Text = "JTAG-able Configuration File (ELF)...";
-            this.jTAGableConfigurationFileToolStripMenuItem.Click += new System.EventHandler(this.eLFFileToolStripMenuItem_Click);
+            this.jTAGableConfigurationFileToolStripMenuItem.Click += new System.EventHandler(this.jTAGableConfigurationFileToolStripMenuItem_Click);
             // 
             // bootloadableConfigurationFileToolStripMenuItem
             // 
             this.bootloadableConfigurationFileToolStripMenuItem.Name = "bootloadableConfigurationFileToolStripMenuItem";
             this.bootloadableConfigurationFileToolStripMenuItem.Size = new System.Drawing.Size(280, 22);
             this.bootloadableConfigurationFileToolStripMenuItem.Text = "Bootloadable Configuration File (LOAD)...";
-            this.bootloadableConfigurationFileToolStripMenuItem.Click += new System.EventHandler(this.lOADFileToolStripMenuItem_Click);
+            this.bootloadableConfigurationFileToolStripMenuItem.Click += new System.EventHandler(this.bootloadableConfigurationFileToolStripMenuItem_Click);
             // 
             // sRECconfigurationFileToolStripMenuItem
             // 
