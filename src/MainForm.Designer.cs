@@ -374,7 +374,7 @@ namespace IoConfigurationUtil
             this.AddBut.Name = "AddBut";
             this.AddBut.Size = new System.Drawing.Size(84, 22);
             this.AddBut.Text = "Add Device";
-            this.AddBut.ButtonClick += new System.EventHandler(this.NewBut_ButtonClick);
+            this.AddBut.ButtonClick += new System.EventHandler(this.AddBut_ButtonClick);
             // 
             // deviceToolStripMenuItem1
             // 

@@ -315,7 +315,7 @@ namespace IoConfigurationUtil
         /// Repeats the last chosen add action. If the protocol prompt is cancelled, nothing is
         /// added.
         /// </summary>
-        private void NewBut_ButtonClick(object sender, EventArgs e)
+        private void AddBut_ButtonClick(object sender, EventArgs e)
         {
             ProtocolType protocol;
             switch (AddButAction)
