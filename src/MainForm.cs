@@ -757,7 +757,7 @@ namespace IoConfigurationUtil
             string tempPath = Path.GetTempFileName();
             int i;
             string line;
-            UInt16 numSubItems, numValidSubItems;
+            UInt16 firstBankCount, secondBankCount;
 
             // Placeholder entry used to pad each subindex list. The string is inserted verbatim,
             // so its indentation and line breaks follow the file's existing layout.
@@ -798,14 +798,14 @@ namespace IoConfigurationUtil
                             line = line.Substring(line.IndexOf(">") + 1);
                             if (line != "")
                                 line = line.Remove(line.IndexOf("<"));
-                            UInt16 subVals = UInt16.Parse(line);
+                            UInt16 packedCounts = UInt16.Parse(line);
                             // The low byte holds the count of subitems in the first bank of 32
                             // slots, and the high byte holds the count in the second bank. For
                             // example, 0x0305 (773) gives 5 in the first bank and 3 in the second.
-                            numSubItems = (UInt16)(subVals & 0xFF);
-                            numValidSubItems = (UInt16)((subVals & 0xFF00) >> 8);
+                            firstBankCount = (UInt16)(packedCounts & 0xFF);
+                            secondBankCount = (UInt16)((packedCounts & 0xFF00) >> 8);
                             sw.WriteLine(sr.ReadLine());
-                            for (i = 0; i < numSubItems; i++)
+                            for (i = 0; i < firstBankCount; i++)
                             {
                                 sw.WriteLine(sr.ReadLine());
                                 sw.WriteLine(sr.ReadLine());
@@ -820,7 +820,7 @@ namespace IoConfigurationUtil
                             // Unused slots 5..31 of the first bank are dropped from the output.
                             // This moves the valid second-bank entries up so they sit directly
                             // after the first bank's valid entries.
-                            for (i = numSubItems; i < 32; i++)
+                            for (i = firstBankCount; i < 32; i++)
                             {
                                 // Throw away because new empty subitem is to be inserted into 
                                 // old subitem list not already maximum
@@ -834,7 +834,7 @@ namespace IoConfigurationUtil
                                 sr.ReadLine();
                                 sr.ReadLine();
                             }
-                            for (i = 32; i < (32 + numValidSubItems); i++)
+                            for (i = 32; i < (32 + secondBankCount); i++)
                             {
                                 sw.WriteLine(sr.ReadLine());
                                 sw.WriteLine(sr.ReadLine());
@@ -848,7 +848,7 @@ namespace IoConfigurationUtil
                             }
                             // Unused slots in the second bank are dropped as well, so that only
                             // valid entries have been written at this point.
-                            for (i = (32 + numValidSubItems); i < 64; i++)
+                            for (i = (32 + secondBankCount); i < 64; i++)
                             {
                                 sr.ReadLine();
                                 sr.ReadLine();
@@ -864,7 +864,7 @@ namespace IoConfigurationUtil
                             // Pads the list back up to 64 entries with empty descriptors, so the
                             // item always ends up holding exactly 64 SubindexDesc blocks. For
                             // example, with 5 and 3 valid entries, 56 empty ones are appended.
-                            for (i = numSubItems + numValidSubItems; i < 64; i++)
+                            for (i = firstBankCount + secondBankCount; i < 64; i++)
                             {
                                 sw.WriteLine(newSubitem);
                             }
