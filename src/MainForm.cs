@@ -415,22 +415,22 @@ namespace IoConfigurationUtil
         /// </summary>
         public string[] getECATdeviceIDs()
         {
-            string[] inputs = new string[db.ECATdevices.Count];
+            string[] devIDs = new string[db.ECATdevices.Count];
             for (int i = 0; i < db.ECATdevices.Count; i++)
             {
-                inputs[i] = (db.ECATdevices[i].deviceID).ToString();
+                devIDs[i] = (db.ECATdevices[i].deviceID).ToString();
             }
-            return inputs;
+            return devIDs;
         }
 
         public string[] getECATitemIDs()
         {
-            string[] inputs = new string[db.ECATitems.Count];
+            string[] itemIDs = new string[db.ECATitems.Count];
             for (int i = 0; i < db.ECATitems.Count; i++)
             {
-                inputs[i] = (db.ECATitems[i].itemID).ToString();
+                itemIDs[i] = (db.ECATitems[i].itemID).ToString();
             }
-            return inputs;
+            return itemIDs;
         }
 
         /// <summary>
