@@ -354,14 +354,14 @@ namespace IoConfigurationUtil
         }
 
         /// <summary>
-        /// targetID is a position in ECATitems, not an itemID. The method lists the IDs of items
-        /// whose subindex data type equals that item's index, and it can return one ID more than
-        /// once.
+        /// enumItemIndex is a position in ECATitems, not an itemID. The method lists the IDs of
+        /// items whose subindex data type equals that item's index, and it can return one ID more
+        /// than once.
         /// </summary>
-        private bool findECATEnumItems(int targetID, out List<string> foundInItems)
+        private bool findECATEnumItems(int enumItemIndex, out List<string> foundInItems)
         {
             foundInItems = new List<string>();
-            var enumItem = db.ECATitems[targetID]; 
+            var enumItem = db.ECATitems[enumItemIndex]; 
             var items = db.ECATitems.SelectMany(item => item.subindex, (item, subindex) => new { item, subindex }).Where(e => e.subindex.dataType == enumItem.index).Select(e => e.item.itemID.ToString());
 
             foundInItems = items.ToList(); 
