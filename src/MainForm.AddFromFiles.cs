@@ -49,8 +49,8 @@ namespace IoConfigurationUtil
             }
 
             // The upper byte holds the semi-profile number (objectType) and the low byte is fixed
-            // at 3.
-            ecatItem.type = (ushort)((item.objectType << 8) + 3);
+            // at ItemType.SemiProfile.
+            ecatItem.type = (ushort)((item.objectType << 8) + (int)ECATitem.ItemType.SemiProfile);
             ecatItem.datatype = item.objectDatatype;
             ecatItem.itemID = ecatItem.index; // A little clunky but there are places where this will be used and we want to make sure it will stay consistent.
             ecatItem.objNameLen = (ushort)item.objectName.Length;
